@@ -1,0 +1,293 @@
+namespace IxtaVel.Common.LanteTorWCF
+{
+    using System.Runtime.Serialization;
+    using System;
+    
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="RSSItem", Namespace="http://schemas.datacontract.org/2004/07/")]
+    public class RSSItem : object, System.ComponentModel.INotifyPropertyChanged {
+
+        private string AuthorField;
+
+        private string AuthorEmailField;
+
+        private string CategoryNameField;
+
+        private string IdField;
+
+        private System.DateTimeOffset LastUpdatedTimeField;
+
+        private System.Uri PermalinkField;
+
+        private System.DateTimeOffset PublishDateField;
+
+        private System.Uri SourceImageLinkField;
+
+        private string SummaryField;
+
+        private string TitleField;
+
+        private System.ComponentModel.PropertyChangedEventHandler PropertyChangedField;
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Author {
+            get {
+                return this.AuthorField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.AuthorField, value) != true)) {
+                    this.AuthorField = value;
+                    this.RaisePropertyChanged("Author");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string AuthorEmail {
+            get {
+                return this.AuthorEmailField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.AuthorEmailField, value) != true)) {
+                    this.AuthorEmailField = value;
+                    this.RaisePropertyChanged("AuthorEmail");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string CategoryName {
+            get {
+                return this.CategoryNameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.CategoryNameField, value) != true)) {
+                    this.CategoryNameField = value;
+                    this.RaisePropertyChanged("CategoryName");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Id {
+            get {
+                return this.IdField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.IdField, value) != true)) {
+                    this.IdField = value;
+                    this.RaisePropertyChanged("Id");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTimeOffset LastUpdatedTime {
+            get {
+                return this.LastUpdatedTimeField;
+            }
+            set {
+                if ((this.LastUpdatedTimeField.Equals(value) != true)) {
+                    this.LastUpdatedTimeField = value;
+                    this.RaisePropertyChanged("LastUpdatedTime");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Uri Permalink {
+            get {
+                return this.PermalinkField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.PermalinkField, value) != true)) {
+                    this.PermalinkField = value;
+                    this.RaisePropertyChanged("Permalink");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTimeOffset PublishDate {
+            get {
+                return this.PublishDateField;
+            }
+            set {
+                if ((this.PublishDateField.Equals(value) != true)) {
+                    this.PublishDateField = value;
+                    this.RaisePropertyChanged("PublishDate");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Uri SourceImageLink {
+            get {
+                return this.SourceImageLinkField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.SourceImageLinkField, value) != true)) {
+                    this.SourceImageLinkField = value;
+                    this.RaisePropertyChanged("SourceImageLink");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Summary {
+            get {
+                return this.SummaryField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.SummaryField, value) != true)) {
+                    this.SummaryField = value;
+                    this.RaisePropertyChanged("Summary");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Title {
+            get {
+                return this.TitleField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.TitleField, value) != true)) {
+                    this.TitleField = value;
+                    this.RaisePropertyChanged("Title");
+                }
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
+            add {
+                System.ComponentModel.PropertyChangedEventHandler PropertyChangedHandler =  this.PropertyChangedField;
+                System.ComponentModel.PropertyChangedEventHandler PropertyChangedHandler2;
+                do {
+                    PropertyChangedHandler2 = PropertyChangedHandler;
+                    PropertyChangedHandler = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedField, ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(PropertyChangedHandler2, value))), PropertyChangedHandler);
+                }
+                while ((PropertyChangedHandler != PropertyChangedHandler2));
+            }
+            remove {
+                System.ComponentModel.PropertyChangedEventHandler PropertyChangedHandler =  this.PropertyChangedField;
+                System.ComponentModel.PropertyChangedEventHandler PropertyChangedHandler2;
+                do {
+                    PropertyChangedHandler2 = PropertyChangedHandler;
+                    PropertyChangedHandler = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedField, ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(PropertyChangedHandler2, value))), PropertyChangedHandler);
+                }
+                while ((PropertyChangedHandler != PropertyChangedHandler2));
+            }
+        }
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChangedField;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+}
+
+namespace IxtaVel.Common.LanteTorWCF
+{
+    using System.Runtime.Serialization;
+    using System;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    public class LoadApplicationConfigurationCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        public LoadApplicationConfigurationCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public WebGenericResponse Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((WebGenericResponse)(this.results[0]));
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    public class LoadMessageMasterCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        public LoadMessageMasterCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public WebGenericResponse Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((WebGenericResponse)(this.results[0]));
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    public class LoadSLMenusCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        public LoadSLMenusCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public WebGenericResponse Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((WebGenericResponse)(this.results[0]));
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    public class LoadWinRTMenusCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        public LoadWinRTMenusCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public WebGenericResponse Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((WebGenericResponse)(this.results[0]));
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    public class LoginCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        public LoginCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public WebGenericResponse Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((WebGenericResponse)(this.results[0]));
+            }
+        }
+    }
+}
