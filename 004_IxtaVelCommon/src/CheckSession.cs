@@ -21,7 +21,7 @@ namespace IxtaVel.Common
             objWCFClient.CheckSessionCompleted+=new EventHandler<LanteTorWCF.CheckSessionCompletedEventArgs>(objWCFClient_CheckSessionCompleted);
             // The reply arrives later on objWCFClient_CheckSessionCompleted, so checkSession
             // returns before any result is known.
-            objWCFClient.CheckSessionAsync(User.OCToken, User.SITemplateId, User.OCTransactionId);
+            objWCFClient.CheckSessionAsync(User.OCToken, User.OCTransactionId, User.SITemplateId);
         }
 
         void objWCFClient_CheckSessionCompleted(object sender, LanteTorWCF.CheckSessionCompletedEventArgs e)

@@ -19,6 +19,7 @@ using IxtaVel.Trading;
 using System.Security.Cryptography;
 using System.Windows.Browser;
 using System.Collections;
+using IxtaVel.Common.LanteTorWCF;
 
 namespace IxtaVel.Common
 {

@@ -508,6 +508,9 @@ namespace IxtaVel.Common
         public const string C_S_TAG_PP = "Pivot Point";
         public const string C_S_ON = "ON";
         public const string C_S_OFF = "OFF";
+        public const string C_S_ANSWER_TRUE = "TRUE";
+        public const string C_S_ANSWER_FALSE = "FALSE";
+        public const int C_S_ZERO = 0;
         public const string C_S_YES = "Y";
         public const string C_S_NO = "N";
         public const string C_S_SPACE = " ";

@@ -181,7 +181,7 @@ namespace IxtaVel.Common
         private static TypeBuilder GetTypeBuilder(string typeSigniture)
         {
             var an = new AssemblyName("TempAssembly" + typeSigniture);
-            AssemblyBuilder assemblyBuilder = AppDomain.CurrentDomain.DefineDynamicAssembly(an, AssemblyBuilderAccess.Run);
+            AssemblyBuilder assemblyBuilder = AssemblyBuilder.DefineDynamicAssembly(an, AssemblyBuilderAccess.Run);
             ModuleBuilder moduleBuilder = assemblyBuilder.DefineDynamicModule("MainModule");
             // inherit from BaseViewModel
             TypeBuilder tb = moduleBuilder.DefineType("TempType" + typeSigniture, TypeAttributes.Public | TypeAttributes.Class | TypeAttributes.AutoClass | TypeAttributes.AnsiClass | TypeAttributes.BeforeFieldInit | TypeAttributes.AutoLayout, typeof(BaseViewModel));

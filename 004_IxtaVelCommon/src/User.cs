@@ -698,89 +698,89 @@ namespace IxtaVel.Common
                 // later ExchangeAllowed[...] and LoginAllowed[...] lookups never miss a key.
                 // Matching is by whole list entries, so "1" does not match "11".
                 if (lstAllowedVal.Contains(((int)CMBOrderExchTypeMappings.NSEEQ).ToString()))
-                    objLoginDic.Add(((int)EMarketSegment.NSECM).ToString(), Constants.C_S_STRING_ON);
+                    objLoginDic.Add(((int)EMarketSegment.NSECM).ToString(), Constants.C_S_ON);
                 else
-                    objLoginDic.Add(((int)EMarketSegment.NSECM).ToString(), Constants.C_S_STRING_OFF);
+                    objLoginDic.Add(((int)EMarketSegment.NSECM).ToString(), Constants.C_S_OFF);
                 if (lstAllowedVal.Contains(((int)CMBOrderExchTypeMappings.NSEFO).ToString()))
-                    objLoginDic.Add(((int)EMarketSegment.NSEFO).ToString(), Constants.C_S_STRING_ON);
+                    objLoginDic.Add(((int)EMarketSegment.NSEFO).ToString(), Constants.C_S_ON);
                 else
-                    objLoginDic.Add(((int)EMarketSegment.NSEFO).ToString(), Constants.C_S_STRING_OFF);
+                    objLoginDic.Add(((int)EMarketSegment.NSEFO).ToString(), Constants.C_S_OFF);
                 if (lstAllowedVal.Contains(((int)CMBOrderExchTypeMappings.BSEEQ).ToString()))
-                    objLoginDic.Add(((int)EMarketSegment.BSECM).ToString(), Constants.C_S_STRING_ON);
+                    objLoginDic.Add(((int)EMarketSegment.BSECM).ToString(), Constants.C_S_ON);
                 else
-                    objLoginDic.Add(((int)EMarketSegment.BSECM).ToString(), Constants.C_S_STRING_OFF);
+                    objLoginDic.Add(((int)EMarketSegment.BSECM).ToString(), Constants.C_S_OFF);
                 if (lstAllowedVal.Contains(((int)CMBOrderExchTypeMappings.BSEFO).ToString()))
-                    objLoginDic.Add(((int)EMarketSegment.BSEFO).ToString(), Constants.C_S_STRING_ON);
+                    objLoginDic.Add(((int)EMarketSegment.BSEFO).ToString(), Constants.C_S_ON);
                 else
-                    objLoginDic.Add(((int)EMarketSegment.BSEFO).ToString(), Constants.C_S_STRING_OFF);
+                    objLoginDic.Add(((int)EMarketSegment.BSEFO).ToString(), Constants.C_S_OFF);
                 if (lstAllowedVal.Contains(((int)CMBOrderExchTypeMappings.MCX).ToString()))
-                    objLoginDic.Add(((int)EMarketSegment.MCXFO).ToString(), Constants.C_S_STRING_ON);
+                    objLoginDic.Add(((int)EMarketSegment.MCXFO).ToString(), Constants.C_S_ON);
                 else
-                    objLoginDic.Add(((int)EMarketSegment.MCXFO).ToString(), Constants.C_S_STRING_OFF);
+                    objLoginDic.Add(((int)EMarketSegment.MCXFO).ToString(), Constants.C_S_OFF);
                 if (lstAllowedVal.Contains(((int)CMBOrderExchTypeMappings.NCDEX).ToString()))
-                    objLoginDic.Add(((int)EMarketSegment.NCDEXFO).ToString(), Constants.C_S_STRING_ON);
+                    objLoginDic.Add(((int)EMarketSegment.NCDEXFO).ToString(), Constants.C_S_ON);
                 else
-                    objLoginDic.Add(((int)EMarketSegment.NCDEXFO).ToString(), Constants.C_S_STRING_OFF);
+                    objLoginDic.Add(((int)EMarketSegment.NCDEXFO).ToString(), Constants.C_S_OFF);
                 if (lstAllowedVal.Contains(((int)CMBOrderExchTypeMappings.NSEL).ToString()))
-                    objLoginDic.Add(((int)EMarketSegment.NSELTD).ToString(), Constants.C_S_STRING_ON);
+                    objLoginDic.Add(((int)EMarketSegment.NSELTD).ToString(), Constants.C_S_ON);
                 else
-                    objLoginDic.Add(((int)EMarketSegment.NSELTD).ToString(), Constants.C_S_STRING_OFF);
+                    objLoginDic.Add(((int)EMarketSegment.NSELTD).ToString(), Constants.C_S_OFF);
                 if (lstAllowedVal.Contains(((int)CMBOrderExchTypeMappings.MCXSX).ToString()))
-                    objLoginDic.Add(((int)EMarketSegment.MCXSXCD).ToString(), Constants.C_S_STRING_ON);
+                    objLoginDic.Add(((int)EMarketSegment.MCXSXCD).ToString(), Constants.C_S_ON);
                 else
-                    objLoginDic.Add(((int)EMarketSegment.MCXSXCD).ToString(), Constants.C_S_STRING_OFF);
+                    objLoginDic.Add(((int)EMarketSegment.MCXSXCD).ToString(), Constants.C_S_OFF);
                 if (lstAllowedVal.Contains(((int)CMBOrderExchTypeMappings.MCXSXEQ).ToString()))
-                    objLoginDic.Add(((int)EMarketSegment.MCXSXCM).ToString(), Constants.C_S_STRING_ON);
+                    objLoginDic.Add(((int)EMarketSegment.MCXSXCM).ToString(), Constants.C_S_ON);
                 else
-                    objLoginDic.Add(((int)EMarketSegment.MCXSXCM).ToString(), Constants.C_S_STRING_OFF);
+                    objLoginDic.Add(((int)EMarketSegment.MCXSXCM).ToString(), Constants.C_S_OFF);
                 if (lstAllowedVal.Contains(((int)CMBOrderExchTypeMappings.MCXSXFO).ToString()))
-                    objLoginDic.Add(((int)EMarketSegment.MCXSXFO).ToString(), Constants.C_S_STRING_ON);
+                    objLoginDic.Add(((int)EMarketSegment.MCXSXFO).ToString(), Constants.C_S_ON);
                 else
-                    objLoginDic.Add(((int)EMarketSegment.MCXSXFO).ToString(), Constants.C_S_STRING_OFF);
+                    objLoginDic.Add(((int)EMarketSegment.MCXSXFO).ToString(), Constants.C_S_OFF);
                 if (lstAllowedVal.Contains(((int)CMBOrderExchTypeMappings.NMCE).ToString()))
-                    objLoginDic.Add(((int)EMarketSegment.NMCECOMDTY).ToString(), Constants.C_S_STRING_ON);
+                    objLoginDic.Add(((int)EMarketSegment.NMCECOMDTY).ToString(), Constants.C_S_ON);
                 else
-                    objLoginDic.Add(((int)EMarketSegment.NMCECOMDTY).ToString(), Constants.C_S_STRING_OFF);
+                    objLoginDic.Add(((int)EMarketSegment.NMCECOMDTY).ToString(), Constants.C_S_OFF);
                 if (lstAllowedVal.Contains(((int)CMBOrderExchTypeMappings.NSECDS).ToString()))
-                    objLoginDic.Add(((int)EMarketSegment.CDS).ToString(), Constants.C_S_STRING_ON);
+                    objLoginDic.Add(((int)EMarketSegment.CDS).ToString(), Constants.C_S_ON);
                 else
-                    objLoginDic.Add(((int)EMarketSegment.CDS).ToString(), Constants.C_S_STRING_OFF);
+                    objLoginDic.Add(((int)EMarketSegment.CDS).ToString(), Constants.C_S_OFF);
                 if (lstAllowedVal.Contains(((int)CMBOrderExchTypeMappings.BSECDS).ToString()))
-                    objLoginDic.Add(((int)EMarketSegment.BSE_CDS).ToString(), Constants.C_S_STRING_ON);
+                    objLoginDic.Add(((int)EMarketSegment.BSE_CDS).ToString(), Constants.C_S_ON);
                 else
-                    objLoginDic.Add(((int)EMarketSegment.BSE_CDS).ToString(), Constants.C_S_STRING_OFF);
+                    objLoginDic.Add(((int)EMarketSegment.BSE_CDS).ToString(), Constants.C_S_OFF);
                 if (lstAllowedVal.Contains(((int)CMBOrderExchTypeMappings.DSE).ToString()))
-                    objLoginDic.Add(((int)EMarketSegment.DSEEQ).ToString(), Constants.C_S_STRING_ON);
+                    objLoginDic.Add(((int)EMarketSegment.DSEEQ).ToString(), Constants.C_S_ON);
                 else
-                    objLoginDic.Add(((int)EMarketSegment.DSEEQ).ToString(), Constants.C_S_STRING_OFF);
+                    objLoginDic.Add(((int)EMarketSegment.DSEEQ).ToString(), Constants.C_S_OFF);
                 if (lstAllowedVal.Contains(((int)CMBOrderExchTypeMappings.UCX).ToString()))
-                    objLoginDic.Add(((int)EMarketSegment.UCX).ToString(), Constants.C_S_STRING_ON);
+                    objLoginDic.Add(((int)EMarketSegment.UCX).ToString(), Constants.C_S_ON);
                 else
-                    objLoginDic.Add(((int)EMarketSegment.UCX).ToString(), Constants.C_S_STRING_OFF);
+                    objLoginDic.Add(((int)EMarketSegment.UCX).ToString(), Constants.C_S_OFF);
                 if (lstAllowedVal.Contains(((int)CMBOrderExchTypeMappings.DGCX).ToString()))
-                    objLoginDic.Add(((int)EMarketSegment.DGCX).ToString(), Constants.C_S_STRING_ON);
+                    objLoginDic.Add(((int)EMarketSegment.DGCX).ToString(), Constants.C_S_ON);
                 else
-                    objLoginDic.Add(((int)EMarketSegment.DGCX).ToString(), Constants.C_S_STRING_OFF);
+                    objLoginDic.Add(((int)EMarketSegment.DGCX).ToString(), Constants.C_S_OFF);
                 if (lstAllowedVal.Contains(((int)CMBOrderExchTypeMappings.BFX).ToString()))
-                    objLoginDic.Add(((int)EMarketSegment.BFX).ToString(), Constants.C_S_STRING_ON);
+                    objLoginDic.Add(((int)EMarketSegment.BFX).ToString(), Constants.C_S_ON);
                 else
-                    objLoginDic.Add(((int)EMarketSegment.BFX).ToString(), Constants.C_S_STRING_OFF);
+                    objLoginDic.Add(((int)EMarketSegment.BFX).ToString(), Constants.C_S_OFF);
                 if (lstAllowedVal.Contains(((int)CMBOrderExchTypeMappings.NSE_OTS).ToString()))
-                    objLoginDic.Add(((int)EMarketSegment.NSE_OTS).ToString(), Constants.C_S_STRING_ON);
+                    objLoginDic.Add(((int)EMarketSegment.NSE_OTS).ToString(), Constants.C_S_ON);
                 else
-                    objLoginDic.Add(((int)EMarketSegment.NSE_OTS).ToString(), Constants.C_S_STRING_OFF);
+                    objLoginDic.Add(((int)EMarketSegment.NSE_OTS).ToString(), Constants.C_S_OFF);
                 if (lstAllowedVal.Contains(((int)CMBOrderExchTypeMappings.DFM).ToString()))
-                    objLoginDic.Add(((int)EMarketSegment.DFM).ToString(), Constants.C_S_STRING_ON);
+                    objLoginDic.Add(((int)EMarketSegment.DFM).ToString(), Constants.C_S_ON);
                 else
-                    objLoginDic.Add(((int)EMarketSegment.DFM).ToString(), Constants.C_S_STRING_OFF);
+                    objLoginDic.Add(((int)EMarketSegment.DFM).ToString(), Constants.C_S_OFF);
                 if (lstAllowedVal.Contains(((int)CMBOrderExchTypeMappings.ADX).ToString()))
-                    objLoginDic.Add(((int)EMarketSegment.ADX).ToString(), Constants.C_S_STRING_ON);
+                    objLoginDic.Add(((int)EMarketSegment.ADX).ToString(), Constants.C_S_ON);
                 else
-                    objLoginDic.Add(((int)EMarketSegment.ADX).ToString(), Constants.C_S_STRING_OFF);
+                    objLoginDic.Add(((int)EMarketSegment.ADX).ToString(), Constants.C_S_OFF);
                 if (lstAllowedVal.Contains(((int)CMBOrderExchTypeMappings.GlobalBrokingConnector).ToString()))
-                    objLoginDic.Add(((int)EMarketSegment.GLOBAL_BROKING_CONNECTOR_FUTURES).ToString(), Constants.C_S_STRING_ON);
+                    objLoginDic.Add(((int)EMarketSegment.GLOBAL_BROKING_CONNECTOR_FUTURES).ToString(), Constants.C_S_ON);
                 else
-                    objLoginDic.Add(((int)EMarketSegment.GLOBAL_BROKING_CONNECTOR_FUTURES).ToString(), Constants.C_S_STRING_OFF);
+                    objLoginDic.Add(((int)EMarketSegment.GLOBAL_BROKING_CONNECTOR_FUTURES).ToString(), Constants.C_S_OFF);
 
                 // "EA", "LA" and the MargPlus tag select which dictionary is replaced. Any other
                 // key builds the dictionary and then discards it. On an exception nothing is
@@ -846,47 +846,47 @@ namespace IxtaVel.Common
                 {
                     // CategorizeExchanges skips names already present. NSE, BSE and MCXSX appear
                     // once each, even when several of their segments are ON.
-                    if (ExchangeAllowed[((int)EMarketSegment.NSECM).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.NSECM).ToString()] == Constants.C_S_ON)
                         CategorizeExchanges(AllowedExchangeList, "NSE");
-                    if (ExchangeAllowed[((int)EMarketSegment.NSEFO).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.NSEFO).ToString()] == Constants.C_S_ON)
                         CategorizeExchanges(AllowedExchangeList, "NSE");
-                    if (ExchangeAllowed[((int)EMarketSegment.BSECM).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.BSECM).ToString()] == Constants.C_S_ON)
                         CategorizeExchanges(AllowedExchangeList, "BSE");
-                    if (ExchangeAllowed[((int)EMarketSegment.BSEFO).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.BSEFO).ToString()] == Constants.C_S_ON)
                         CategorizeExchanges(AllowedExchangeList, "BSE");
-                    if (ExchangeAllowed[((int)EMarketSegment.MCXFO).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.MCXFO).ToString()] == Constants.C_S_ON)
                         CategorizeExchanges(AllowedExchangeList, "MCX");
-                    if (ExchangeAllowed[((int)EMarketSegment.NCDEXFO).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.NCDEXFO).ToString()] == Constants.C_S_ON)
                         CategorizeExchanges(AllowedExchangeList, "NCDEX");
-                    if (ExchangeAllowed[((int)EMarketSegment.NSELTD).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.NSELTD).ToString()] == Constants.C_S_ON)
                         CategorizeExchanges(AllowedExchangeList, "NSEL");
-                    if (ExchangeAllowed[((int)EMarketSegment.MCXSXCM).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.MCXSXCM).ToString()] == Constants.C_S_ON)
                         CategorizeExchanges(AllowedExchangeList, "MCXSX");
-                    if (ExchangeAllowed[((int)EMarketSegment.MCXSXCD).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.MCXSXCD).ToString()] == Constants.C_S_ON)
                         CategorizeExchanges(AllowedExchangeList, "MCXSX");
-                    if (ExchangeAllowed[((int)EMarketSegment.MCXSXFO).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.MCXSXFO).ToString()] == Constants.C_S_ON)
                         CategorizeExchanges(AllowedExchangeList, "MCXSX");
-                    if (ExchangeAllowed[((int)EMarketSegment.NMCECOMDTY).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.NMCECOMDTY).ToString()] == Constants.C_S_ON)
                         CategorizeExchanges(AllowedExchangeList, "NMCE");
-                    if (ExchangeAllowed[((int)EMarketSegment.DSEEQ).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.DSEEQ).ToString()] == Constants.C_S_ON)
                         CategorizeExchanges(AllowedExchangeList, "DSE");
-                    if (ExchangeAllowed[((int)EMarketSegment.CDS).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.CDS).ToString()] == Constants.C_S_ON)
                         CategorizeExchanges(AllowedExchangeList, "NSECDS");
-                    if (ExchangeAllowed[((int)EMarketSegment.BSE_CDS).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.BSE_CDS).ToString()] == Constants.C_S_ON)
                         CategorizeExchanges(AllowedExchangeList, "BSECDS");
-                    if (ExchangeAllowed[((int)EMarketSegment.UCX).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.UCX).ToString()] == Constants.C_S_ON)
                         CategorizeExchanges(AllowedExchangeList, "UCX");
-                    if (ExchangeAllowed[((int)EMarketSegment.DGCX).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.DGCX).ToString()] == Constants.C_S_ON)
                         CategorizeExchanges(AllowedExchangeList, "DGCX");
-                    if (ExchangeAllowed[((int)EMarketSegment.BFX).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.BFX).ToString()] == Constants.C_S_ON)
                         CategorizeExchanges(AllowedExchangeList, "BFX");
-                    if (ExchangeAllowed[((int)EMarketSegment.NSE_OTS).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.NSE_OTS).ToString()] == Constants.C_S_ON)
                         CategorizeExchanges(AllowedExchangeList, "NSE-OTS");
-                    if (ExchangeAllowed[((int)EMarketSegment.DFM).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.DFM).ToString()] == Constants.C_S_ON)
                         CategorizeExchanges(AllowedExchangeList, "DFM");
-                    if (ExchangeAllowed[((int)EMarketSegment.ADX).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.ADX).ToString()] == Constants.C_S_ON)
                         CategorizeExchanges(AllowedExchangeList, "ADX");
-                    if (ExchangeAllowed[((int)EMarketSegment.GLOBAL_BROKING_CONNECTOR_FUTURES).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.GLOBAL_BROKING_CONNECTOR_FUTURES).ToString()] == Constants.C_S_ON)
                         CategorizeExchanges(AllowedExchangeList, Constants.C_S_GBOT_EXCHANGE_TEXT);
 
                     // The list is sorted by ordinal-culture string order, so the grid shows
@@ -910,51 +910,51 @@ namespace IxtaVel.Common
                 // FO access implies CM access: a user allowed NSE FO also gets the NSE CM segment
                 // and the NSE EQ exchange. The else-if keeps any exchange key from being added
                 // twice, because a duplicate Add would throw.
-                if (ExchangeAllowed[((int)EMarketSegment.NSEFO).ToString()] == Constants.C_S_STRING_ON)  //NSEFO
+                if (ExchangeAllowed[((int)EMarketSegment.NSEFO).ToString()] == Constants.C_S_ON)  //NSEFO
                 {
                     AllowedSegments.Add(((int)EMarketSegment.NSECM).ToString()); //NSECM
                     AllowedSegments.Add(((int)EMarketSegment.NSEFO).ToString()); //NSEFO
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.NSEEQ).ToString(), "NSE EQ");
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.NSEFO).ToString(), "NSE FO");
                 }
-                else if (ExchangeAllowed[((int)EMarketSegment.NSECM).ToString()] == Constants.C_S_STRING_ON)
+                else if (ExchangeAllowed[((int)EMarketSegment.NSECM).ToString()] == Constants.C_S_ON)
                 {
                     AllowedSegments.Add(((int)EMarketSegment.NSECM).ToString()); //NSECM
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.NSEEQ).ToString(), "NSE EQ");
                 }
-                if (ExchangeAllowed[((int)EMarketSegment.BSEFO).ToString()] == Constants.C_S_STRING_ON) //BSEFO
+                if (ExchangeAllowed[((int)EMarketSegment.BSEFO).ToString()] == Constants.C_S_ON) //BSEFO
                 {
                     AllowedSegments.Add(((int)EMarketSegment.BSECM).ToString()); //BSECM
                     AllowedSegments.Add(((int)EMarketSegment.BSEFO).ToString());//BSEFO
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.BSEEQ).ToString(), "BSE EQ");
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.BSEFO).ToString(), "BSE FO");
                 }
-                else if (ExchangeAllowed[((int)EMarketSegment.BSECM).ToString()] == Constants.C_S_STRING_ON)
+                else if (ExchangeAllowed[((int)EMarketSegment.BSECM).ToString()] == Constants.C_S_ON)
                 {
                     AllowedSegments.Add(((int)EMarketSegment.BSECM).ToString()); //BSECM
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.BSEEQ).ToString(), "BSE EQ");
                 }
                 // Several exchanges contribute a second, related segment id so that static data
                 // for both can be fetched. That segment needs no ON entry of its own.
-                if (ExchangeAllowed[((int)EMarketSegment.MCXFO).ToString()] == Constants.C_S_STRING_ON)
+                if (ExchangeAllowed[((int)EMarketSegment.MCXFO).ToString()] == Constants.C_S_ON)
                 {
                     AllowedSegments.Add(((int)EMarketSegment.MCXFO).ToString()); //MCXFO
                     AllowedSegments.Add(((int)EMarketSegment.MCXCOMDTY).ToString());//MCXCOMDTY
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.MCX).ToString(), "MCX FO");
                 }
-                if (ExchangeAllowed[((int)EMarketSegment.NCDEXFO).ToString()] == Constants.C_S_STRING_ON)
+                if (ExchangeAllowed[((int)EMarketSegment.NCDEXFO).ToString()] == Constants.C_S_ON)
                 {
                     AllowedSegments.Add(((int)EMarketSegment.NCDEXFO).ToString()); //NCDEXFO
                     AllowedSegments.Add(((int)EMarketSegment.NCDEXCOMDTY).ToString());//NCDEXCOMDTY
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.NCDEX).ToString(), "NCDEX FO");
                 }
-                if (ExchangeAllowed[((int)EMarketSegment.NSELTD).ToString()] == Constants.C_S_STRING_ON)
+                if (ExchangeAllowed[((int)EMarketSegment.NSELTD).ToString()] == Constants.C_S_ON)
                 {
                     AllowedSegments.Add(((int)EMarketSegment.NSELTD).ToString()); //NSELTD
                     AllowedSegments.Add(((int)EMarketSegment.NSESPOT).ToString());//NSESPOT
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.NSEL).ToString(), "NSEL SPOT");
                 }
-                if (ExchangeAllowed[((int)EMarketSegment.MCXSXCD).ToString()] == Constants.C_S_STRING_ON)
+                if (ExchangeAllowed[((int)EMarketSegment.MCXSXCD).ToString()] == Constants.C_S_ON)
                 {
                     AllowedSegments.Add(((int)EMarketSegment.MCXSXCD).ToString()); //MCXSXCD
                     AllowedSegments.Add(((int)EMarketSegment.MCXSXCDCUR).ToString());//MCXSXCDCUR
@@ -962,75 +962,75 @@ namespace IxtaVel.Common
                 }
                 // MCXSX FO brings in MCXSX CM the same way NSE FO brings in NSE CM. MCXSX CD is
                 // handled on its own above.
-                if (ExchangeAllowed[((int)EMarketSegment.MCXSXFO).ToString()] == Constants.C_S_STRING_ON)
+                if (ExchangeAllowed[((int)EMarketSegment.MCXSXFO).ToString()] == Constants.C_S_ON)
                 {
                     AllowedSegments.Add(((int)EMarketSegment.MCXSXFO).ToString()); //MCXSXFO
                     AllowedSegments.Add(((int)EMarketSegment.MCXSXCM).ToString());//MCXSXCM
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.MCXSXEQ).ToString(), "MCXSX EQ");
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.MCXSXFO).ToString(), "MCXSX FO");
                 }
-                else if (ExchangeAllowed[((int)EMarketSegment.MCXSXCM).ToString()] == Constants.C_S_STRING_ON)
+                else if (ExchangeAllowed[((int)EMarketSegment.MCXSXCM).ToString()] == Constants.C_S_ON)
                 {
                     AllowedSegments.Add(((int)EMarketSegment.MCXSXCM).ToString()); //MCXSXCM
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.MCXSXEQ).ToString(), "MCXSX EQ");
                 }
-                if (ExchangeAllowed[((int)EMarketSegment.CDS).ToString()] == Constants.C_S_STRING_ON)
+                if (ExchangeAllowed[((int)EMarketSegment.CDS).ToString()] == Constants.C_S_ON)
                 {
                     AllowedSegments.Add(((int)EMarketSegment.CDS).ToString()); //NSECDS
                     AllowedSegments.Add(((int)EMarketSegment.CDSCUR).ToString());//NSECDSCUR
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.NSECDS).ToString(), "NSECDS");
                 }
-                if (ExchangeAllowed[((int)EMarketSegment.BSE_CDS).ToString()] == Constants.C_S_STRING_ON)
+                if (ExchangeAllowed[((int)EMarketSegment.BSE_CDS).ToString()] == Constants.C_S_ON)
                 {
                     AllowedSegments.Add(((int)EMarketSegment.BSE_CDS).ToString()); //BSECDS
                     AllowedSegments.Add(((int)EMarketSegment.BSECDSCUR).ToString());//BSECDSCUR
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.BSECDS).ToString(), "BSECDS");
                 }
-                if (ExchangeAllowed[((int)EMarketSegment.NMCECOMDTY).ToString()] == Constants.C_S_STRING_ON)
+                if (ExchangeAllowed[((int)EMarketSegment.NMCECOMDTY).ToString()] == Constants.C_S_ON)
                 {
                     AllowedSegments.Add(((int)EMarketSegment.NMCECOMDTY).ToString()); //NMCE
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.NMCE).ToString(), "NMCE FO");
                 }
-                if (ExchangeAllowed[((int)EMarketSegment.DSEEQ).ToString()] == Constants.C_S_STRING_ON)
+                if (ExchangeAllowed[((int)EMarketSegment.DSEEQ).ToString()] == Constants.C_S_ON)
                 {
                     AllowedSegments.Add(((int)EMarketSegment.DSEEQ).ToString()); //DSEEQ
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.DSE).ToString(), "DSE EQUITIES");
                 }
-                if (ExchangeAllowed[((int)EMarketSegment.UCX).ToString()] == Constants.C_S_STRING_ON)
+                if (ExchangeAllowed[((int)EMarketSegment.UCX).ToString()] == Constants.C_S_ON)
                 {
                     AllowedSegments.Add(((int)EMarketSegment.UCX).ToString()); //UCX
                     AllowedSegments.Add(((int)EMarketSegment.UCXCUR).ToString());//UCXCUR
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.UCX).ToString(), "UCX FUTURES");
                 }
-                if (ExchangeAllowed[((int)EMarketSegment.DGCX).ToString()] == Constants.C_S_STRING_ON)
+                if (ExchangeAllowed[((int)EMarketSegment.DGCX).ToString()] == Constants.C_S_ON)
                 {
                     AllowedSegments.Add(((int)EMarketSegment.DGCX).ToString()); //DGCX
                     AllowedSegments.Add(((int)EMarketSegment.DGCXCOM).ToString());//DGCXCOM
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.DGCX).ToString(), "DGCX");
                 }
-                if (ExchangeAllowed[((int)EMarketSegment.BFX).ToString()] == Constants.C_S_STRING_ON)
+                if (ExchangeAllowed[((int)EMarketSegment.BFX).ToString()] == Constants.C_S_ON)
                 {
                     AllowedSegments.Add(((int)EMarketSegment.BFX).ToString()); //BFX
                     AllowedSegments.Add(((int)EMarketSegment.BFXCOM).ToString());//BFXCOM
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.BFX).ToString(), "BFX");
                 }
-                if (ExchangeAllowed[((int)EMarketSegment.NSE_OTS).ToString()] == Constants.C_S_STRING_ON)
+                if (ExchangeAllowed[((int)EMarketSegment.NSE_OTS).ToString()] == Constants.C_S_ON)
                 {
                     AllowedSegments.Add(((int)EMarketSegment.NSE_OTS).ToString()); //NSE_OTS
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.NSE_OTS).ToString(), "NSE-OTS");
                 }
-                if (ExchangeAllowed[((int)EMarketSegment.DFM).ToString()] == Constants.C_S_STRING_ON)
+                if (ExchangeAllowed[((int)EMarketSegment.DFM).ToString()] == Constants.C_S_ON)
                 {
                     AllowedSegments.Add(((int)EMarketSegment.DFM).ToString()); // DFM
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.DFM).ToString(), "DFM EQ");
                 }
-                if (ExchangeAllowed[((int)EMarketSegment.ADX).ToString()] == Constants.C_S_STRING_ON)
+                if (ExchangeAllowed[((int)EMarketSegment.ADX).ToString()] == Constants.C_S_ON)
                 {
                     AllowedSegments.Add(((int)EMarketSegment.ADX).ToString()); // ADX
                     AllowedExchanges.Add(((int)CMBOrderExchTypeMappings.ADX).ToString(), "ADX EQ");
                 }
                 //// Request - 1774
-                if (ExchangeAllowed[((int)EMarketSegment.GLOBAL_BROKING_CONNECTOR_FUTURES).ToString()] == Constants.C_S_STRING_ON)
+                if (ExchangeAllowed[((int)EMarketSegment.GLOBAL_BROKING_CONNECTOR_FUTURES).ToString()] == Constants.C_S_ON)
                 {
                     AllowedSegments.Add(((int)EMarketSegment.GLOBAL_BROKING_CONNECTOR_FUTURES).ToString()); // GBOT Future
                     AllowedSegments.Add(((int)EMarketSegment.GLOBAL_BROKING_CONNECTOR_SPOT).ToString()); // GBOT SPOT
@@ -1053,7 +1053,7 @@ namespace IxtaVel.Common
                 InstrumentTypes = new Dictionary<string, List<string>>();
                 if (ExchangeAllowed.Count > 0)
                 {
-                    if (ExchangeAllowed[((int)EMarketSegment.NSEFO).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.NSEFO).ToString()] == Constants.C_S_ON)
                     {
                         lstInstrs = new List<string>();
                         lstInstrs.Add("EQUITIES");
@@ -1063,14 +1063,14 @@ namespace IxtaVel.Common
                         lstInstrs.Add("OPTIDX");
                         lstInstrs.Add("OPTSTK");
                     }
-                    else if (ExchangeAllowed[((int)EMarketSegment.NSECM).ToString()] == Constants.C_S_STRING_ON)
+                    else if (ExchangeAllowed[((int)EMarketSegment.NSECM).ToString()] == Constants.C_S_ON)
                     {
                         lstInstrs = new List<string>();
                         lstInstrs.Add("EQUITIES");
                     }
                     AddDictionaryItem(InstrumentTypes, "NSE", lstInstrs);
 
-                    if (ExchangeAllowed[((int)EMarketSegment.BSEFO).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.BSEFO).ToString()] == Constants.C_S_ON)
                     {
                         lstInstrs = new List<string>();
                         lstInstrs.Add("EQUITIES");
@@ -1079,14 +1079,14 @@ namespace IxtaVel.Common
                         lstInstrs.Add("OPTIDX");
                         lstInstrs.Add("OPTSTK");
                     }
-                    else if (ExchangeAllowed[((int)EMarketSegment.BSECM).ToString()] == Constants.C_S_STRING_ON)
+                    else if (ExchangeAllowed[((int)EMarketSegment.BSECM).ToString()] == Constants.C_S_ON)
                     {
                         lstInstrs = new List<string>();
                         lstInstrs.Add("EQUITIES");
                     }
                     AddDictionaryItem(InstrumentTypes, "BSE", lstInstrs);
 
-                    if (ExchangeAllowed[((int)EMarketSegment.MCXFO).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.MCXFO).ToString()] == Constants.C_S_ON)
                     {
                         lstInstrs = new List<string>();
                         lstInstrs.Add("FUTCOM");
@@ -1102,7 +1102,7 @@ namespace IxtaVel.Common
                         }
                         AddDictionaryItem(InstrumentTypes, "MCX", lstInstrs);
                     }
-                    if (ExchangeAllowed[((int)EMarketSegment.NCDEXFO).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.NCDEXFO).ToString()] == Constants.C_S_ON)
                     {
                         lstInstrs = new List<string>();
                         lstInstrs.Add("FUTCOM");
@@ -1110,7 +1110,7 @@ namespace IxtaVel.Common
                         lstInstrs.Add("SPOT");
                         AddDictionaryItem(InstrumentTypes, "NCDEX", lstInstrs);
                     }
-                    if (ExchangeAllowed[((int)EMarketSegment.NSELTD).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.NSELTD).ToString()] == Constants.C_S_ON)
                     {
                         lstInstrs = new List<string>();
                         lstInstrs.Add("SPTCOM");
@@ -1130,11 +1130,11 @@ namespace IxtaVel.Common
                     // config flags). FO additionally adds the index and stock derivatives. Example
                     // with FO and CD ON and both flags off: EQUITIES, FUTCUR, FUTIRF, CUR, FUTIDX,
                     // FUTSTK, OPTIDX, OPTSTK.
-                    if (ExchangeAllowed[((int)EMarketSegment.MCXSXFO).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.MCXSXFO).ToString()] == Constants.C_S_ON)
                     {
                         lstInstrs = new List<string>();
                         lstInstrs.Add("EQUITIES");
-                        if (ExchangeAllowed[((int)EMarketSegment.MCXSXCD).ToString()] == Constants.C_S_STRING_ON)
+                        if (ExchangeAllowed[((int)EMarketSegment.MCXSXCD).ToString()] == Constants.C_S_ON)
                         {
                             lstInstrs.Add("FUTCUR");
                             if (ConfigManager.MCXSX_FUTINT_ACTIVE == "ON")
@@ -1151,11 +1151,11 @@ namespace IxtaVel.Common
                         lstInstrs.Add("OPTIDX");
                         lstInstrs.Add("OPTSTK");
                     }
-                    else if (ExchangeAllowed[((int)EMarketSegment.MCXSXCM).ToString()] == Constants.C_S_STRING_ON)
+                    else if (ExchangeAllowed[((int)EMarketSegment.MCXSXCM).ToString()] == Constants.C_S_ON)
                     {
                         lstInstrs = new List<string>();
                         lstInstrs.Add("EQUITIES");
-                        if (ExchangeAllowed[((int)EMarketSegment.MCXSXCD).ToString()] == Constants.C_S_STRING_ON)
+                        if (ExchangeAllowed[((int)EMarketSegment.MCXSXCD).ToString()] == Constants.C_S_ON)
                         {
                             lstInstrs.Add("FUTCUR");
                             if (ConfigManager.MCXSX_FUTINT_ACTIVE == "ON")
@@ -1168,9 +1168,9 @@ namespace IxtaVel.Common
                             lstInstrs.Add("CUR");
                         }
                     }
-                    else if (ExchangeAllowed[((int)EMarketSegment.MCXSXCD).ToString()] == Constants.C_S_STRING_ON)
+                    else if (ExchangeAllowed[((int)EMarketSegment.MCXSXCD).ToString()] == Constants.C_S_ON)
                     {
-                        if(ExchangeAllowed[((int)EMarketSegment.MCXSXFO).ToString()]==Constants.C_S_STRING_OFF && ExchangeAllowed[((int)EMarketSegment.MCXSXCM).ToString()] == Constants.C_S_STRING_OFF)
+                        if(ExchangeAllowed[((int)EMarketSegment.MCXSXFO).ToString()]==Constants.C_S_OFF && ExchangeAllowed[((int)EMarketSegment.MCXSXCM).ToString()] == Constants.C_S_OFF)
                         lstInstrs = new List<string>();
 
                         lstInstrs.Add("FUTCUR");
@@ -1185,7 +1185,7 @@ namespace IxtaVel.Common
                     }
                     AddDictionaryItem(InstrumentTypes, "MCXSX", lstInstrs);
 
-                    if (ExchangeAllowed[((int)EMarketSegment.CDS).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.CDS).ToString()] == Constants.C_S_ON)
                     {
                         lstInstrs = new List<string>();
                         lstInstrs.Add("FUTCUR");
@@ -1199,7 +1199,7 @@ namespace IxtaVel.Common
                         lstInstrs.Add("UNDIRT");
                         AddDictionaryItem(InstrumentTypes, "NSECDS", lstInstrs);
                     }
-                    if (ExchangeAllowed[((int)EMarketSegment.BSE_CDS).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.BSE_CDS).ToString()] == Constants.C_S_ON)
                     {
                         lstInstrs = new List<string>();
                         lstInstrs.Add("FUTCUR");
@@ -1210,21 +1210,21 @@ namespace IxtaVel.Common
                         AddDictionaryItem(InstrumentTypes, "BSECDS", lstInstrs);
                     }
 
-                    if (ExchangeAllowed[((int)EMarketSegment.NMCECOMDTY).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.NMCECOMDTY).ToString()] == Constants.C_S_ON)
                     {
                         lstInstrs = new List<string>();
                         lstInstrs.Add("FUTCOM");
                         AddDictionaryItem(InstrumentTypes, "NMCE", lstInstrs);
                     }
 
-                    if (ExchangeAllowed[((int)EMarketSegment.DSEEQ).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.DSEEQ).ToString()] == Constants.C_S_ON)
                     {
                         lstInstrs = new List<string>();
                         lstInstrs.Add("EQUITIES");
                         AddDictionaryItem(InstrumentTypes, "DSE", lstInstrs);
                     }
 
-                    if (ExchangeAllowed[((int)EMarketSegment.BFX).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.BFX).ToString()] == Constants.C_S_ON)
                     {
                         lstInstrs = new List<string>();
                         lstInstrs.Add("FUTCOM");
@@ -1237,7 +1237,7 @@ namespace IxtaVel.Common
                         AddDictionaryItem(InstrumentTypes, "BFX", lstInstrs);
                     }
 
-                    if (ExchangeAllowed[((int)EMarketSegment.DGCX).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.DGCX).ToString()] == Constants.C_S_ON)
                     {
                         lstInstrs = new List<string>();
                         lstInstrs.Add("FUTCOM");
@@ -1253,7 +1253,7 @@ namespace IxtaVel.Common
                         AddDictionaryItem(InstrumentTypes, "DGCX", lstInstrs);
                     }
                     
-                    if (ExchangeAllowed[((int)EMarketSegment.UCX).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.UCX).ToString()] == Constants.C_S_ON)
                     {
                         lstInstrs = new List<string>();
                         lstInstrs.Add("FUTCOM");
@@ -1262,7 +1262,7 @@ namespace IxtaVel.Common
                         AddDictionaryItem(InstrumentTypes, "UCX", lstInstrs);
                     }
 
-                    if (ExchangeAllowed[((int)EMarketSegment.NSE_OTS).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.NSE_OTS).ToString()] == Constants.C_S_ON)
                     {
                         lstInstrs = new List<string>();
                         lstInstrs.Add("EQUITIES");
@@ -1270,21 +1270,21 @@ namespace IxtaVel.Common
                     }
 
 
-                    if (ExchangeAllowed[((int)EMarketSegment.DFM).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.DFM).ToString()] == Constants.C_S_ON)
                     {
                         lstInstrs = new List<string>();
                         lstInstrs.Add("EQUITIES");
                         AddDictionaryItem(InstrumentTypes, "DFM", lstInstrs);
                     }
 
-                    if (ExchangeAllowed[((int)EMarketSegment.ADX).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.ADX).ToString()] == Constants.C_S_ON)
                     {
                         lstInstrs = new List<string>();
                         lstInstrs.Add("EQUITIES");
                         AddDictionaryItem(InstrumentTypes, "ADX", lstInstrs);
                     }
                     //// Request - 1774
-                    if (ExchangeAllowed[((int)EMarketSegment.GLOBAL_BROKING_CONNECTOR_FUTURES).ToString()] == Constants.C_S_STRING_ON)
+                    if (ExchangeAllowed[((int)EMarketSegment.GLOBAL_BROKING_CONNECTOR_FUTURES).ToString()] == Constants.C_S_ON)
                     {
                         lstInstrs = new List<string>();
                         lstInstrs.Add("COMCFD");
@@ -1442,7 +1442,7 @@ namespace IxtaVel.Common
             // LoginAllowed must have been filled with key "LA" first.
             // FillLoginExchangeAllowedDictionary always adds the MCXSXFO key, so this indexer does
             // not miss once that has run.
-            if (LoginAllowed[((int)EMarketSegment.MCXSXFO).ToString()] == Constants.C_S_STRING_ON)
+            if (LoginAllowed[((int)EMarketSegment.MCXSXFO).ToString()] == Constants.C_S_ON)
                 strMCXInstrArray += "$FUTIDX$FUTSTK$OPTIDX$OPTSTK";
             strMCXSXInstrArray = "SPTCOM";
             if (ConfigManager.INTEGRATED_MANAGER_B2 == "ON")
@@ -1863,7 +1863,7 @@ namespace IxtaVel.Common
                 {
                     // A segment id with no key throws KeyNotFoundException. The catch below turns
                     // that into false, so unknown segments read as not allowed.
-                    if (MarginPlusAllowed[strMktSegId] == Constants.C_S_STRING_ON)
+                    if (MarginPlusAllowed[strMktSegId] == Constants.C_S_ON)
                         return Constants.C_S_ANSWER_TRUE;
                     else
                         return Constants.C_S_ANSWER_FALSE;

@@ -14,19 +14,21 @@ namespace IxtaVel.Common
   /// </summary>
   public class WCFClient : LanteTorWCFClient
   {
+    // The client has no configuration file: binding and address go to the base constructor.
     public WCFClient()
+      : base(CommonMethods.GetBindings(ServiceUri(), Application.Current.IsRunningOutOfBrowser), new EndpointAddress(ServiceUri()))
+    {
+    }
+
+    static Uri ServiceUri()
     {
       #region Uri & Endpoint Configuration
       string strurl;
       strurl = Application.Current.Host.Source.AbsoluteUri;
       strurl = strurl.Substring(0, strurl.IndexOf("/ClientBin")) +"/WCF/LanteTorWCF.svc";
       System.Uri url = new System.Uri(strurl);
-      EndpointAddress objEndPointaddress = new EndpointAddress(url);
-      this.Endpoint.Address = objEndPointaddress;
+      return url;
       #endregion
-      // The binding is chosen from the final URL and from whether the application runs out of the
-      // browser, so it is set after the address is built.
-      this.Endpoint.Binding = CommonMethods.GetBindings(url, Application.Current.IsRunningOutOfBrowser);
     }
   }
 

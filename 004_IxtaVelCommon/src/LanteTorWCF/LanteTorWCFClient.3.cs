@@ -2,49 +2,6 @@ namespace IxtaVel.Common.LanteTorWCF {
 
     public partial class LanteTorWCFClient {
 
-        /// <summary>
-        /// Each *Completed event below is raised once per matching *Async call, on the context that
-        /// started the call. Its args carry either the result or the error.
-        /// </summary>
-        public event System.EventHandler<ValidateCipherForUserCompletedEventArgs> ValidateCipherForUserCompleted;
-
-        public event System.EventHandler<ResetPaswordCompletedEventArgs> ResetPaswordCompleted;
-
-        public event System.EventHandler<UnlockAccountCompletedEventArgs> UnlockAccountCompleted;
-
-        public event System.EventHandler<GetAccepetdNoticeStatusCompletedEventArgs> GetAccepetdNoticeStatusCompleted;
-
-        public event System.EventHandler<SaveNoticeStatusDetailsCompletedEventArgs> SaveNoticeStatusDetailsCompleted;
-
-        public event System.EventHandler<GetUserPreferencesCompletedEventArgs> GetUserPreferencesCompleted;
-
-        public event System.EventHandler<SaveUserGeneralPreferencesCompletedEventArgs> SaveUserGeneralPreferencesCompleted;
-
-        public event System.EventHandler<RestoreUserGeneralPreferencesCompletedEventArgs> RestoreUserGeneralPreferencesCompleted;
-
-        public event System.EventHandler<GetClientInboxDetailsCompletedEventArgs> GetClientInboxDetailsCompleted;
-
-        public event System.EventHandler<GetSubjectCategoryCompletedEventArgs> GetSubjectCategoryCompleted;
-
-        public event System.EventHandler<InsertClientMailsCompletedEventArgs> InsertClientMailsCompleted;
-
-        public event System.EventHandler<GetClientFacilityTemplateDetailsCompletedEventArgs> GetClientFacilityTemplateDetailsCompleted;
-
-        public event System.EventHandler<HotkeyTemplateCompletedEventArgs> HotkeyTemplateCompleted;
-
-        public event System.EventHandler<LoadCultureMasterCompletedEventArgs> LoadCultureMasterCompleted;
-
-        public event System.EventHandler<ReturnEncryptedUserIdCompletedEventArgs> ReturnEncryptedUserIdCompleted;
-
-        /// <summary>
-        /// OpenCompleted is raised when opening the channel asynchronously finishes.
-        /// </summary>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> OpenCompleted;
-
-        /// <summary>
-        /// CloseCompleted is raised when closing the channel asynchronously finishes.
-        /// </summary>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CloseCompleted;
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.IAsyncResult LanteTorWCF.BeginLoadApplicationConfiguration(System.AsyncCallback callback, object asyncState) {

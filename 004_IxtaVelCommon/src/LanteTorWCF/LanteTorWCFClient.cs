@@ -185,18 +185,6 @@ namespace IxtaVel.Common.LanteTorWCF {
         public LanteTorWCFClient() {
         }
         
-        public LanteTorWCFClient(string endpointConfigurationName) : 
-                base(endpointConfigurationName) {
-        }
-        
-        public LanteTorWCFClient(string endpointConfigurationName, string remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
-        }
-        
-        public LanteTorWCFClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
-        }
-        
         public LanteTorWCFClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(binding, remoteAddress) {
         }

@@ -398,87 +398,6 @@ namespace IxtaVel.Common.LanteTorWCF {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="LanteTorWCF.LanteTorWCF")]
-    public interface LanteTorWCF {
-        
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/GetAuthenticationStatus", ReplyAction="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/GetAuthenticationStatusResponse")]
-        System.IAsyncResult BeginGetAuthenticationStatus(string strRequest, System.AsyncCallback callback, object asyncState);
-        
-        IxtaVel.Common.LanteTorWCF.WebGenericResponse EndGetAuthenticationStatus(System.IAsyncResult result);
-        
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/GenerateCipher", ReplyAction="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/GenerateCipherResponse")]
-        System.IAsyncResult BeginGenerateCipher(string strRequest, System.AsyncCallback callback, object asyncState);
-        
-        IxtaVel.Common.LanteTorWCF.WebGenericResponse EndGenerateCipher(System.IAsyncResult result);
-        
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/GenerateNewCipher", ReplyAction="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/GenerateNewCipherResponse")]
-        System.IAsyncResult BeginGenerateNewCipher(string strRequest, System.AsyncCallback callback, object asyncState);
-        
-        IxtaVel.Common.LanteTorWCF.WebGenericResponse EndGenerateNewCipher(System.IAsyncResult result);
-        
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/GetCipherCoolingPeriod", ReplyAction="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/GetCipherCoolingPeriodResponse")]
-        System.IAsyncResult BeginGetCipherCoolingPeriod(System.AsyncCallback callback, object asyncState);
-        
-        IxtaVel.Common.LanteTorWCF.WebGenericResponse EndGetCipherCoolingPeriod(System.IAsyncResult result);
-        
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/GetCipherType", ReplyAction="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/GetCipherTypeResponse")]
-        System.IAsyncResult BeginGetCipherType(System.AsyncCallback callback, object asyncState);
-        
-        IxtaVel.Common.LanteTorWCF.WebGenericResponse EndGetCipherType(System.IAsyncResult result);
-        
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/ValidateCipherForUser", ReplyAction="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/ValidateCipherForUserResponse")]
-        System.IAsyncResult BeginValidateCipherForUser(string strRequest, System.AsyncCallback callback, object asyncState);
-        
-        IxtaVel.Common.LanteTorWCF.WebGenericResponse EndValidateCipherForUser(System.IAsyncResult result);
-        
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/ResetPasword", ReplyAction="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/ResetPaswordResponse")]
-        System.IAsyncResult BeginResetPasword(string strRequest, System.AsyncCallback callback, object asyncState);
-        
-        IxtaVel.Common.LanteTorWCF.WebGenericResponse EndResetPasword(System.IAsyncResult result);
-        
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/UnlockAccount", ReplyAction="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/UnlockAccountResponse")]
-        System.IAsyncResult BeginUnlockAccount(string strRequest, System.AsyncCallback callback, object asyncState);
-        
-        IxtaVel.Common.LanteTorWCF.WebGenericResponse EndUnlockAccount(System.IAsyncResult result);
-        
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/GetAccepetdNoticeStatus", ReplyAction="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/GetAccepetdNoticeStatusResponse")]
-        System.IAsyncResult BeginGetAccepetdNoticeStatus(string strRequest, string strOCToken, string strOCTransactionId, System.AsyncCallback callback, object asyncState);
-        
-        IxtaVel.Common.LanteTorWCF.WebGenericResponse EndGetAccepetdNoticeStatus(System.IAsyncResult result);
-        
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/SaveNoticeStatusDetails", ReplyAction="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/SaveNoticeStatusDetailsResponse")]
-        System.IAsyncResult BeginSaveNoticeStatusDetails(string strRequest, string strOCToken, string strOCTransactionId, System.AsyncCallback callback, object asyncState);
-        
-        IxtaVel.Common.LanteTorWCF.WebGenericResponse EndSaveNoticeStatusDetails(System.IAsyncResult result);
-        
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/GetUserPreferences", ReplyAction="http://lantetor-dev.example/SOAP/LanteTorWCF/LanteTorW" +
-            "CF/GetUserPreferencesResponse")]
-        System.IAsyncResult BeginGetUserPreferences(string strRequest, string strOCTransactionId, System.AsyncCallback callback, object asyncState);
-        
-        IxtaVel.Common.LanteTorWCF.WebGenericResponse EndGetUserPreferences(System.IAsyncResult result);
-    }
     
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public interface LanteTorWCFChannel : IxtaVel.Common.LanteTorWCF.LanteTorWCF, System.ServiceModel.IClientChannel {
@@ -649,8 +568,6 @@ namespace IxtaVel.Common.LanteTorWCF {
         }
     }
     
-    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class LanteTorWCFClient : System.ServiceModel.ClientBase<IxtaVel.Common.LanteTorWCF.LanteTorWCF>, IxtaVel.Common.LanteTorWCF.LanteTorWCF {
         
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
