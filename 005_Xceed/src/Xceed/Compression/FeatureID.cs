@@ -1,0 +1,8 @@
+namespace Xceed.Compression
+{
+  internal enum FeatureID
+  {
+    LZMA,
+    PPMd
+  }
+}

@@ -1,0 +1,269 @@
+using System;
+using System.IO;
+using SharpCompress.Compressors.PPMd;
+
+namespace Xceed.Compression.PPMd
+{
+  /// <summary>
+  /// PPMd variant I model of the given size in MB. The coding is handed on to SharpCompress's
+  /// PpmdStream, one per run: a run is encoded until endOfData, or decoded until its end marker.
+  /// </summary>
+  internal class Model : IDisposable
+  {
+    // While more input may follow, this many bytes stay unread, as the decoder cannot wait for input
+    // and one symbol reads far fewer.
+    private const int InputMargin = 256;
+
+    public Model( int allocatorSize )
+    {
+      m_allocatorSize = allocatorSize;
+      m_state = ModelState.DecodeNewRun;
+    }
+
+    public ModelState DecoderState
+    {
+      get
+      {
+        return m_state;
+      }
+    }
+
+    public void InitializeEncode( int modelOrder, ModelRestorationMethod method )
+    {
+      m_modelOrder = modelOrder;
+      m_method = method;
+    }
+
+    public void Encode( Stream target, byte[] buffer, int offset, int count, bool endOfData )
+    {
+      if( m_encoder == null )
+      {
+        m_output = new OutputStream();
+        m_encoder = new PpmdStream( this.CreateProperties(), m_output, true );
+      }
+
+      // Output comes as it is coded, so each call's output goes to that call's target.
+      m_output.Target = target;
+      try
+      {
+        m_encoder.Write( buffer, offset, count );
+
+        if( endOfData )
+        {
+          // Disposing writes the end marker and flushes; the next call starts a new run.
+          m_encoder.Dispose();
+          m_encoder = null;
+        }
+      }
+      finally
+      {
+        m_output.Target = null;
+      }
+    }
+
+    public void InitializeDecode( Stream source, int modelOrder, ModelRestorationMethod method )
+    {
+      m_modelOrder = modelOrder;
+      m_method = method;
+
+      if( m_input == null )
+      {
+        m_input = new InputQueue();
+      }
+
+      this.TakeInput( source );
+
+      // The decoder reads its first 4 bytes when it is made; with fewer the run waits for input.
+      if( m_input.Available >= 4 )
+      {
+        m_decoder = new PpmdStream( this.CreateProperties(), m_input, false );
+        m_state = ModelState.Decoding;
+      }
+    }
+
+    public void Decode( Stream target, Stream source, ref bool endOfData )
+    {
+      this.TakeInput( source );
+
+      byte[] symbol = new byte[ 1 ];
+      while( endOfData || m_input.Available > InputMargin )
+      {
+        if( m_decoder.Read( symbol, 0, 1 ) == 0 )
+        {
+          // End marker: the bytes of this call's source that were not used go back to it.
+          long unused = Math.Min( m_input.Available, m_takenFromSource );
+          if( unused > 0 )
+          {
+            source.Position -= unused;
+          }
+
+          m_decoder = null;
+          m_input = null;
+          m_source = null;
+          m_state = ModelState.DecodeNewRun;
+          endOfData = true;
+          return;
+        }
+
+        target.WriteByte( symbol[ 0 ] );
+      }
+    }
+
+    public void Dispose()
+    {
+      // An unfinished encoder is dropped, not disposed, which would write an end marker.
+      m_encoder = null;
+      m_output = null;
+      m_decoder = null;
+      m_input = null;
+      m_source = null;
+    }
+
+    private PpmdProperties CreateProperties()
+    {
+      // The two ZIP header bytes; each PpmdProperties allocates the model's memory.
+      int size = m_allocatorSize - 1;
+      return new PpmdProperties( new byte[] { (byte)( ( size << 4 ) | ( m_modelOrder - 1 ) ), (byte)( ( (int)m_method << 4 ) | ( size >> 4 ) ) } );
+    }
+
+    private void TakeInput( Stream source )
+    {
+      if( source != m_source )
+      {
+        m_source = source;
+        m_takenFromSource = 0;
+      }
+
+      m_takenFromSource += m_input.Append( source );
+    }
+
+    private int m_allocatorSize;
+    private int m_modelOrder;
+    private ModelRestorationMethod m_method;
+    private ModelState m_state;
+
+    private PpmdStream m_encoder;
+    private OutputStream m_output;
+    private PpmdStream m_decoder;
+    private InputQueue m_input;
+    private Stream m_source;
+    private long m_takenFromSource;
+
+    #region OutputStream Class
+
+    /// <summary>
+    /// Passes the encoder's output on to the target of the current call.
+    /// </summary>
+    private class OutputStream : Stream
+    {
+      public Stream Target;
+
+      public override bool CanRead { get { return false; } }
+      public override bool CanSeek { get { return false; } }
+      public override bool CanWrite { get { return true; } }
+      public override long Length { get { throw new NotSupportedException(); } }
+      public override long Position { get { throw new NotSupportedException(); } set { throw new NotSupportedException(); } }
+
+      public override void Flush()
+      {
+        this.Target.Flush();
+      }
+
+      public override int Read( byte[] buffer, int offset, int count ) { throw new NotSupportedException(); }
+      public override long Seek( long offset, SeekOrigin origin ) { throw new NotSupportedException(); }
+      public override void SetLength( long value ) { throw new NotSupportedException(); }
+
+      public override void Write( byte[] buffer, int offset, int count )
+      {
+        this.Target.Write( buffer, offset, count );
+      }
+
+      public override void WriteByte( byte value )
+      {
+        this.Target.WriteByte( value );
+      }
+    }
+
+    #endregion
+
+    #region InputQueue Class
+
+    /// <summary>
+    /// Holds the compressed input not yet used by the decoder; reading past it means the data ended
+    /// before its end marker.
+    /// </summary>
+    private class InputQueue : Stream
+    {
+      public int Available
+      {
+        get
+        {
+          return m_end - m_start;
+        }
+      }
+
+      public int Append( Stream source )
+      {
+        int taken = 0;
+        int read;
+        do
+        {
+          if( m_buffer.Length - m_end < 4096 )
+          {
+            byte[] buffer = ( this.Available + 4096 > m_buffer.Length ) ? new byte[ ( this.Available + 4096 ) * 2 ] : m_buffer;
+            System.Buffer.BlockCopy( m_buffer, m_start, buffer, 0, this.Available );
+            m_end = this.Available;
+            m_start = 0;
+            m_buffer = buffer;
+          }
+
+          read = source.Read( m_buffer, m_end, m_buffer.Length - m_end );
+          m_end += read;
+          taken += read;
+        }
+        while( read > 0 );
+
+        return taken;
+      }
+
+      public override bool CanRead { get { return true; } }
+      public override bool CanSeek { get { return false; } }
+      public override bool CanWrite { get { return false; } }
+      public override long Length { get { throw new NotSupportedException(); } }
+      public override long Position { get { throw new NotSupportedException(); } set { throw new NotSupportedException(); } }
+
+      public override void Flush()
+      {
+      }
+
+      public override int Read( byte[] buffer, int offset, int count )
+      {
+        if( count > 0 && this.Available == 0 )
+          throw new EndOfStreamException( "The PPMd data ends before its end marker." );
+
+        int read = Math.Min( count, this.Available );
+        System.Buffer.BlockCopy( m_buffer, m_start, buffer, offset, read );
+        m_start += read;
+        return read;
+      }
+
+      public override int ReadByte()
+      {
+        if( this.Available == 0 )
+          throw new EndOfStreamException( "The PPMd data ends before its end marker." );
+
+        return m_buffer[ m_start++ ];
+      }
+
+      public override long Seek( long offset, SeekOrigin origin ) { throw new NotSupportedException(); }
+      public override void SetLength( long value ) { throw new NotSupportedException(); }
+      public override void Write( byte[] buffer, int offset, int count ) { throw new NotSupportedException(); }
+
+      private byte[] m_buffer = new byte[ 8192 ];
+      private int m_start;
+      private int m_end;
+    }
+
+    #endregion
+  }
+}

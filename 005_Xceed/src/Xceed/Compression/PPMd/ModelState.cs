@@ -1,0 +1,8 @@
+namespace Xceed.Compression.PPMd
+{
+  internal enum ModelState
+  {
+    DecodeNewRun,
+    Decoding
+  }
+}
