@@ -159,6 +159,67 @@ namespace Xceed.Compression.Tests
     }
 
     [Fact]
+    public void Lzma_WithoutHeader_AtAnotherLevel_DecodesWithTheCompressorsProperties()
+    {
+      // Matches 70000 bytes back lie beyond the 64 KiB dictionary of level 0.
+      byte[] block = new byte[ 70000 ];
+      new Random( 1 ).NextBytes( block );
+      byte[] data = block.Concat( block ).ToArray();
+      var compressor = LzmaCompressor( LZMAHeaderType.None, (CompressionLevel)0 );
+      byte[] packed = CompressAll( compressor, data, 30000 );
+
+      var decompressor = LzmaDecompressor( LZMAHeaderType.None );
+      decompressor.SetLZMAProperties( compressor.WriteLZMAProperties() );
+      Assert.Equal( data, DecompressAll( decompressor, packed, 30000, out int remaining ) );
+    }
+
+    [Fact]
+    public void Decompress_RefusesBadInput_WithCompressionException()
+    {
+      byte[] data = Text( 20000 );
+      byte[] lzma = CompressAll( LzmaCompressor( LZMAHeaderType.Zip ), data, 20000 );
+      byte[] ppmd = CompressAll( PpmdCompressor( 1, 8, ModelRestorationMethod.Restart ), data, 20000 );
+      int remaining;
+
+      var truncated = Assert.Throws<CompressionException>( () => DecompressAll( LzmaDecompressor( LZMAHeaderType.Zip ), lzma.Take( lzma.Length / 2 ).ToArray(), 1000, out remaining ) );
+      Assert.Equal( "SharpCompress.Compressors.LZMA.DataErrorException", truncated.InnerException.GetType().FullName );
+
+      lzma[ 0 ] = 5;
+      var version = Assert.Throws<CompressionException>( () => DecompressAll( LzmaDecompressor( LZMAHeaderType.Zip ), lzma, 1000, out remaining ) );
+      Assert.IsType<NotSupportedException>( version.InnerException );
+
+      var ppmdTruncated = Assert.Throws<CompressionInternalException>( () => DecompressAll( PpmdDecompressor( 1, 8, ModelRestorationMethod.Restart ), ppmd.Take( ppmd.Length / 2 ).ToArray(), 1000, out remaining ) );
+      Assert.IsType<EndOfStreamException>( ppmdTruncated.InnerException );
+    }
+
+    [Fact]
+    public void Compress_EmptyLzmaInputGivesNothing_AndPpmdRefusesACountPastTheBuffer()
+    {
+      Assert.Equal( 0, LzmaCompressor( LZMAHeaderType.Zip ).Compress( new byte[ 0 ], 0, 0, true, out byte[] compressed ) );
+      Assert.Empty( compressed );
+
+      var error = Assert.Throws<ArgumentOutOfRangeException>( () => PpmdCompressor( 1, 8, ModelRestorationMethod.Restart ).Compress( new byte[ 10 ], 4, 7, true, out compressed ) );
+      Assert.Equal( "count", error.ParamName );
+    }
+
+    [Theory]
+    [InlineData( 0, 1, 2 )]
+    [InlineData( 4, 10, 5 )]
+    [InlineData( 7, 48, 12 )]
+    [InlineData( 12, 64, 16 )]
+    public void Ppmd_ComputeOptions_ScalesEachRangeOfLevels( int level, int expectedMb, int expectedOrder )
+    {
+      ManagedPPMdCompressor.ComputePPMdOptions( (CompressionLevel)level, out int mb, out byte order, out ModelRestorationMethod method );
+      Assert.Equal( ( expectedMb, (byte)expectedOrder, ModelRestorationMethod.Restart ), ( mb, order, method ) );
+    }
+
+    [Fact]
+    public void Ppmd_ReadZipHeader_IsFalseWhenTheSecondByteIsMissing()
+    {
+      Assert.False( ManagedPPMdDecompressor.ReadPPMdZipHeader( new MemoryStream( new byte[] { 0xF7 } ), out int mb, out byte order, out ModelRestorationMethod method ) );
+    }
+
+    [Fact]
     public void Licence_IsRefusedToEveryCallerOfALicensedCoder()
     {
       Assert.Throws<LicenseException>( () => new ManagedLZMACompressor() );

@@ -208,6 +208,7 @@ namespace Xceed.Compression
           WriteLZMAProperties( m_outputStream );
         }
 
+        m_encoder.SetCoderProperties( m_options.PropertyIDs, m_options.Properties );
         m_encoder.Code( m_inputStream, m_outputStream, -1, -1, null );
         m_endOfData = true;
       }
