@@ -146,6 +146,14 @@ namespace Xceed.Compression.Tests
     }
 
     [Fact]
+    public void Ppmd_DecompressesInputThatComesInPiecesSmallerThanTheDecodersFirstRead()
+    {
+      byte[] data = Text( 3000 );
+      byte[] packed = CompressAll( PpmdCompressor( 1, 6, ModelRestorationMethod.Restart ), data, 3000 );
+      Assert.Equal( data, DecompressAll( PpmdDecompressor( 1, 6, ModelRestorationMethod.Restart ), packed, 2, out int remaining ) );
+    }
+
+    [Fact]
     public void Ppmd_ZipHeaderHelpers_WriteAndReadTheOptionsOfALevel()
     {
       ManagedPPMdCompressor.ComputePPMdOptions( CompressionLevel.Normal, out int mb, out byte order, out ModelRestorationMethod method );
