@@ -26,6 +26,9 @@ namespace LanteTorServer
             { "5074", "sDefaultTabForSummaryPane" }, { "5078", "sDefaultPeriodicity" }, { "5077", "sDefaultIndicatorTemplate" }, { "5076", "nOnlineMsgMode" }
         };
 
+        /// <summary>SENDMODE values (UserSettings.SendMode) → how a cipher or password goes out.</summary>
+        static readonly Dictionary<string, string> SendModes = new Dictionary<string, string> { { "1", "e-mail" }, { "2", "SMS" }, { "3", "e-mail and SMS" } };
+
         public Store Store { get; private set; }
 
         public Backend(Store store)
@@ -212,7 +215,7 @@ namespace LanteTorServer
             Store.Ciphers.TryGetValue(u.UserId, out c);
             int max = Store.Seed.MaxCipherGenerations;
             if (!forceNew && c != null && c.Expires > DateTime.Now)
-                return Reply(true, CipherMessage(c, validity, "mail"));
+                return Reply(true, CipherMessage(c, validity, SendModes["1"]));
             if (forceNew && c != null)
             {
                 int wait = Store.Seed.CipherCoolingSeconds - (int)(DateTime.Now - c.Issued).TotalSeconds;
@@ -231,7 +234,7 @@ namespace LanteTorServer
             Store.Ciphers[u.UserId] = c;
             Store.LastCipherIssued = c.Issued;
             Store.Record("cipher " + c.Code + " issued to " + u.UserId + " (" + u.Email + "), valid " + validity + " minutes");
-            return Reply(true, CipherMessage(c, validity, "mail"));
+            return Reply(true, CipherMessage(c, validity, SendModes["1"]));
         }
 
         string CipherMessage(IssuedCipher c, int validity, string mode)
@@ -338,8 +341,11 @@ namespace LanteTorServer
             IssuedCipher c;
             if (!Store.Ciphers.TryGetValue(u.UserId, out c) || c.Expires < DateTime.Now)
                 return GenerateCipher(new Dictionary<string, string> { { "67", u.UserId }, { "396", u.GroupId } }, false);
-            Store.Record("cipher " + c.Code + " sent again to " + u.UserId + " by mode " + Tag(t, ((int)RequestParam.SENDMODE).ToString()));
-            return Reply(true, Store.Message("CV1").Replace("%%MODE%%", Tag(t, ((int)RequestParam.SENDMODE).ToString())));
+            string mode;
+            if (!SendModes.TryGetValue(Tag(t, ((int)RequestParam.SENDMODE).ToString()) ?? string.Empty, out mode))
+                mode = SendModes["1"];
+            Store.Record("cipher " + c.Code + " sent again to " + u.UserId + " by " + mode);
+            return Reply(true, Store.Message("CV1").Replace("%%MODE%%", mode));
         }
 
         WebGenericResponse ResetPassword(Dictionary<string, string> t)
@@ -366,7 +372,10 @@ namespace LanteTorServer
         {
             u.Password = "P" + RandomNumberGenerator.GetInt32(0, 100000000).ToString("00000000");
             u.PasswordSettingsDone = false;
-            Store.Record("new password " + u.Password + " for " + u.UserId + " sent by mode " + sendMode + " to " + u.Email);
+            string mode;
+            if (!SendModes.TryGetValue(sendMode ?? string.Empty, out mode))
+                mode = SendModes["1"];
+            Store.Record("new password " + u.Password + " for " + u.UserId + " sent by " + mode + " to " + u.Email);
         }
 
         #endregion
