@@ -1,0 +1,116 @@
+// Stands in for the component library's C1.Silverlight.C1Window: a headered window that is shown (modal or not),
+// hidden, positioned and closed. Close() and a DialogResult other than None raise Closing and close unless a handler
+// cancels; Hide() closes nothing and raises no Closing. No window chrome is drawn.
+using System;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace C1.Silverlight
+{
+    public partial class C1Window : C1HeaderedContentControl
+    {
+        public static readonly DependencyProperty ShowMaximizeButtonProperty = DependencyProperty.Register("ShowMaximizeButton", typeof(bool), typeof(C1Window), new PropertyMetadata(true));
+        public static readonly DependencyProperty ShowMinimizeButtonProperty = DependencyProperty.Register("ShowMinimizeButton", typeof(bool), typeof(C1Window), new PropertyMetadata(true));
+        public static readonly DependencyProperty ShowCloseButtonProperty = DependencyProperty.Register("ShowCloseButton", typeof(bool), typeof(C1Window), new PropertyMetadata(true));
+        public static readonly DependencyProperty IsResizableProperty = DependencyProperty.Register("IsResizable", typeof(bool), typeof(C1Window), new PropertyMetadata(true));
+        public static readonly DependencyProperty IsActiveProperty = DependencyProperty.Register("IsActive", typeof(bool), typeof(C1Window), null);
+
+        public bool ShowMaximizeButton { get { return (bool)GetValue(ShowMaximizeButtonProperty); } set { SetValue(ShowMaximizeButtonProperty, value); } }
+        public bool ShowMinimizeButton { get { return (bool)GetValue(ShowMinimizeButtonProperty); } set { SetValue(ShowMinimizeButtonProperty, value); } }
+        public bool ShowCloseButton { get { return (bool)GetValue(ShowCloseButtonProperty); } set { SetValue(ShowCloseButtonProperty, value); } }
+        public bool IsResizable { get { return (bool)GetValue(IsResizableProperty); } set { SetValue(IsResizableProperty, value); } }
+        public bool IsActive { get { return (bool)GetValue(IsActiveProperty); } }
+
+        /// <summary>Distance from the top of the application root.</summary>
+        public double Top { get { return Canvas.GetTop(this); } set { Canvas.SetTop(this, value); } }
+        /// <summary>Distance from the left of the application root.</summary>
+        public double Left { get { return Canvas.GetLeft(this); } set { Canvas.SetLeft(this, value); } }
+
+        MessageBoxResult dialogResult;
+        /// <summary>Setting a result other than None closes the window (Closing may cancel).</summary>
+        public MessageBoxResult DialogResult
+        {
+            get { return dialogResult; }
+            set
+            {
+                dialogResult = value;
+                if (value != MessageBoxResult.None) Close();
+            }
+        }
+
+        /// <summary>Stand-in: whether the window is on screen (shown and neither hidden nor closed).</summary>
+        public bool IsOpen { get; private set; }
+        /// <summary>Stand-in: whether the last Show was ShowModal.</summary>
+        public bool IsModal { get; private set; }
+
+        public event CancelEventHandler Closing;
+        public event EventHandler Closed;
+        public event EventHandler Opened;
+
+        public void Show() { Open(false); }
+        public void ShowModal() { Open(true); }
+
+        void Open(bool modal)
+        {
+            IsModal = modal;
+            IsOpen = true;
+            Visibility = Visibility.Visible;
+            SetValue(IsActiveProperty, true);
+            RaiseLoaded();
+            var h = Opened;
+            if (h != null) h(this, EventArgs.Empty);
+        }
+
+        /// <summary>Takes the window off screen without closing it (no Closing, no Closed).</summary>
+        public void Hide()
+        {
+            IsOpen = false;
+            Visibility = Visibility.Collapsed;
+            SetValue(IsActiveProperty, false);
+        }
+
+        /// <summary>Raises Closing; unless cancelled, the window closes and Closed follows.</summary>
+        public void Close()
+        {
+            var e = new CancelEventArgs();
+            var h = Closing;
+            if (h != null) h(this, e);
+            if (e.Cancel) return;
+            IsOpen = false;
+            Visibility = Visibility.Collapsed;
+            SetValue(IsActiveProperty, false);
+            RaiseUnloaded();
+            var c = Closed;
+            if (c != null) c(this, EventArgs.Empty);
+        }
+
+        /// <summary>Centres the window in the host's content area (uses Width/Height when set, else the actual size).</summary>
+        public void CenterOnScreen()
+        {
+            var content = Application.Current.Host.Content;
+            Left = (content.ActualWidth - Extent(Width, ActualWidth)) / 2;
+            Top = (content.ActualHeight - Extent(Height, ActualHeight)) / 2;
+        }
+
+        /// <summary>Places the window so its windowAnchor point meets the reference element's referenceAnchor point.</summary>
+        public void Position(Anchor windowAnchor, FrameworkElement reference, Anchor referenceAnchor)
+        {
+            Point origin = reference == null ? new Point() : reference.TransformToVisual(null).Transform(new Point());
+            double rw = reference == null ? Application.Current.Host.Content.ActualWidth : reference.ActualWidth;
+            double rh = reference == null ? Application.Current.Host.Content.ActualHeight : reference.ActualHeight;
+            Point r = AnchorPoint(referenceAnchor, rw, rh);
+            Point w = AnchorPoint(windowAnchor, Extent(Width, ActualWidth), Extent(Height, ActualHeight));
+            Left = origin.X + r.X - w.X;
+            Top = origin.Y + r.Y - w.Y;
+        }
+
+        static double Extent(double set, double actual) { return double.IsNaN(set) ? actual : set; }
+
+        static Point AnchorPoint(Anchor a, double w, double h)
+        {
+            double x = a == Anchor.TopLeft || a == Anchor.Left || a == Anchor.BottomLeft ? 0 : a == Anchor.TopRight || a == Anchor.Right || a == Anchor.BottomRight ? w : w / 2;
+            double y = a == Anchor.TopLeft || a == Anchor.Top || a == Anchor.TopRight ? 0 : a == Anchor.BottomLeft || a == Anchor.Bottom || a == Anchor.BottomRight ? h : h / 2;
+            return new Point(x, y);
+        }
+    }
+}

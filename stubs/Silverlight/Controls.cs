@@ -1,0 +1,588 @@
+// Stands in for the Silverlight runtime's standard controls (System.Windows.Controls[.Primitives]): buttons (a press
+// and release of the left button, or the automation peer's Invoke, clicks; a ToggleButton toggles before Click),
+// TextBox/PasswordBox (TextChanged synchronous, only on change), range controls (Value coerced into [Min, Max],
+// ValueChanged only on change), selectors, Popup, ScrollViewer. No rendering.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Controls.Primitives;
+using System.Windows.Input;
+using System.Windows.Media;
+
+namespace System.Windows.Controls
+{
+    public enum ClickMode { Release = 0, Press = 1, Hover = 2 }
+    public enum SelectionMode { Single = 0, Multiple = 1, Extended = 2 }
+    public enum ScrollBarVisibility { Disabled = 0, Auto = 1, Hidden = 2, Visible = 3 }
+    public enum CharacterCasing { Normal = 0, Lower = 1, Upper = 2 }
+
+    public delegate void TextChangedEventHandler(object sender, TextChangedEventArgs e);
+    public sealed partial class TextChangedEventArgs : RoutedEventArgs { }
+    public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
+    public partial class SelectionChangedEventArgs : RoutedEventArgs
+    {
+        public SelectionChangedEventArgs(IList removedItems, IList addedItems) { RemovedItems = removedItems; AddedItems = addedItems; }
+        public IList AddedItems { get; private set; }
+        public IList RemovedItems { get; private set; }
+    }
+
+    public partial class Button : ButtonBase { }
+
+    public partial class HyperlinkButton : ButtonBase
+    {
+        public static readonly DependencyProperty NavigateUriProperty = DependencyProperty.Register("NavigateUri", typeof(Uri), typeof(HyperlinkButton), null);
+        public static readonly DependencyProperty TargetNameProperty = DependencyProperty.Register("TargetName", typeof(string), typeof(HyperlinkButton), null);
+        public Uri NavigateUri { get { return (Uri)GetValue(NavigateUriProperty); } set { SetValue(NavigateUriProperty, value); } }
+        public string TargetName { get { return (string)GetValue(TargetNameProperty); } set { SetValue(TargetNameProperty, value); } }
+    }
+
+    public partial class CheckBox : ToggleButton { }
+
+    public partial class RadioButton : ToggleButton
+    {
+        public static readonly DependencyProperty GroupNameProperty = DependencyProperty.Register("GroupName", typeof(string), typeof(RadioButton), null);
+        public string GroupName { get { return (string)GetValue(GroupNameProperty); } set { SetValue(GroupNameProperty, value); } }
+        protected internal override void OnToggle() { IsChecked = true; }
+        internal override void OnCheckedChanged(bool? value)
+        {
+            if (value != true) return;
+            var parent = VisualParent as Panel;
+            if (parent == null) return;
+            foreach (var rb in parent.Children.OfType<RadioButton>())
+                if (rb != this && rb.GroupName == GroupName && rb.IsChecked == true) rb.IsChecked = false;
+        }
+    }
+
+    public partial class TextBox : Control
+    {
+        public static readonly DependencyProperty TextProperty = DependencyProperty.Register("Text", typeof(string), typeof(TextBox), new PropertyMetadata("", (d, e) => ((TextBox)d).TextChangedCore()));
+        public static readonly DependencyProperty IsReadOnlyProperty = DependencyProperty.Register("IsReadOnly", typeof(bool), typeof(TextBox), null);
+        public static readonly DependencyProperty MaxLengthProperty = DependencyProperty.Register("MaxLength", typeof(int), typeof(TextBox), null);
+        public static readonly DependencyProperty AcceptsReturnProperty = DependencyProperty.Register("AcceptsReturn", typeof(bool), typeof(TextBox), null);
+        public static readonly DependencyProperty TextWrappingProperty = DependencyProperty.Register("TextWrapping", typeof(TextWrapping), typeof(TextBox), new PropertyMetadata(TextWrapping.NoWrap));
+        public static readonly DependencyProperty TextAlignmentProperty = DependencyProperty.Register("TextAlignment", typeof(TextAlignment), typeof(TextBox), new PropertyMetadata(TextAlignment.Left));
+        public static readonly DependencyProperty SelectionBackgroundProperty = DependencyProperty.Register("SelectionBackground", typeof(Brush), typeof(TextBox), null);
+        public static readonly DependencyProperty SelectionForegroundProperty = DependencyProperty.Register("SelectionForeground", typeof(Brush), typeof(TextBox), null);
+        public static readonly DependencyProperty CaretBrushProperty = DependencyProperty.Register("CaretBrush", typeof(Brush), typeof(TextBox), null);
+        public static readonly DependencyProperty HorizontalScrollBarVisibilityProperty = DependencyProperty.Register("HorizontalScrollBarVisibility", typeof(ScrollBarVisibility), typeof(TextBox), null);
+        public static readonly DependencyProperty VerticalScrollBarVisibilityProperty = DependencyProperty.Register("VerticalScrollBarVisibility", typeof(ScrollBarVisibility), typeof(TextBox), null);
+
+        int selStart, selLength;
+        public string Text { get { return (string)GetValue(TextProperty); } set { if (value == null) throw new ArgumentNullException("value"); SetValue(TextProperty, value); } }
+        public bool IsReadOnly { get { return (bool)GetValue(IsReadOnlyProperty); } set { SetValue(IsReadOnlyProperty, value); } }
+        public int MaxLength { get { return (int)GetValue(MaxLengthProperty); } set { SetValue(MaxLengthProperty, value); } }
+        public bool AcceptsReturn { get { return (bool)GetValue(AcceptsReturnProperty); } set { SetValue(AcceptsReturnProperty, value); } }
+        public TextWrapping TextWrapping { get { return (TextWrapping)GetValue(TextWrappingProperty); } set { SetValue(TextWrappingProperty, value); } }
+        public TextAlignment TextAlignment { get { return (TextAlignment)GetValue(TextAlignmentProperty); } set { SetValue(TextAlignmentProperty, value); } }
+        public Brush SelectionBackground { get { return (Brush)GetValue(SelectionBackgroundProperty); } set { SetValue(SelectionBackgroundProperty, value); } }
+        public Brush SelectionForeground { get { return (Brush)GetValue(SelectionForegroundProperty); } set { SetValue(SelectionForegroundProperty, value); } }
+        public Brush CaretBrush { get { return (Brush)GetValue(CaretBrushProperty); } set { SetValue(CaretBrushProperty, value); } }
+        public ScrollBarVisibility HorizontalScrollBarVisibility { get { return (ScrollBarVisibility)GetValue(HorizontalScrollBarVisibilityProperty); } set { SetValue(HorizontalScrollBarVisibilityProperty, value); } }
+        public ScrollBarVisibility VerticalScrollBarVisibility { get { return (ScrollBarVisibility)GetValue(VerticalScrollBarVisibilityProperty); } set { SetValue(VerticalScrollBarVisibilityProperty, value); } }
+
+        /// <summary>Caret position; a value past the end is clamped to the text length.</summary>
+        public int SelectionStart
+        {
+            get { return selStart; }
+            set { if (value < 0) throw new ArgumentOutOfRangeException("value"); selStart = Math.Min(value, Text.Length); selLength = Math.Min(selLength, Text.Length - selStart); }
+        }
+        public int SelectionLength
+        {
+            get { return selLength; }
+            set { if (value < 0) throw new ArgumentOutOfRangeException("value"); selLength = Math.Min(value, Text.Length - selStart); }
+        }
+        public string SelectedText
+        {
+            get { return Text.Substring(selStart, selLength); }
+            set
+            {
+                string t = Text, v = value ?? "";
+                int s = selStart;
+                Text = t.Substring(0, s) + v + t.Substring(s + selLength);
+                selStart = s + v.Length; selLength = 0;
+            }
+        }
+        public void Select(int start, int length)
+        {
+            if (start < 0 || length < 0) throw new ArgumentOutOfRangeException();
+            selStart = Math.Min(start, Text.Length);
+            selLength = Math.Min(length, Text.Length - selStart);
+        }
+        public void SelectAll() { selStart = 0; selLength = Text.Length; }
+
+        public event TextChangedEventHandler TextChanged;
+        public event RoutedEventHandler SelectionChanged;
+
+        void TextChangedCore()
+        {
+            if (selStart > Text.Length) selStart = Text.Length;
+            if (selStart + selLength > Text.Length) selLength = Text.Length - selStart;
+            var h = TextChanged;
+            if (h != null) h(this, new TextChangedEventArgs { OriginalSource = this });
+        }
+
+        /// <summary>Text input typed at the caret (the runtime's editing step): replaces the selection.</summary>
+        protected override void OnTextInput(TextCompositionEventArgs e)
+        {
+            base.OnTextInput(e);
+            if (e.Handled || IsReadOnly || string.IsNullOrEmpty(e.Text)) return;
+            SelectedText = e.Text;
+            e.Handled = true;
+        }
+    }
+
+    public sealed partial class PasswordBox : Control
+    {
+        public static readonly DependencyProperty PasswordProperty = DependencyProperty.Register("Password", typeof(string), typeof(PasswordBox), new PropertyMetadata("", (d, e) => { var h = ((PasswordBox)d).PasswordChanged; if (h != null) h(d, new RoutedEventArgs { OriginalSource = d }); }));
+        public static readonly DependencyProperty PasswordCharProperty = DependencyProperty.Register("PasswordChar", typeof(char), typeof(PasswordBox), new PropertyMetadata('\u25CF'));
+        public static readonly DependencyProperty MaxLengthProperty = DependencyProperty.Register("MaxLength", typeof(int), typeof(PasswordBox), null);
+        public string Password { get { return (string)GetValue(PasswordProperty); } set { SetValue(PasswordProperty, value ?? ""); } }
+        public char PasswordChar { get { return (char)GetValue(PasswordCharProperty); } set { SetValue(PasswordCharProperty, value); } }
+        public int MaxLength { get { return (int)GetValue(MaxLengthProperty); } set { SetValue(MaxLengthProperty, value); } }
+        public event RoutedEventHandler PasswordChanged;
+        public void SelectAll() { }
+    }
+
+    public partial class Slider : RangeBase
+    {
+        public static readonly DependencyProperty OrientationProperty = DependencyProperty.Register("Orientation", typeof(Orientation), typeof(Slider), new PropertyMetadata(Orientation.Horizontal));
+        public static readonly DependencyProperty IsDirectionReversedProperty = DependencyProperty.Register("IsDirectionReversed", typeof(bool), typeof(Slider), null);
+        public Orientation Orientation { get { return (Orientation)GetValue(OrientationProperty); } set { SetValue(OrientationProperty, value); } }
+        public bool IsDirectionReversed { get { return (bool)GetValue(IsDirectionReversedProperty); } set { SetValue(IsDirectionReversedProperty, value); } }
+        public Slider() { Maximum = 10; }
+    }
+
+    public partial class ProgressBar : RangeBase
+    {
+        public static readonly DependencyProperty IsIndeterminateProperty = DependencyProperty.Register("IsIndeterminate", typeof(bool), typeof(ProgressBar), null);
+        public bool IsIndeterminate { get { return (bool)GetValue(IsIndeterminateProperty); } set { SetValue(IsIndeterminateProperty, value); } }
+        public ProgressBar() { Maximum = 100; }
+    }
+
+    public partial class ListBoxItem : ContentControl
+    {
+        public static readonly DependencyProperty IsSelectedProperty = DependencyProperty.Register("IsSelected", typeof(bool), typeof(ListBoxItem), new PropertyMetadata(false, (d, e) => ((ListBoxItem)d).OnIsSelectedChanged((bool)e.NewValue)));
+        public bool IsSelected { get { return (bool)GetValue(IsSelectedProperty); } set { SetValue(IsSelectedProperty, value); } }
+        internal Selector Owner;
+        void OnIsSelectedChanged(bool value) { if (Owner != null) Owner.OnContainerSelected(this, value); }
+        protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonDown(e);
+            if (e.Handled) return;
+            e.Handled = true;
+            Focus();
+            if (Owner != null) Owner.SelectContainer(this);
+        }
+    }
+
+    public partial class ComboBoxItem : ListBoxItem { }
+
+    public partial class ListBox : Selector
+    {
+        public static readonly DependencyProperty SelectionModeProperty = DependencyProperty.Register("SelectionMode", typeof(SelectionMode), typeof(ListBox), null);
+        public static readonly DependencyProperty ItemContainerStyleProperty = DependencyProperty.Register("ItemContainerStyle", typeof(Style), typeof(ListBox), null);
+        public SelectionMode SelectionMode { get { return (SelectionMode)GetValue(SelectionModeProperty); } set { SetValue(SelectionModeProperty, value); } }
+        public Style ItemContainerStyle { get { return (Style)GetValue(ItemContainerStyleProperty); } set { SetValue(ItemContainerStyleProperty, value); } }
+        protected override DependencyObject GetContainerForItemOverride() { return new ListBoxItem(); }
+        protected override bool IsItemItsOwnContainerOverride(object item) { return item is ListBoxItem; }
+        protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
+        {
+            base.PrepareContainerForItemOverride(element, item);
+            var li = element as ListBoxItem;
+            if (li != null && ItemContainerStyle != null && li.Style == null) li.Style = ItemContainerStyle;
+        }
+        /// <summary>Records the request only: there is no scrolling to do without layout.</summary>
+        public void ScrollIntoView(object item) { LastScrolledIntoView = item; }
+        internal object LastScrolledIntoView;
+    }
+
+    public partial class ComboBox : Selector
+    {
+        public static readonly DependencyProperty IsDropDownOpenProperty = DependencyProperty.Register("IsDropDownOpen", typeof(bool), typeof(ComboBox), new PropertyMetadata(false, (d, e) => ((ComboBox)d).OnDropDownChanged((bool)e.NewValue)));
+        public static readonly DependencyProperty MaxDropDownHeightProperty = DependencyProperty.Register("MaxDropDownHeight", typeof(double), typeof(ComboBox), new PropertyMetadata(double.PositiveInfinity));
+        public static readonly DependencyProperty ItemContainerStyleProperty = DependencyProperty.Register("ItemContainerStyle", typeof(Style), typeof(ComboBox), null);
+        public bool IsDropDownOpen { get { return (bool)GetValue(IsDropDownOpenProperty); } set { SetValue(IsDropDownOpenProperty, value); } }
+        public double MaxDropDownHeight { get { return (double)GetValue(MaxDropDownHeightProperty); } set { SetValue(MaxDropDownHeightProperty, value); } }
+        public Style ItemContainerStyle { get { return (Style)GetValue(ItemContainerStyleProperty); } set { SetValue(ItemContainerStyleProperty, value); } }
+        public event EventHandler DropDownOpened;
+        public event EventHandler DropDownClosed;
+        void OnDropDownChanged(bool open)
+        {
+            if (open) { OnDropDownOpened(EventArgs.Empty); var h = DropDownOpened; if (h != null) h(this, EventArgs.Empty); }
+            else { OnDropDownClosed(EventArgs.Empty); var h = DropDownClosed; if (h != null) h(this, EventArgs.Empty); }
+        }
+        protected virtual void OnDropDownOpened(EventArgs e) { }
+        protected virtual void OnDropDownClosed(EventArgs e) { }
+        protected override DependencyObject GetContainerForItemOverride() { return new ComboBoxItem(); }
+        protected override bool IsItemItsOwnContainerOverride(object item) { return item is ComboBoxItem; }
+        protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
+        {
+            base.PrepareContainerForItemOverride(element, item);
+            var li = element as ListBoxItem;
+            if (li != null && ItemContainerStyle != null && li.Style == null) li.Style = ItemContainerStyle;
+        }
+    }
+
+    public sealed partial class ScrollViewer : ContentControl
+    {
+        public static readonly DependencyProperty HorizontalScrollBarVisibilityProperty = DependencyProperty.RegisterAttached("HorizontalScrollBarVisibility", typeof(ScrollBarVisibility), typeof(ScrollViewer), new PropertyMetadata(ScrollBarVisibility.Disabled));
+        public static readonly DependencyProperty VerticalScrollBarVisibilityProperty = DependencyProperty.RegisterAttached("VerticalScrollBarVisibility", typeof(ScrollBarVisibility), typeof(ScrollViewer), new PropertyMetadata(ScrollBarVisibility.Visible));
+        public static readonly DependencyProperty HorizontalOffsetProperty = DependencyProperty.Register("HorizontalOffset", typeof(double), typeof(ScrollViewer), null);
+        public static readonly DependencyProperty VerticalOffsetProperty = DependencyProperty.Register("VerticalOffset", typeof(double), typeof(ScrollViewer), null);
+        public ScrollBarVisibility HorizontalScrollBarVisibility { get { return (ScrollBarVisibility)GetValue(HorizontalScrollBarVisibilityProperty); } set { SetValue(HorizontalScrollBarVisibilityProperty, value); } }
+        public ScrollBarVisibility VerticalScrollBarVisibility { get { return (ScrollBarVisibility)GetValue(VerticalScrollBarVisibilityProperty); } set { SetValue(VerticalScrollBarVisibilityProperty, value); } }
+        public static ScrollBarVisibility GetHorizontalScrollBarVisibility(DependencyObject element) { return (ScrollBarVisibility)element.GetValue(HorizontalScrollBarVisibilityProperty); }
+        public static void SetHorizontalScrollBarVisibility(DependencyObject element, ScrollBarVisibility value) { element.SetValue(HorizontalScrollBarVisibilityProperty, value); }
+        public static ScrollBarVisibility GetVerticalScrollBarVisibility(DependencyObject element) { return (ScrollBarVisibility)element.GetValue(VerticalScrollBarVisibilityProperty); }
+        public static void SetVerticalScrollBarVisibility(DependencyObject element, ScrollBarVisibility value) { element.SetValue(VerticalScrollBarVisibilityProperty, value); }
+        public double HorizontalOffset { get { return (double)GetValue(HorizontalOffsetProperty); } }
+        public double VerticalOffset { get { return (double)GetValue(VerticalOffsetProperty); } }
+        public double ViewportWidth { get { return ActualWidth; } }
+        public double ViewportHeight { get { return ActualHeight; } }
+        public double ExtentWidth { get { var c = Content as FrameworkElement; return c != null ? c.ActualWidth : 0; } }
+        public double ExtentHeight { get { var c = Content as FrameworkElement; return c != null ? c.ActualHeight : 0; } }
+        public double ScrollableWidth { get { return Math.Max(0, ExtentWidth - ViewportWidth); } }
+        public double ScrollableHeight { get { return Math.Max(0, ExtentHeight - ViewportHeight); } }
+        public void ScrollToHorizontalOffset(double offset) { SetValue(HorizontalOffsetProperty, Math.Max(0, offset)); }
+        public void ScrollToVerticalOffset(double offset) { SetValue(VerticalOffsetProperty, Math.Max(0, offset)); }
+    }
+
+    public partial class ToolTip : ContentControl
+    {
+        public static readonly DependencyProperty IsOpenProperty = DependencyProperty.Register("IsOpen", typeof(bool), typeof(ToolTip), null);
+        public bool IsOpen { get { return (bool)GetValue(IsOpenProperty); } set { SetValue(IsOpenProperty, value); } }
+    }
+
+    public static partial class ToolTipService
+    {
+        public static readonly DependencyProperty ToolTipProperty = DependencyProperty.RegisterAttached("ToolTip", typeof(object), typeof(ToolTipService), null);
+        public static object GetToolTip(DependencyObject element) { return element.GetValue(ToolTipProperty); }
+        public static void SetToolTip(DependencyObject element, object value) { element.SetValue(ToolTipProperty, value); }
+    }
+}
+
+namespace System.Windows.Controls.Primitives
+{
+    public enum PlacementMode { Bottom = 2, Right = 4, Mouse = 7, Left = 9, Top = 10 }
+
+    public abstract partial class ButtonBase : ContentControl
+    {
+        public static readonly DependencyProperty ClickModeProperty = DependencyProperty.Register("ClickMode", typeof(ClickMode), typeof(ButtonBase), null);
+        public static readonly DependencyProperty IsPressedProperty = DependencyProperty.Register("IsPressed", typeof(bool), typeof(ButtonBase), null);
+        public static readonly DependencyProperty IsFocusedProperty = DependencyProperty.Register("IsFocused", typeof(bool), typeof(ButtonBase), null);
+        public static readonly DependencyProperty IsMouseOverProperty = DependencyProperty.Register("IsMouseOver", typeof(bool), typeof(ButtonBase), null);
+        public static readonly DependencyProperty CommandProperty = DependencyProperty.Register("Command", typeof(System.Windows.Input.ICommand), typeof(ButtonBase), null);
+        public static readonly DependencyProperty CommandParameterProperty = DependencyProperty.Register("CommandParameter", typeof(object), typeof(ButtonBase), null);
+        public ClickMode ClickMode { get { return (ClickMode)GetValue(ClickModeProperty); } set { SetValue(ClickModeProperty, value); } }
+        public bool IsPressed { get { return (bool)GetValue(IsPressedProperty); } protected internal set { SetValue(IsPressedProperty, value); } }
+        public bool IsFocused { get { return (bool)GetValue(IsFocusedProperty); } }
+        public bool IsMouseOver { get { return (bool)GetValue(IsMouseOverProperty); } }
+        public System.Windows.Input.ICommand Command { get { return (System.Windows.Input.ICommand)GetValue(CommandProperty); } set { SetValue(CommandProperty, value); } }
+        public object CommandParameter { get { return GetValue(CommandParameterProperty); } set { SetValue(CommandParameterProperty, value); } }
+
+        public event RoutedEventHandler Click;
+
+        protected virtual void OnClick()
+        {
+            var h = Click;
+            if (h != null) h(this, new RoutedEventArgs { OriginalSource = this });
+            var c = Command;
+            if (c != null && c.CanExecute(CommandParameter)) c.Execute(CommandParameter);
+        }
+        internal void PerformClick() { if (IsEnabled) OnClick(); }
+
+        protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonDown(e);
+            if (e.Handled || !IsEnabled) return;
+            e.Handled = true;
+            IsPressed = true;
+            CaptureMouse();
+            if (ClickMode == ClickMode.Press) OnClick();
+        }
+        protected override void OnMouseLeftButtonUp(MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonUp(e);
+            if (e.Handled || !IsEnabled) return;
+            bool pressed = IsPressed;
+            e.Handled = true;
+            IsPressed = false;
+            ReleaseMouseCapture();
+            if (pressed && ClickMode == ClickMode.Release) OnClick();
+        }
+        protected override void OnMouseEnter(MouseEventArgs e) { base.OnMouseEnter(e); SetValue(IsMouseOverProperty, true); if (ClickMode == ClickMode.Hover) OnClick(); }
+        protected override void OnMouseLeave(MouseEventArgs e) { base.OnMouseLeave(e); SetValue(IsMouseOverProperty, false); }
+        protected override void OnGotFocus(RoutedEventArgs e) { base.OnGotFocus(e); SetValue(IsFocusedProperty, true); }
+        protected override void OnLostFocus(RoutedEventArgs e) { base.OnLostFocus(e); SetValue(IsFocusedProperty, false); }
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (e.Handled || !IsEnabled) return;
+            if (e.Key == Key.Enter || e.Key == Key.Space) { e.Handled = true; OnClick(); }
+        }
+    }
+
+    public partial class ToggleButton : ButtonBase
+    {
+        public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool?), typeof(ToggleButton), new PropertyMetadata(false, (d, e) => ((ToggleButton)d).IsCheckedChanged((bool?)e.NewValue)));
+        public static readonly DependencyProperty IsThreeStateProperty = DependencyProperty.Register("IsThreeState", typeof(bool), typeof(ToggleButton), null);
+        public bool? IsChecked { get { return (bool?)GetValue(IsCheckedProperty); } set { SetValue(IsCheckedProperty, value); } }
+        public bool IsThreeState { get { return (bool)GetValue(IsThreeStateProperty); } set { SetValue(IsThreeStateProperty, value); } }
+        public event RoutedEventHandler Checked;
+        public event RoutedEventHandler Unchecked;
+        public event RoutedEventHandler Indeterminate;
+
+        void IsCheckedChanged(bool? value)
+        {
+            var args = new RoutedEventArgs { OriginalSource = this };
+            if (value == true) { OnChecked(args); }
+            else if (value == false) { OnUnchecked(args); }
+            else { OnIndeterminate(args); }
+            OnCheckedChanged(value);
+        }
+        internal virtual void OnCheckedChanged(bool? value) { }
+        protected virtual void OnChecked(RoutedEventArgs e) { var h = Checked; if (h != null) h(this, e); }
+        protected virtual void OnUnchecked(RoutedEventArgs e) { var h = Unchecked; if (h != null) h(this, e); }
+        protected virtual void OnIndeterminate(RoutedEventArgs e) { var h = Indeterminate; if (h != null) h(this, e); }
+
+        protected override void OnClick()
+        {
+            OnToggle();
+            base.OnClick();
+        }
+        protected internal virtual void OnToggle()
+        {
+            if (IsChecked == true) IsChecked = IsThreeState ? (bool?)null : false;
+            else IsChecked = IsChecked.HasValue;
+        }
+    }
+
+    public partial class RepeatButton : ButtonBase
+    {
+        public static readonly DependencyProperty DelayProperty = DependencyProperty.Register("Delay", typeof(int), typeof(RepeatButton), new PropertyMetadata(500));
+        public static readonly DependencyProperty IntervalProperty = DependencyProperty.Register("Interval", typeof(int), typeof(RepeatButton), new PropertyMetadata(33));
+        public int Delay { get { return (int)GetValue(DelayProperty); } set { SetValue(DelayProperty, value); } }
+        public int Interval { get { return (int)GetValue(IntervalProperty); } set { SetValue(IntervalProperty, value); } }
+    }
+
+    public abstract partial class RangeBase : Control
+    {
+        public static readonly DependencyProperty MinimumProperty = DependencyProperty.Register("Minimum", typeof(double), typeof(RangeBase), new PropertyMetadata(0.0, (d, e) => ((RangeBase)d).OnMinimumChangedCore((double)e.OldValue, (double)e.NewValue)));
+        public static readonly DependencyProperty MaximumProperty = DependencyProperty.Register("Maximum", typeof(double), typeof(RangeBase), new PropertyMetadata(1.0, (d, e) => ((RangeBase)d).OnMaximumChangedCore((double)e.OldValue, (double)e.NewValue)));
+        public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(double), typeof(RangeBase), new PropertyMetadata(0.0, (d, e) => ((RangeBase)d).OnValueChangedCore((double)e.OldValue, (double)e.NewValue)));
+        public static readonly DependencyProperty SmallChangeProperty = DependencyProperty.Register("SmallChange", typeof(double), typeof(RangeBase), new PropertyMetadata(0.1));
+        public static readonly DependencyProperty LargeChangeProperty = DependencyProperty.Register("LargeChange", typeof(double), typeof(RangeBase), new PropertyMetadata(1.0));
+        public double Minimum { get { return (double)GetValue(MinimumProperty); } set { SetValue(MinimumProperty, value); } }
+        public double Maximum { get { return (double)GetValue(MaximumProperty); } set { SetValue(MaximumProperty, value); } }
+        public double Value { get { return (double)GetValue(ValueProperty); } set { SetValue(ValueProperty, value); } }
+        public double SmallChange { get { return (double)GetValue(SmallChangeProperty); } set { SetValue(SmallChangeProperty, value); } }
+        public double LargeChange { get { return (double)GetValue(LargeChangeProperty); } set { SetValue(LargeChangeProperty, value); } }
+        public event RoutedPropertyChangedEventHandler<double> ValueChanged;
+
+        void OnMinimumChangedCore(double o, double n)
+        {
+            if (Maximum < n) Maximum = n;
+            Coerce();
+            OnMinimumChanged(o, n);
+        }
+        void OnMaximumChangedCore(double o, double n)
+        {
+            if (n < Minimum) { Maximum = Minimum; return; }
+            Coerce();
+            OnMaximumChanged(o, n);
+        }
+        void Coerce()
+        {
+            double v = Value;
+            if (v < Minimum) Value = Minimum; else if (v > Maximum) Value = Maximum;
+        }
+        void OnValueChangedCore(double o, double n)
+        {
+            if (n < Minimum || n > Maximum) { Value = Math.Max(Minimum, Math.Min(Maximum, n)); return; }
+            double old = reported;
+            reported = n;
+            if (old != n) OnValueChanged(old, n);
+        }
+        double reported;
+        protected virtual void OnMinimumChanged(double oldMinimum, double newMinimum) { }
+        protected virtual void OnMaximumChanged(double oldMaximum, double newMaximum) { }
+        protected virtual void OnValueChanged(double oldValue, double newValue)
+        {
+            var h = ValueChanged;
+            if (h != null) h(this, new RoutedPropertyChangedEventArgs<double>(oldValue, newValue) { OriginalSource = this });
+        }
+    }
+
+    public sealed partial class ScrollBar : RangeBase
+    {
+        public static readonly DependencyProperty OrientationProperty = DependencyProperty.Register("Orientation", typeof(Orientation), typeof(ScrollBar), null);
+        public static readonly DependencyProperty ViewportSizeProperty = DependencyProperty.Register("ViewportSize", typeof(double), typeof(ScrollBar), null);
+        public Orientation Orientation { get { return (Orientation)GetValue(OrientationProperty); } set { SetValue(OrientationProperty, value); } }
+        public double ViewportSize { get { return (double)GetValue(ViewportSizeProperty); } set { SetValue(ViewportSizeProperty, value); } }
+        public event ScrollEventHandler Scroll;
+    }
+    public enum ScrollEventType { SmallDecrement, SmallIncrement, LargeDecrement, LargeIncrement, ThumbPosition, ThumbTrack, First, Last, EndScroll }
+    public delegate void ScrollEventHandler(object sender, ScrollEventArgs e);
+    public sealed partial class ScrollEventArgs : RoutedEventArgs
+    {
+        public ScrollEventArgs(ScrollEventType scrollEventType, double newValue) { ScrollEventType = scrollEventType; NewValue = newValue; }
+        public double NewValue { get; private set; }
+        public ScrollEventType ScrollEventType { get; private set; }
+    }
+
+    public delegate void DragStartedEventHandler(object sender, DragStartedEventArgs e);
+    public delegate void DragDeltaEventHandler(object sender, DragDeltaEventArgs e);
+    public delegate void DragCompletedEventHandler(object sender, DragCompletedEventArgs e);
+    public sealed partial class DragStartedEventArgs : RoutedEventArgs
+    {
+        public DragStartedEventArgs(double horizontalOffset, double verticalOffset) { HorizontalOffset = horizontalOffset; VerticalOffset = verticalOffset; }
+        public double HorizontalOffset { get; private set; }
+        public double VerticalOffset { get; private set; }
+    }
+    public sealed partial class DragDeltaEventArgs : RoutedEventArgs
+    {
+        public DragDeltaEventArgs(double horizontalChange, double verticalChange) { HorizontalChange = horizontalChange; VerticalChange = verticalChange; }
+        public double HorizontalChange { get; private set; }
+        public double VerticalChange { get; private set; }
+    }
+    public sealed partial class DragCompletedEventArgs : RoutedEventArgs
+    {
+        public DragCompletedEventArgs(double horizontalChange, double verticalChange, bool canceled) { HorizontalChange = horizontalChange; VerticalChange = verticalChange; Canceled = canceled; }
+        public double HorizontalChange { get; private set; }
+        public double VerticalChange { get; private set; }
+        public bool Canceled { get; private set; }
+    }
+    public sealed partial class Thumb : Control
+    {
+        public event DragStartedEventHandler DragStarted;
+        public event DragDeltaEventHandler DragDelta;
+        public event DragCompletedEventHandler DragCompleted;
+        public bool IsDragging { get; private set; }
+    }
+
+    public abstract partial class Selector : ItemsControl
+    {
+        public static readonly DependencyProperty SelectedIndexProperty = DependencyProperty.Register("SelectedIndex", typeof(int), typeof(Selector), new PropertyMetadata(-1, (d, e) => ((Selector)d).OnSelectedIndexChanged((int)e.OldValue, (int)e.NewValue)));
+        public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register("SelectedItem", typeof(object), typeof(Selector), new PropertyMetadata(null, (d, e) => ((Selector)d).OnSelectedItemChanged(e.OldValue, e.NewValue)));
+        public static readonly DependencyProperty SelectedValueProperty = DependencyProperty.Register("SelectedValue", typeof(object), typeof(Selector), null);
+        public static readonly DependencyProperty SelectedValuePathProperty = DependencyProperty.Register("SelectedValuePath", typeof(string), typeof(Selector), new PropertyMetadata(""));
+        bool syncing;
+
+        public int SelectedIndex { get { return (int)GetValue(SelectedIndexProperty); } set { SetValue(SelectedIndexProperty, value); } }
+        public object SelectedItem { get { return GetValue(SelectedItemProperty); } set { SetValue(SelectedItemProperty, value); } }
+        public object SelectedValue { get { return GetValue(SelectedValueProperty); } set { SetValue(SelectedValueProperty, value); } }
+        public string SelectedValuePath { get { return (string)GetValue(SelectedValuePathProperty); } set { SetValue(SelectedValuePathProperty, value); } }
+        public IList SelectedItems { get; } = new List<object>();
+        public event SelectionChangedEventHandler SelectionChanged;
+
+        void OnSelectedIndexChanged(int oldIndex, int newIndex)
+        {
+            if (syncing) return;
+            if (newIndex < -1 || newIndex >= Items.Count) { syncing = true; SelectedIndex = oldIndex; syncing = false; throw new ArgumentException("SelectedIndex"); }
+            Sync(newIndex >= 0 ? Items[newIndex] : null, newIndex);
+        }
+        void OnSelectedItemChanged(object oldItem, object newItem)
+        {
+            if (syncing) return;
+            int i = newItem == null ? -1 : Items.IndexOf(newItem);
+            if (newItem != null && i < 0) { syncing = true; SelectedItem = oldItem; syncing = false; return; }
+            Sync(newItem, i);
+        }
+
+        void Sync(object item, int index)
+        {
+            object old = previous;
+            if (ReferenceEquals(old, item) && SelectedIndex == index && ReferenceEquals(SelectedItem, item)) return;
+            syncing = true;
+            try
+            {
+                SelectedIndex = index;
+                SelectedItem = item;
+                SelectedValue = item == null || string.IsNullOrEmpty(SelectedValuePath) ? item : Data.PropertyPathWalker.Evaluate(item, SelectedValuePath);
+                for (int i = 0; i < containers.Count; i++)
+                {
+                    var li = containers[i] as ListBoxItem;
+                    if (li != null) li.IsSelected = i == index;
+                }
+                SelectedItems.Clear();
+                if (item != null) SelectedItems.Add(item);
+            }
+            finally { syncing = false; }
+            previous = item;
+            var removed = old == null ? new List<object>() : new List<object> { old };
+            var added = item == null ? new List<object>() : new List<object> { item };
+            OnSelectionChanged(new SelectionChangedEventArgs(removed, added) { OriginalSource = this });
+        }
+        object previous;
+
+        protected virtual void OnSelectionChanged(SelectionChangedEventArgs e) { var h = SelectionChanged; if (h != null) h(this, e); }
+
+        internal void SelectContainer(ListBoxItem li)
+        {
+            int i = containers.IndexOf(li);
+            if (i >= 0) SelectedIndex = i;
+        }
+        internal void OnContainerSelected(ListBoxItem li, bool value)
+        {
+            if (syncing) return;
+            int i = containers.IndexOf(li);
+            if (i < 0) return;
+            if (value) SelectedIndex = i;
+            else if (SelectedIndex == i) SelectedIndex = -1;
+        }
+
+        protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
+        {
+            base.PrepareContainerForItemOverride(element, item);
+            var li = element as ListBoxItem;
+            if (li != null)
+            {
+                li.Owner = this;
+                if (li.IsSelected) OnContainerSelected(li, true);
+                else if (ReferenceEquals(SelectedItem, item) && item != null) { syncing = true; li.IsSelected = true; syncing = false; }
+            }
+        }
+        protected override void ClearContainerForItemOverride(DependencyObject element, object item)
+        {
+            base.ClearContainerForItemOverride(element, item);
+            var li = element as ListBoxItem;
+            if (li != null) li.Owner = null;
+        }
+        protected override void OnItemsChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+        {
+            base.OnItemsChanged(e);
+            var sel = SelectedItem;
+            if (sel != null)
+            {
+                int i = Items.IndexOf(sel);
+                if (i < 0) Sync(null, -1);
+                else if (i != SelectedIndex) { syncing = true; SelectedIndex = i; syncing = false; }
+            }
+        }
+    }
+
+    public sealed partial class Popup : FrameworkElement
+    {
+        public static readonly DependencyProperty ChildProperty = DependencyProperty.Register("Child", typeof(UIElement), typeof(Popup), new PropertyMetadata(null, (d, e) => ((Popup)d).ChildChanged((UIElement)e.OldValue, (UIElement)e.NewValue)));
+        public static readonly DependencyProperty IsOpenProperty = DependencyProperty.Register("IsOpen", typeof(bool), typeof(Popup), new PropertyMetadata(false, (d, e) => ((Popup)d).IsOpenChanged((bool)e.NewValue)));
+        public static readonly DependencyProperty HorizontalOffsetProperty = DependencyProperty.Register("HorizontalOffset", typeof(double), typeof(Popup), null);
+        public static readonly DependencyProperty VerticalOffsetProperty = DependencyProperty.Register("VerticalOffset", typeof(double), typeof(Popup), null);
+        public UIElement Child { get { return (UIElement)GetValue(ChildProperty); } set { SetValue(ChildProperty, value); } }
+        public bool IsOpen { get { return (bool)GetValue(IsOpenProperty); } set { SetValue(IsOpenProperty, value); } }
+        public double HorizontalOffset { get { return (double)GetValue(HorizontalOffsetProperty); } set { SetValue(HorizontalOffsetProperty, value); } }
+        public double VerticalOffset { get { return (double)GetValue(VerticalOffsetProperty); } set { SetValue(VerticalOffsetProperty, value); } }
+        public event EventHandler Opened;
+        public event EventHandler Closed;
+        void ChildChanged(UIElement o, UIElement n)
+        {
+            if (o != null) { RemoveVisualChild(o); var f = o as FrameworkElement; if (f != null && f.Parent == this) f.SetLogicalParent(null); }
+            if (n != null) { var f = n as FrameworkElement; if (f != null) f.SetLogicalParent(this); AddVisualChild(n); }
+        }
+        void IsOpenChanged(bool open)
+        {
+            var h = open ? Opened : Closed;
+            if (h != null) h(this, EventArgs.Empty);
+        }
+    }
+}

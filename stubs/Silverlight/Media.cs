@@ -1,0 +1,570 @@
+// Stands in for the Silverlight runtime's media types (System.Windows.Media[.Effects/.Imaging/.Media3D]): colours,
+// brushes, transforms, projections, geometry and effects as plain value holders; VisualTreeHelper over the stand-in's
+// visual tree; CompositionTarget.Rendering raised by a test or host. No rendering.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Media.Media3D;
+
+namespace System.Windows.Media
+{
+    public partial struct Color : IFormattable
+    {
+        public byte A { get; set; }
+        public byte R { get; set; }
+        public byte G { get; set; }
+        public byte B { get; set; }
+        public static Color FromArgb(byte a, byte r, byte g, byte b) { return new Color { A = a, R = r, G = g, B = b }; }
+        public static bool operator ==(Color x, Color y) { return x.A == y.A && x.R == y.R && x.G == y.G && x.B == y.B; }
+        public static bool operator !=(Color x, Color y) { return !(x == y); }
+        public override bool Equals(object o) { return o is Color && (Color)o == this; }
+        public override int GetHashCode() { return (A << 24) | (R << 16) | (G << 8) | B; }
+        public override string ToString() { return string.Format("#{0:X2}{1:X2}{2:X2}{3:X2}", A, R, G, B); }
+        public string ToString(IFormatProvider provider) { return ToString(); }
+        string IFormattable.ToString(string format, IFormatProvider provider) { return ToString(); }
+    }
+
+    public sealed partial class Colors
+    {
+        static Color C(uint argb) { return Color.FromArgb((byte)(argb >> 24), (byte)(argb >> 16), (byte)(argb >> 8), (byte)argb); }
+        public static Color Black { get { return C(0xFF000000); } }
+        public static Color Blue { get { return C(0xFF0000FF); } }
+        public static Color Brown { get { return C(0xFFA52A2A); } }
+        public static Color Cyan { get { return C(0xFF00FFFF); } }
+        public static Color DarkGray { get { return C(0xFFA9A9A9); } }
+        public static Color Gray { get { return C(0xFF808080); } }
+        public static Color Green { get { return C(0xFF008000); } }
+        public static Color LightGray { get { return C(0xFFD3D3D3); } }
+        public static Color Magenta { get { return C(0xFFFF00FF); } }
+        public static Color Orange { get { return C(0xFFFFA500); } }
+        public static Color Purple { get { return C(0xFF800080); } }
+        public static Color Red { get { return C(0xFFFF0000); } }
+        public static Color Transparent { get { return C(0x00FFFFFF); } }
+        public static Color White { get { return C(0xFFFFFFFF); } }
+        public static Color Yellow { get { return C(0xFFFFFF00); } }
+    }
+
+    public partial class FontFamily
+    {
+        public FontFamily(string familyName) { Source = familyName; }
+        public string Source { get; private set; }
+        public override bool Equals(object o) { var f = o as FontFamily; return f != null && f.Source == Source; }
+        public override int GetHashCode() { return Source == null ? 0 : Source.GetHashCode(); }
+        public override string ToString() { return Source; }
+    }
+
+    public enum Stretch { None = 0, Fill = 1, Uniform = 2, UniformToFill = 3 }
+    public enum AlignmentX { Left = 0, Center = 1, Right = 2 }
+    public enum AlignmentY { Top = 0, Center = 1, Bottom = 2 }
+    public enum BrushMappingMode { Absolute = 0, RelativeToBoundingBox = 1 }
+    public enum GradientSpreadMethod { Pad = 0, Reflect = 1, Repeat = 2 }
+    public enum ColorInterpolationMode { ScRgbLinearInterpolation = 0, SRgbLinearInterpolation = 1 }
+    public enum PenLineCap { Flat = 0, Square = 1, Round = 2, Triangle = 3 }
+    public enum PenLineJoin { Miter = 0, Bevel = 1, Round = 2 }
+    public enum FillRule { EvenOdd = 0, Nonzero = 1 }
+    public enum SweepDirection { Counterclockwise = 0, Clockwise = 1 }
+
+    public abstract partial class Brush : DependencyObject
+    {
+        public static readonly DependencyProperty OpacityProperty = DependencyProperty.Register("Opacity", typeof(double), typeof(Brush), new PropertyMetadata(1.0));
+        public static readonly DependencyProperty TransformProperty = DependencyProperty.Register("Transform", typeof(Transform), typeof(Brush), null);
+        public static readonly DependencyProperty RelativeTransformProperty = DependencyProperty.Register("RelativeTransform", typeof(Transform), typeof(Brush), null);
+        public double Opacity { get { return (double)GetValue(OpacityProperty); } set { SetValue(OpacityProperty, value); } }
+        public Transform Transform { get { return (Transform)GetValue(TransformProperty); } set { SetValue(TransformProperty, value); } }
+        public Transform RelativeTransform { get { return (Transform)GetValue(RelativeTransformProperty); } set { SetValue(RelativeTransformProperty, value); } }
+    }
+
+    public sealed partial class SolidColorBrush : Brush
+    {
+        public static readonly DependencyProperty ColorProperty = DependencyProperty.Register("Color", typeof(Color), typeof(SolidColorBrush), null);
+        public SolidColorBrush() { }
+        public SolidColorBrush(Color color) { Color = color; }
+        public Color Color { get { return (Color)GetValue(ColorProperty); } set { SetValue(ColorProperty, value); } }
+        public override string ToString() { return Color.ToString(); }
+    }
+
+    public sealed partial class GradientStop : DependencyObject
+    {
+        public static readonly DependencyProperty ColorProperty = DependencyProperty.Register("Color", typeof(Color), typeof(GradientStop), null);
+        public static readonly DependencyProperty OffsetProperty = DependencyProperty.Register("Offset", typeof(double), typeof(GradientStop), null);
+        public Color Color { get { return (Color)GetValue(ColorProperty); } set { SetValue(ColorProperty, value); } }
+        public double Offset { get { return (double)GetValue(OffsetProperty); } set { SetValue(OffsetProperty, value); } }
+    }
+    public sealed partial class GradientStopCollection : PresentationFrameworkCollection<GradientStop> { }
+
+    public abstract partial class GradientBrush : Brush
+    {
+        public static readonly DependencyProperty GradientStopsProperty = DependencyProperty.Register("GradientStops", typeof(GradientStopCollection), typeof(GradientBrush), null);
+        public static readonly DependencyProperty MappingModeProperty = DependencyProperty.Register("MappingMode", typeof(BrushMappingMode), typeof(GradientBrush), new PropertyMetadata(BrushMappingMode.RelativeToBoundingBox));
+        public static readonly DependencyProperty SpreadMethodProperty = DependencyProperty.Register("SpreadMethod", typeof(GradientSpreadMethod), typeof(GradientBrush), null);
+        public static readonly DependencyProperty ColorInterpolationModeProperty = DependencyProperty.Register("ColorInterpolationMode", typeof(ColorInterpolationMode), typeof(GradientBrush), null);
+        protected GradientBrush() { GradientStops = new GradientStopCollection(); }
+        public GradientStopCollection GradientStops { get { return (GradientStopCollection)GetValue(GradientStopsProperty); } set { SetValue(GradientStopsProperty, value); } }
+        public BrushMappingMode MappingMode { get { return (BrushMappingMode)GetValue(MappingModeProperty); } set { SetValue(MappingModeProperty, value); } }
+        public GradientSpreadMethod SpreadMethod { get { return (GradientSpreadMethod)GetValue(SpreadMethodProperty); } set { SetValue(SpreadMethodProperty, value); } }
+        public ColorInterpolationMode ColorInterpolationMode { get { return (ColorInterpolationMode)GetValue(ColorInterpolationModeProperty); } set { SetValue(ColorInterpolationModeProperty, value); } }
+    }
+
+    public sealed partial class LinearGradientBrush : GradientBrush
+    {
+        public static readonly DependencyProperty StartPointProperty = DependencyProperty.Register("StartPoint", typeof(Point), typeof(LinearGradientBrush), null);
+        public static readonly DependencyProperty EndPointProperty = DependencyProperty.Register("EndPoint", typeof(Point), typeof(LinearGradientBrush), new PropertyMetadata(new Point(1, 1)));
+        public LinearGradientBrush() { }
+        public LinearGradientBrush(GradientStopCollection gradientStopCollection, double angle) { GradientStops = gradientStopCollection; }
+        public Point StartPoint { get { return (Point)GetValue(StartPointProperty); } set { SetValue(StartPointProperty, value); } }
+        public Point EndPoint { get { return (Point)GetValue(EndPointProperty); } set { SetValue(EndPointProperty, value); } }
+    }
+
+    public sealed partial class RadialGradientBrush : GradientBrush
+    {
+        public static readonly DependencyProperty CenterProperty = DependencyProperty.Register("Center", typeof(Point), typeof(RadialGradientBrush), new PropertyMetadata(new Point(0.5, 0.5)));
+        public static readonly DependencyProperty GradientOriginProperty = DependencyProperty.Register("GradientOrigin", typeof(Point), typeof(RadialGradientBrush), new PropertyMetadata(new Point(0.5, 0.5)));
+        public static readonly DependencyProperty RadiusXProperty = DependencyProperty.Register("RadiusX", typeof(double), typeof(RadialGradientBrush), new PropertyMetadata(0.5));
+        public static readonly DependencyProperty RadiusYProperty = DependencyProperty.Register("RadiusY", typeof(double), typeof(RadialGradientBrush), new PropertyMetadata(0.5));
+        public Point Center { get { return (Point)GetValue(CenterProperty); } set { SetValue(CenterProperty, value); } }
+        public Point GradientOrigin { get { return (Point)GetValue(GradientOriginProperty); } set { SetValue(GradientOriginProperty, value); } }
+        public double RadiusX { get { return (double)GetValue(RadiusXProperty); } set { SetValue(RadiusXProperty, value); } }
+        public double RadiusY { get { return (double)GetValue(RadiusYProperty); } set { SetValue(RadiusYProperty, value); } }
+    }
+
+    public abstract partial class TileBrush : Brush
+    {
+        public static readonly DependencyProperty StretchProperty = DependencyProperty.Register("Stretch", typeof(Stretch), typeof(TileBrush), new PropertyMetadata(Stretch.Fill));
+        public static readonly DependencyProperty AlignmentXProperty = DependencyProperty.Register("AlignmentX", typeof(AlignmentX), typeof(TileBrush), new PropertyMetadata(AlignmentX.Center));
+        public static readonly DependencyProperty AlignmentYProperty = DependencyProperty.Register("AlignmentY", typeof(AlignmentY), typeof(TileBrush), new PropertyMetadata(AlignmentY.Center));
+        public Stretch Stretch { get { return (Stretch)GetValue(StretchProperty); } set { SetValue(StretchProperty, value); } }
+        public AlignmentX AlignmentX { get { return (AlignmentX)GetValue(AlignmentXProperty); } set { SetValue(AlignmentXProperty, value); } }
+        public AlignmentY AlignmentY { get { return (AlignmentY)GetValue(AlignmentYProperty); } set { SetValue(AlignmentYProperty, value); } }
+    }
+
+    public sealed partial class ImageBrush : TileBrush
+    {
+        public static readonly DependencyProperty ImageSourceProperty = DependencyProperty.Register("ImageSource", typeof(ImageSource), typeof(ImageBrush), null);
+        public ImageSource ImageSource { get { return (ImageSource)GetValue(ImageSourceProperty); } set { SetValue(ImageSourceProperty, value); } }
+    }
+
+    public abstract partial class ImageSource : DependencyObject { }
+    public abstract partial class CacheMode : DependencyObject { }
+    public sealed partial class BitmapCache : CacheMode { }
+
+    public abstract partial class GeneralTransform : DependencyObject
+    {
+        public Point Transform(Point point)
+        {
+            Point r;
+            if (!TryTransform(point, out r)) throw new InvalidOperationException("The transform could not be applied.");
+            return r;
+        }
+        public abstract bool TryTransform(Point inPoint, out Point outPoint);
+        public abstract GeneralTransform Inverse { get; }
+        public Rect TransformBounds(Rect rect)
+        {
+            var a = Transform(new Point(rect.Left, rect.Top));
+            var b = Transform(new Point(rect.Right, rect.Bottom));
+            return new Rect(a, b);
+        }
+    }
+
+    public partial struct Matrix
+    {
+        public Matrix(double m11, double m12, double m21, double m22, double offsetX, double offsetY)
+        { M11 = m11; M12 = m12; M21 = m21; M22 = m22; OffsetX = offsetX; OffsetY = offsetY; notIdentity = true; }
+        bool notIdentity;
+        double m11, m22;
+        public double M11 { get { return notIdentity ? m11 : 1; } set { Fix(); m11 = value; } }
+        public double M12 { get; set; }
+        public double M21 { get; set; }
+        public double M22 { get { return notIdentity ? m22 : 1; } set { Fix(); m22 = value; } }
+        public double OffsetX { get; set; }
+        public double OffsetY { get; set; }
+        void Fix() { if (!notIdentity) { m11 = 1; m22 = 1; notIdentity = true; } }
+        public static Matrix Identity { get { return new Matrix(1, 0, 0, 1, 0, 0); } }
+        public bool IsIdentity { get { return M11 == 1 && M12 == 0 && M21 == 0 && M22 == 1 && OffsetX == 0 && OffsetY == 0; } }
+        public Point Transform(Point p) { return new Point(p.X * M11 + p.Y * M21 + OffsetX, p.X * M12 + p.Y * M22 + OffsetY); }
+    }
+
+    public abstract partial class Transform : GeneralTransform
+    {
+        internal virtual Matrix Value { get { return Matrix.Identity; } }
+        public override bool TryTransform(Point inPoint, out Point outPoint) { outPoint = Value.Transform(inPoint); return true; }
+        public override GeneralTransform Inverse
+        {
+            get
+            {
+                var m = Value;
+                double det = m.M11 * m.M22 - m.M12 * m.M21;
+                if (det == 0) return null;
+                return new MatrixTransform
+                {
+                    Matrix = new Matrix(m.M22 / det, -m.M12 / det, -m.M21 / det, m.M11 / det,
+                        (m.M21 * m.OffsetY - m.M22 * m.OffsetX) / det, (m.M12 * m.OffsetX - m.M11 * m.OffsetY) / det)
+                };
+            }
+        }
+    }
+
+    public sealed partial class MatrixTransform : Transform
+    {
+        public static readonly DependencyProperty MatrixProperty = DependencyProperty.Register("Matrix", typeof(Matrix), typeof(MatrixTransform), new PropertyMetadata(Matrix.Identity));
+        public Matrix Matrix { get { return (Matrix)GetValue(MatrixProperty); } set { SetValue(MatrixProperty, value); } }
+        internal override Matrix Value { get { return Matrix; } }
+    }
+
+    public sealed partial class TranslateTransform : Transform
+    {
+        public static readonly DependencyProperty XProperty = DependencyProperty.Register("X", typeof(double), typeof(TranslateTransform), null);
+        public static readonly DependencyProperty YProperty = DependencyProperty.Register("Y", typeof(double), typeof(TranslateTransform), null);
+        public double X { get { return (double)GetValue(XProperty); } set { SetValue(XProperty, value); } }
+        public double Y { get { return (double)GetValue(YProperty); } set { SetValue(YProperty, value); } }
+        internal override Matrix Value { get { return new Matrix(1, 0, 0, 1, X, Y); } }
+    }
+
+    public sealed partial class ScaleTransform : Transform
+    {
+        public static readonly DependencyProperty ScaleXProperty = DependencyProperty.Register("ScaleX", typeof(double), typeof(ScaleTransform), new PropertyMetadata(1.0));
+        public static readonly DependencyProperty ScaleYProperty = DependencyProperty.Register("ScaleY", typeof(double), typeof(ScaleTransform), new PropertyMetadata(1.0));
+        public static readonly DependencyProperty CenterXProperty = DependencyProperty.Register("CenterX", typeof(double), typeof(ScaleTransform), null);
+        public static readonly DependencyProperty CenterYProperty = DependencyProperty.Register("CenterY", typeof(double), typeof(ScaleTransform), null);
+        public double ScaleX { get { return (double)GetValue(ScaleXProperty); } set { SetValue(ScaleXProperty, value); } }
+        public double ScaleY { get { return (double)GetValue(ScaleYProperty); } set { SetValue(ScaleYProperty, value); } }
+        public double CenterX { get { return (double)GetValue(CenterXProperty); } set { SetValue(CenterXProperty, value); } }
+        public double CenterY { get { return (double)GetValue(CenterYProperty); } set { SetValue(CenterYProperty, value); } }
+        internal override Matrix Value { get { return new Matrix(ScaleX, 0, 0, ScaleY, CenterX - ScaleX * CenterX, CenterY - ScaleY * CenterY); } }
+    }
+
+    public sealed partial class RotateTransform : Transform
+    {
+        public static readonly DependencyProperty AngleProperty = DependencyProperty.Register("Angle", typeof(double), typeof(RotateTransform), null);
+        public static readonly DependencyProperty CenterXProperty = DependencyProperty.Register("CenterX", typeof(double), typeof(RotateTransform), null);
+        public static readonly DependencyProperty CenterYProperty = DependencyProperty.Register("CenterY", typeof(double), typeof(RotateTransform), null);
+        public double Angle { get { return (double)GetValue(AngleProperty); } set { SetValue(AngleProperty, value); } }
+        public double CenterX { get { return (double)GetValue(CenterXProperty); } set { SetValue(CenterXProperty, value); } }
+        public double CenterY { get { return (double)GetValue(CenterYProperty); } set { SetValue(CenterYProperty, value); } }
+        internal override Matrix Value
+        {
+            get
+            {
+                double r = Angle * Math.PI / 180, c = Math.Cos(r), s = Math.Sin(r);
+                return new Matrix(c, s, -s, c, CenterX - c * CenterX + s * CenterY, CenterY - s * CenterX - c * CenterY);
+            }
+        }
+    }
+
+    public sealed partial class SkewTransform : Transform
+    {
+        public static readonly DependencyProperty AngleXProperty = DependencyProperty.Register("AngleX", typeof(double), typeof(SkewTransform), null);
+        public static readonly DependencyProperty AngleYProperty = DependencyProperty.Register("AngleY", typeof(double), typeof(SkewTransform), null);
+        public double AngleX { get { return (double)GetValue(AngleXProperty); } set { SetValue(AngleXProperty, value); } }
+        public double AngleY { get { return (double)GetValue(AngleYProperty); } set { SetValue(AngleYProperty, value); } }
+        internal override Matrix Value { get { return new Matrix(1, Math.Tan(AngleY * Math.PI / 180), Math.Tan(AngleX * Math.PI / 180), 1, 0, 0); } }
+    }
+
+    public sealed partial class CompositeTransform : Transform
+    {
+        public double ScaleX { get; set; } = 1;
+        public double ScaleY { get; set; } = 1;
+        public double Rotation { get; set; }
+        public double TranslateX { get; set; }
+        public double TranslateY { get; set; }
+        public double CenterX { get; set; }
+        public double CenterY { get; set; }
+    }
+
+    public sealed partial class TransformCollection : PresentationFrameworkCollection<Transform> { }
+
+    public sealed partial class TransformGroup : Transform
+    {
+        public TransformCollection Children { get; set; } = new TransformCollection();
+        internal override Matrix Value
+        {
+            get
+            {
+                var m = Matrix.Identity;
+                foreach (var t in Children)
+                {
+                    var n = t.Value;
+                    m = new Matrix(m.M11 * n.M11 + m.M12 * n.M21, m.M11 * n.M12 + m.M12 * n.M22,
+                                   m.M21 * n.M11 + m.M22 * n.M21, m.M21 * n.M12 + m.M22 * n.M22,
+                                   m.OffsetX * n.M11 + m.OffsetY * n.M21 + n.OffsetX, m.OffsetX * n.M12 + m.OffsetY * n.M22 + n.OffsetY);
+                }
+                return m;
+            }
+        }
+    }
+
+    public abstract partial class Geometry : DependencyObject
+    {
+        public Transform Transform { get; set; }
+        public Rect Bounds { get { return BoundsCore; } }
+        internal virtual Rect BoundsCore { get { return Rect.Empty; } }
+    }
+    public sealed partial class RectangleGeometry : Geometry
+    {
+        public static readonly DependencyProperty RectProperty = DependencyProperty.Register("Rect", typeof(Rect), typeof(RectangleGeometry), null);
+        public Rect Rect { get { return (Rect)GetValue(RectProperty); } set { SetValue(RectProperty, value); } }
+        public double RadiusX { get; set; }
+        public double RadiusY { get; set; }
+        internal override Rect BoundsCore { get { return Rect; } }
+    }
+    public sealed partial class EllipseGeometry : Geometry
+    {
+        public Point Center { get; set; }
+        public double RadiusX { get; set; }
+        public double RadiusY { get; set; }
+    }
+    public sealed partial class LineGeometry : Geometry
+    {
+        public Point StartPoint { get; set; }
+        public Point EndPoint { get; set; }
+    }
+    /// <summary>Path data kept as its mini-language text (no geometry is computed).</summary>
+    public sealed partial class PathGeometry : Geometry
+    {
+        public PathGeometry() { }
+        internal PathGeometry(string data) { Data = data; }
+        internal string Data;
+        public FillRule FillRule { get; set; }
+        public override string ToString() { return Data; }
+    }
+    public sealed partial class GeometryGroup : Geometry
+    {
+        public List<Geometry> Children { get; set; } = new List<Geometry>();
+    }
+
+    public abstract partial class Projection : DependencyObject { }
+
+    public sealed partial class PlaneProjection : Projection
+    {
+        public static readonly DependencyProperty CenterOfRotationXProperty = DependencyProperty.Register("CenterOfRotationX", typeof(double), typeof(PlaneProjection), new PropertyMetadata(0.5));
+        public static readonly DependencyProperty CenterOfRotationYProperty = DependencyProperty.Register("CenterOfRotationY", typeof(double), typeof(PlaneProjection), new PropertyMetadata(0.5));
+        public static readonly DependencyProperty CenterOfRotationZProperty = DependencyProperty.Register("CenterOfRotationZ", typeof(double), typeof(PlaneProjection), null);
+        public static readonly DependencyProperty GlobalOffsetXProperty = DependencyProperty.Register("GlobalOffsetX", typeof(double), typeof(PlaneProjection), null);
+        public static readonly DependencyProperty GlobalOffsetYProperty = DependencyProperty.Register("GlobalOffsetY", typeof(double), typeof(PlaneProjection), null);
+        public static readonly DependencyProperty GlobalOffsetZProperty = DependencyProperty.Register("GlobalOffsetZ", typeof(double), typeof(PlaneProjection), null);
+        public static readonly DependencyProperty LocalOffsetXProperty = DependencyProperty.Register("LocalOffsetX", typeof(double), typeof(PlaneProjection), null);
+        public static readonly DependencyProperty LocalOffsetYProperty = DependencyProperty.Register("LocalOffsetY", typeof(double), typeof(PlaneProjection), null);
+        public static readonly DependencyProperty LocalOffsetZProperty = DependencyProperty.Register("LocalOffsetZ", typeof(double), typeof(PlaneProjection), null);
+        public static readonly DependencyProperty RotationXProperty = DependencyProperty.Register("RotationX", typeof(double), typeof(PlaneProjection), null);
+        public static readonly DependencyProperty RotationYProperty = DependencyProperty.Register("RotationY", typeof(double), typeof(PlaneProjection), null);
+        public static readonly DependencyProperty RotationZProperty = DependencyProperty.Register("RotationZ", typeof(double), typeof(PlaneProjection), null);
+        public double CenterOfRotationX { get { return (double)GetValue(CenterOfRotationXProperty); } set { SetValue(CenterOfRotationXProperty, value); } }
+        public double CenterOfRotationY { get { return (double)GetValue(CenterOfRotationYProperty); } set { SetValue(CenterOfRotationYProperty, value); } }
+        public double CenterOfRotationZ { get { return (double)GetValue(CenterOfRotationZProperty); } set { SetValue(CenterOfRotationZProperty, value); } }
+        public double GlobalOffsetX { get { return (double)GetValue(GlobalOffsetXProperty); } set { SetValue(GlobalOffsetXProperty, value); } }
+        public double GlobalOffsetY { get { return (double)GetValue(GlobalOffsetYProperty); } set { SetValue(GlobalOffsetYProperty, value); } }
+        public double GlobalOffsetZ { get { return (double)GetValue(GlobalOffsetZProperty); } set { SetValue(GlobalOffsetZProperty, value); } }
+        public double LocalOffsetX { get { return (double)GetValue(LocalOffsetXProperty); } set { SetValue(LocalOffsetXProperty, value); } }
+        public double LocalOffsetY { get { return (double)GetValue(LocalOffsetYProperty); } set { SetValue(LocalOffsetYProperty, value); } }
+        public double LocalOffsetZ { get { return (double)GetValue(LocalOffsetZProperty); } set { SetValue(LocalOffsetZProperty, value); } }
+        public double RotationX { get { return (double)GetValue(RotationXProperty); } set { SetValue(RotationXProperty, value); } }
+        public double RotationY { get { return (double)GetValue(RotationYProperty); } set { SetValue(RotationYProperty, value); } }
+        public double RotationZ { get { return (double)GetValue(RotationZProperty); } set { SetValue(RotationZProperty, value); } }
+        public Matrix3D ProjectionMatrix { get { return Matrix3D.Identity; } }
+    }
+
+    public sealed partial class Matrix3DProjection : Projection
+    {
+        public static readonly DependencyProperty ProjectionMatrixProperty = DependencyProperty.Register("ProjectionMatrix", typeof(Matrix3D), typeof(Matrix3DProjection), new PropertyMetadata(Matrix3D.Identity));
+        public Matrix3D ProjectionMatrix { get { return (Matrix3D)GetValue(ProjectionMatrixProperty); } set { SetValue(ProjectionMatrixProperty, value); } }
+    }
+
+    public delegate void RenderingEventHandler(object sender, EventArgs e);
+
+    public static partial class CompositionTarget
+    {
+        /// <summary>Raised once per frame by the real runtime; here a host or test calls RaiseRendering().</summary>
+        public static event EventHandler Rendering;
+        /// <summary>Stand-in: one frame tick.</summary>
+        public static void RaiseRendering() { var h = Rendering; if (h != null) h(null, EventArgs.Empty); }
+        /// <summary>Stand-in: whether anything listens for frame ticks.</summary>
+        public static bool HasRenderingHandlers { get { return Rendering != null; } }
+    }
+
+    public static partial class VisualTreeHelper
+    {
+        public static DependencyObject GetParent(DependencyObject reference)
+        {
+            var el = reference as UIElement;
+            return el == null ? null : el.VisualParent;
+        }
+        public static int GetChildrenCount(DependencyObject reference)
+        {
+            var el = reference as UIElement;
+            return el == null ? 0 : el.VisualChildren.Count;
+        }
+        public static DependencyObject GetChild(DependencyObject reference, int childIndex)
+        {
+            var el = reference as UIElement;
+            if (el == null || childIndex < 0 || childIndex >= el.VisualChildren.Count) throw new ArgumentOutOfRangeException("childIndex");
+            return el.VisualChildren[childIndex];
+        }
+        /// <summary>Elements under the point (host coordinates), topmost first: later children above earlier ones.</summary>
+        public static IEnumerable<UIElement> FindElementsInHostCoordinates(Point intersectingPoint, UIElement subtree)
+        {
+            var hits = new List<UIElement>();
+            Collect(subtree, intersectingPoint, hits);
+            hits.Reverse();
+            return hits;
+        }
+        public static IEnumerable<UIElement> FindElementsInHostCoordinates(Rect intersectingRect, UIElement subtree)
+        {
+            return FindElementsInHostCoordinates(new Point(intersectingRect.X, intersectingRect.Y), subtree);
+        }
+        static void Collect(UIElement e, Point p, List<UIElement> hits)
+        {
+            if (e == null || e.Visibility != Visibility.Visible || !e.IsHitTestVisible) return;
+            var o = e.AbsoluteOffset();
+            var fe = e as FrameworkElement;
+            double w = fe != null ? fe.ActualWidth : e.RenderSize.Width, h = fe != null ? fe.ActualHeight : e.RenderSize.Height;
+            if (p.X >= o.X && p.X < o.X + w && p.Y >= o.Y && p.Y < o.Y + h) hits.Add(e);
+            foreach (var c in e.VisualChildren.ToList()) Collect(c, p, hits);
+        }
+    }
+}
+
+namespace System.Windows.Media.Media3D
+{
+    public partial struct Matrix3D
+    {
+        public Matrix3D(double m11, double m12, double m13, double m14, double m21, double m22, double m23, double m24,
+                        double m31, double m32, double m33, double m34, double offsetX, double offsetY, double offsetZ, double m44)
+        {
+            M11 = m11; M12 = m12; M13 = m13; M14 = m14; M21 = m21; M22 = m22; M23 = m23; M24 = m24;
+            M31 = m31; M32 = m32; M33 = m33; M34 = m34; OffsetX = offsetX; OffsetY = offsetY; OffsetZ = offsetZ; M44 = m44;
+        }
+        public double M11 { get; set; }
+        public double M12 { get; set; }
+        public double M13 { get; set; }
+        public double M14 { get; set; }
+        public double M21 { get; set; }
+        public double M22 { get; set; }
+        public double M23 { get; set; }
+        public double M24 { get; set; }
+        public double M31 { get; set; }
+        public double M32 { get; set; }
+        public double M33 { get; set; }
+        public double M34 { get; set; }
+        public double OffsetX { get; set; }
+        public double OffsetY { get; set; }
+        public double OffsetZ { get; set; }
+        public double M44 { get; set; }
+        public static Matrix3D Identity { get { return new Matrix3D(1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1); } }
+        public bool IsIdentity { get { return this == Identity; } }
+
+        double[] A()
+        {
+            return new[] { M11, M12, M13, M14, M21, M22, M23, M24, M31, M32, M33, M34, OffsetX, OffsetY, OffsetZ, M44 };
+        }
+
+        /// <summary>Row-vector convention: in a*b, a applies first.</summary>
+        public static Matrix3D operator *(Matrix3D a, Matrix3D b)
+        {
+            double[] x = a.A(), y = b.A(), r = new double[16];
+            for (int i = 0; i < 4; i++)
+                for (int j = 0; j < 4; j++)
+                {
+                    double s = 0;
+                    for (int k = 0; k < 4; k++) s += x[i * 4 + k] * y[k * 4 + j];
+                    r[i * 4 + j] = s;
+                }
+            return new Matrix3D(r[0], r[1], r[2], r[3], r[4], r[5], r[6], r[7], r[8], r[9], r[10], r[11], r[12], r[13], r[14], r[15]);
+        }
+        public static bool operator ==(Matrix3D a, Matrix3D b) { return a.A().SequenceEqual(b.A()); }
+        public static bool operator !=(Matrix3D a, Matrix3D b) { return !(a == b); }
+        public override bool Equals(object o) { return o is Matrix3D && (Matrix3D)o == this; }
+        public override int GetHashCode() { return M11.GetHashCode() ^ M22.GetHashCode() ^ OffsetX.GetHashCode(); }
+        public override string ToString() { return string.Join(",", A().Select(v => v.ToString(CultureInfo.InvariantCulture))); }
+    }
+}
+
+namespace System.Windows.Media.Effects
+{
+    public abstract partial class Effect : DependencyObject { }
+
+    public sealed partial class DropShadowEffect : Effect
+    {
+        public static readonly DependencyProperty BlurRadiusProperty = DependencyProperty.Register("BlurRadius", typeof(double), typeof(DropShadowEffect), new PropertyMetadata(5.0));
+        public static readonly DependencyProperty ColorProperty = DependencyProperty.Register("Color", typeof(Color), typeof(DropShadowEffect), new PropertyMetadata(Colors.Black));
+        public static readonly DependencyProperty DirectionProperty = DependencyProperty.Register("Direction", typeof(double), typeof(DropShadowEffect), new PropertyMetadata(315.0));
+        public static readonly DependencyProperty OpacityProperty = DependencyProperty.Register("Opacity", typeof(double), typeof(DropShadowEffect), new PropertyMetadata(1.0));
+        public static readonly DependencyProperty ShadowDepthProperty = DependencyProperty.Register("ShadowDepth", typeof(double), typeof(DropShadowEffect), new PropertyMetadata(5.0));
+        public double BlurRadius { get { return (double)GetValue(BlurRadiusProperty); } set { SetValue(BlurRadiusProperty, value); } }
+        public Color Color { get { return (Color)GetValue(ColorProperty); } set { SetValue(ColorProperty, value); } }
+        public double Direction { get { return (double)GetValue(DirectionProperty); } set { SetValue(DirectionProperty, value); } }
+        public double Opacity { get { return (double)GetValue(OpacityProperty); } set { SetValue(OpacityProperty, value); } }
+        public double ShadowDepth { get { return (double)GetValue(ShadowDepthProperty); } set { SetValue(ShadowDepthProperty, value); } }
+    }
+
+    public sealed partial class BlurEffect : Effect
+    {
+        public static readonly DependencyProperty RadiusProperty = DependencyProperty.Register("Radius", typeof(double), typeof(BlurEffect), new PropertyMetadata(5.0));
+        public double Radius { get { return (double)GetValue(RadiusProperty); } set { SetValue(RadiusProperty, value); } }
+    }
+
+    /// <summary>A pixel shader holder: keeps its UriSource; nothing is compiled or run.</summary>
+    public sealed partial class PixelShader : DependencyObject
+    {
+        public Uri UriSource { get; set; }
+    }
+
+    public abstract partial class ShaderEffect : Effect
+    {
+        protected ShaderEffect() { }
+        public static readonly DependencyProperty PixelShaderProperty = DependencyProperty.Register("PixelShader", typeof(PixelShader), typeof(ShaderEffect), null);
+        protected PixelShader PixelShader { get { return (PixelShader)GetValue(PixelShaderProperty); } set { SetValue(PixelShaderProperty, value); } }
+        protected double PaddingLeft { get; set; }
+        protected double PaddingTop { get; set; }
+        protected double PaddingRight { get; set; }
+        protected double PaddingBottom { get; set; }
+        protected void UpdateShaderValue(DependencyProperty dp) { }
+        protected static PropertyChangedCallback PixelShaderConstantCallback(int register) { return (d, e) => { }; }
+        protected static DependencyProperty RegisterPixelShaderSamplerProperty(string dpName, Type ownerType, int samplerRegisterIndex)
+        {
+            return DependencyProperty.Register(dpName, typeof(Brush), ownerType, null);
+        }
+    }
+}
+
+namespace System.Windows.Media.Imaging
+{
+    public abstract partial class BitmapSource : ImageSource
+    {
+        public int PixelWidth { get; internal set; }
+        public int PixelHeight { get; internal set; }
+        public void SetSource(IO.Stream streamSource) { }
+    }
+
+    public enum BitmapCreateOptions { None = 0, DelayCreation = 2, IgnoreImageCache = 8 }
+
+    public sealed partial class BitmapImage : BitmapSource
+    {
+        public BitmapImage() { }
+        public BitmapImage(Uri uriSource) { UriSource = uriSource; }
+        public Uri UriSource { get; set; }
+        public BitmapCreateOptions CreateOptions { get; set; }
+    }
+
+    /// <summary>Keeps the element (and transform) it was made from; no pixels are rendered.</summary>
+    public sealed partial class WriteableBitmap : BitmapSource
+    {
+        public WriteableBitmap(int pixelWidth, int pixelHeight) { PixelWidth = pixelWidth; PixelHeight = pixelHeight; Pixels = new int[pixelWidth * pixelHeight]; }
+        public WriteableBitmap(BitmapSource source) { if (source == null) throw new ArgumentNullException("source"); PixelWidth = source.PixelWidth; PixelHeight = source.PixelHeight; Pixels = new int[PixelWidth * PixelHeight]; }
+        public WriteableBitmap(UIElement element, Transform transform)
+        {
+            if (element == null) throw new ArgumentNullException("element");
+            Element = element; RenderTransform = transform;
+            var fe = element as FrameworkElement;
+            PixelWidth = fe != null ? (int)fe.ActualWidth : 0;
+            PixelHeight = fe != null ? (int)fe.ActualHeight : 0;
+            Pixels = new int[PixelWidth * PixelHeight];
+        }
+        public int[] Pixels { get; private set; }
+        /// <summary>Stand-in: the element this bitmap was taken from.</summary>
+        public UIElement Element { get; private set; }
+        /// <summary>Stand-in: the transform it was taken with.</summary>
+        public Transform RenderTransform { get; private set; }
+        public void Render(UIElement element, Transform transform) { Element = element; RenderTransform = transform; }
+        public void Invalidate() { }
+    }
+}
