@@ -1,0 +1,44 @@
+// Stand-in for the C1 FlexGrid combo editor (not available here): a TextBox with the grid's auto-complete drop-down.
+using System;
+using System.Collections;
+using System.Windows.Controls;
+
+namespace C1.Silverlight.FlexGrid
+{
+    public class C1FlexComboBox : TextBox
+    {
+        readonly DropDownProvider _ddp;
+
+        public C1FlexComboBox()
+        {
+            _ddp = new DropDownProvider(this);
+        }
+        /// <summary>The drop-down's items.</summary>
+        public ICollection ItemsSource
+        {
+            get { return _ddp.DropDownItems; }
+            set { _ddp.DropDownItems = value; }
+        }
+        /// <summary>False: text must be one of the items.</summary>
+        public bool IsEditable
+        {
+            get { return _ddp.IsEditable; }
+            set { _ddp.IsEditable = value; }
+        }
+        public bool IsDroppedDown
+        {
+            get { return _ddp.IsDroppedDown; }
+            set { _ddp.IsDroppedDown = value; }
+        }
+        public int SelectedIndex
+        {
+            get { return _ddp.SelectedIndex; }
+            set { _ddp.SelectedIndex = value; }
+        }
+        public event EventHandler IsDroppedDownChanged
+        {
+            add { _ddp.IsDroppedDownChanged += value; }
+            remove { _ddp.IsDroppedDownChanged -= value; }
+        }
+    }
+}
