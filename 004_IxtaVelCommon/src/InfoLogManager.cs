@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Xml.Linq;
 using System.IO.IsolatedStorage;
-using System.Windows.Printing;
 using System.IO;
 using System.Windows;
 using System.Linq;
