@@ -98,9 +98,9 @@ namespace System.Windows.Controls
             set
             {
                 string t = Text, v = value ?? "";
-                int s = selStart;
-                Text = t.Substring(0, s) + v + t.Substring(s + selLength);
-                selStart = s + v.Length; selLength = 0;
+                int s = selStart, l = selLength;
+                selStart = s + v.Length; selLength = 0; // the caret moves before TextChanged runs
+                Text = t.Substring(0, s) + v + t.Substring(s + l);
             }
         }
         public void Select(int start, int length)

@@ -19,12 +19,6 @@ namespace C1.Silverlight.FlexGrid
             get { return _ddp.DropDownItems; }
             set { _ddp.DropDownItems = value; }
         }
-        /// <summary>False: text must be one of the items.</summary>
-        public bool IsEditable
-        {
-            get { return _ddp.IsEditable; }
-            set { _ddp.IsEditable = value; }
-        }
         public bool IsDroppedDown
         {
             get { return _ddp.IsDroppedDown; }

@@ -25,7 +25,7 @@ namespace C1.Silverlight.FlexGrid
                 var list = col.Binding != null ? col.Binding.Converter as IEditValueConverter : null;
                 if (list != null && list.Values != null)
                 {
-                    var cb = new C1FlexComboBox { ItemsSource = list.Values, IsEditable = !list.Exclusive, Text = text };
+                    var cb = new C1FlexComboBox { ItemsSource = list.Values, Text = text };
                     editor = new Border { Child = cb };
                 }
                 else
