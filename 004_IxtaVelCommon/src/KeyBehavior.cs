@@ -746,16 +746,16 @@ namespace IxtaVel.Common
             if (view != null && view.GetType().Name == "MELBERENDockTabControl")
             {
                 MELBERENDockTabControl closeTabWindow = view as MELBERENDockTabControl;
-                if (closeTabWindow != null && closeTabWindow.DockMode == C1.Silverlight.Docking.DockMode.Window)
+                if (closeTabWindow != null && closeTabWindow.DockMode == C1.Silverlight.Docking.DockMode.Floating)
                 {
-                    // An order-entry container is hidden instead of redocked; other tab windows in
-                    // window mode go back to floating.
+                    // An order-entry container is hidden instead of redocked; other floating panes go
+                    // back to docked.
                     if (UIManager.CheckIfOEContainer(closeTabWindow) > 0)
                     {
                         closeTabWindow.SetVisibility(0, 0);
                     }
                     else
-                        closeTabWindow.DockMode = C1.Silverlight.Docking.DockMode.Float;
+                        closeTabWindow.DockMode = C1.Silverlight.Docking.DockMode.Docked;
                     ClearElements();
                 }
             }

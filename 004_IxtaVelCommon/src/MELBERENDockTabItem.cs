@@ -5,7 +5,7 @@ using System.Windows;
 namespace IxtaVel.Common
 {
     /// <summary>
-    /// Dock tab that also records a product ID and, in SlideOver mode, opens its panel on a single
+    /// Dock tab that also records a product ID and, in Sliding mode, opens its panel on a single
     /// click.
     /// </summary>
     public class MELBERENDockTabItem : C1DockTabItem
@@ -21,8 +21,8 @@ namespace IxtaVel.Common
         {
             base.OnMouseLeftButtonDown(e);
             C1DockTabControl tabControl = this.Parent as C1DockTabControl;
-            // Only for slide-over tab controls; other dock modes keep the base click handling.
-            if (tabControl != null && tabControl.DockMode == DockMode.SlideOver)
+            // Only for sliding tab controls; other dock modes keep the base click handling.
+            if (tabControl != null && tabControl.DockMode == DockMode.Sliding)
             {
                 this.IsSelected = true;
                 tabControl.SlideOpen();

@@ -42,11 +42,11 @@ namespace IxtaVel.Common
                 else
                 {
                     MELBERENDockTabControl dTabUI = _UIContainer;
-                    if (dTabUI.DockMode == C1.Silverlight.Docking.DockMode.AutoHide)
+                    if (dTabUI.DockMode == C1.Silverlight.Docking.DockMode.Sliding)
                         dTabUI.SlideOpen();
-                    // A tabbed pane is switched to floating before focus is set.
-                    if (dTabUI.DockMode == C1.Silverlight.Docking.DockMode.Tabbed)
-                        dTabUI.DockMode = C1.Silverlight.Docking.DockMode.Float;
+                    // A hidden pane is switched to floating before focus is set.
+                    if (dTabUI.DockMode == C1.Silverlight.Docking.DockMode.Hidden)
+                        dTabUI.DockMode = C1.Silverlight.Docking.DockMode.Floating;
                     // Content must be an FTUserControl. Otherwise ucUI is null, and the resulting
                     // exception is logged, not thrown.
                     FTUserControl ucUI = _UIControl.Content as FTUserControl;

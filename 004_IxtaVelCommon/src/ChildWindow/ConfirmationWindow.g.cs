@@ -1,0 +1,28 @@
+// InitializeComponent of ConfirmationWindow.xaml as a Silverlight build generates it (no build step here writes it).
+namespace IxtaVel.Common.ChildWindow
+{
+    public partial class ConfirmationWindow : C1.Silverlight.C1Window
+    {
+        internal System.Windows.Controls.Grid LayoutRoot;
+        internal System.Windows.Controls.TextBlock txtMessage;
+        internal System.Windows.Controls.Button CancelButton;
+        internal System.Windows.Controls.Button OKButton;
+
+        private bool _contentLoaded;
+
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public void InitializeComponent()
+        {
+            if (_contentLoaded)
+            {
+                return;
+            }
+            _contentLoaded = true;
+            System.Windows.Application.LoadComponent(this, new System.Uri("/IxtaVel.Common;component/src/ChildWindow/ConfirmationWindow.xaml", System.UriKind.Relative));
+            this.LayoutRoot = ((System.Windows.Controls.Grid)(this.FindName("LayoutRoot")));
+            this.txtMessage = ((System.Windows.Controls.TextBlock)(this.FindName("txtMessage")));
+            this.CancelButton = ((System.Windows.Controls.Button)(this.FindName("CancelButton")));
+            this.OKButton = ((System.Windows.Controls.Button)(this.FindName("OKButton")));
+        }
+    }
+}
