@@ -928,8 +928,8 @@ namespace C1.Silverlight.Extended
 								 ? new GridLength(1d, GridUnitType.Star)
 								 : GridLength.Auto;
 
-				// Up and Left lay the children out in rows; any other direction uses columns.
-				if (ExpandDirection == ExpandDirection.Up || ExpandDirection == ExpandDirection.Left)
+				// Down and Up lay the children out in rows; Left and Right use columns.
+				if (ExpandDirection == ExpandDirection.Down || ExpandDirection == ExpandDirection.Up)
 				{
 					host.RowDefinitions.Add(new RowDefinition() { Height = length });
 					((UIElement)host.Children[i]).SetValue(Grid.RowProperty, i);

@@ -153,9 +153,9 @@ namespace C1.Silverlight.Extended
             {
                 _recentColors.Enqueue(SelectedColor);
             }
-            // The recent row is rebuilt at once. PopulateRecentColors does nothing until the
-            // template has supplied the RecentColors grid.
-            PopulateRecentColors();
+            // Every row is rebuilt at once, so the recent row keeps its place before the
+            // transparent one. Populate does nothing until a valid template has been applied.
+            Populate();
         }
 
         private void HandleKeyboard(object sender, KeyEventArgs e)

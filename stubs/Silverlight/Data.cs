@@ -230,7 +230,6 @@ namespace System.Windows.Data
                 var fe = target as FrameworkElement;
                 if (b.ValidatesOnExceptions && b.NotifyOnValidationError && fe != null)
                     fe.RaiseEvent(FrameworkElement.BindingValidationErrorEvent, new ValidationErrorEventArgs(ValidationErrorEventAction.Added, new ValidationError(ex)));
-                if (!b.ValidatesOnExceptions) throw;
             }
             finally { updating = false; }
         }

@@ -58,7 +58,7 @@ namespace C1.Silverlight.Extended.PropertyGrid
             // Items by name.
             this.LoadValues();
             // Setup the binding between the editor and the property being edited.
-            this.BindEditor(C1.Silverlight.Extended.C1ComboBox.SelectedItemProperty, _selectedProperty, new EnumValueConverter(this));
+            this.BindEditor(C1.Silverlight.C1ComboBox.SelectedItemProperty, _selectedProperty, new EnumValueConverter(this));
             this.SelectedItemChanged += this.OnSelectionChanged;
         }
 

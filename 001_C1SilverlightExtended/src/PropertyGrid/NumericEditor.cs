@@ -48,7 +48,7 @@ namespace C1.Silverlight.Extended.PropertyGrid
             // Limits and format are applied before binding, so the first bound value is shown with
             // the final format and range.
             this.SetFormat();
-            this.BindEditor(C1.Silverlight.Extended.C1NumericBox.ValueProperty, _selectedProperty, new NumericValueConverter());
+            this.BindEditor(C1.Silverlight.C1NumericBox.ValueProperty, _selectedProperty, new NumericValueConverter());
             // The base box's own ValueChanged is subscribed. The editor's event of the same name
             // hides it, so base is needed here.
             base.ValueChanged += this.NumericEditor_ValueChanged;
