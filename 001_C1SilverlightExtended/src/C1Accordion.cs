@@ -1039,6 +1039,16 @@ namespace C1.Silverlight.Extended
 		}
 
 		/// <summary>
+		/// Lays the items out again once the panel has changed, so a removed item leaves no row or
+		/// column behind.
+		/// </summary>
+		protected override void OnItemsChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+		{
+			base.OnItemsChanged(e);
+			FixLayout();
+		}
+
+		/// <summary>
 		/// Undoes the effects of the PrepareContainerForItemOverride method.
 		/// </summary>
 		/// <param name="element">The container element.</param>

@@ -92,7 +92,7 @@ namespace C1.Silverlight.Extended
                 // The declared property type is used for the next segment, not the runtime value's
                 // type.
                 PropertyInfo info = target.GetProperty(name);
-                return GetPropertyInfo(info.PropertyType, path.Substring(path.IndexOf(".") + 1));
+                return GetPropertyInfo(info?.PropertyType, path.Substring(path.IndexOf(".") + 1));
             }
             else
             {

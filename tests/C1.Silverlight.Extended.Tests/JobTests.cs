@@ -23,7 +23,7 @@ namespace C1.Silverlight.Extended.Tests
         internal static Style ExpanderStyle()
         {
             var style = new Style(typeof(C1AccordionItem));
-            style.Setters.Add(new Setter(Control.TemplateProperty, Template(() => Grid(new ToggleButton().Named("ExpandButton"), new ContentPresenter()))));
+            style.Setters.Add(new Setter(Control.TemplateProperty, Template(() => GridOf(new ToggleButton().Named("ExpandButton"), new ContentPresenter()))));
             return style;
         }
 
@@ -106,7 +106,7 @@ namespace C1.Silverlight.Extended.Tests
         internal static C1BasicColorPickerPart ColorPickerPart()
         {
             var part = new C1BasicColorPickerPart();
-            part.Template = Template(() => Grid(new Grid().Named("ThemeColorsHeader"), new Grid().Named("ThemeColorsValues"),
+            part.Template = Template(() => GridOf(new Grid().Named("ThemeColorsHeader"), new Grid().Named("ThemeColorsValues"),
                 new Grid().Named("StandardColors"), new Grid().Named("RecentColors"), new Grid().Named("TransparentColor")));
             return part;
         }
@@ -154,7 +154,7 @@ namespace C1.Silverlight.Extended.Tests
             gradient.GradientStops.Add(new GradientStop());
             var picker = new C1SpectrumColorPicker
             {
-                Template = Template(() => Grid(new Canvas().Named("Pad"), new Border().Named("Indicator"),
+                Template = Template(() => GridOf(new Canvas().Named("Pad"), new Border().Named("Indicator"),
                     new Slider { Maximum = 360 }.Named("Hue"), new Slider { Maximum = 1, Background = gradient }.Named("Alpha")))
             };
             var pad = Part<Canvas>(picker, "Pad");
@@ -181,7 +181,7 @@ namespace C1.Silverlight.Extended.Tests
         public void Job6_ColorSliderTrackClickMovesValueThere()
         {
             var slider = new C1ColorSlider { Maximum = 1 };
-            slider.Template = Template(() => Grid(new Border().Named("TopTrack"), new Thumb().Named("VerticalThumb")));
+            slider.Template = Template(() => GridOf(new Border().Named("TopTrack"), new Thumb().Named("VerticalThumb")));
             slider.Arrange(new Rect(0, 0, 20, 110));
             Part<Thumb>(slider, "VerticalThumb").Arrange(new Rect(0, 0, 20, 10));
 
@@ -191,7 +191,7 @@ namespace C1.Silverlight.Extended.Tests
 
         internal static C1Reflector Reflector(FrameworkElement content)
         {
-            return new C1Reflector { Content = content, Template = Template(() => Grid(new ContentPresenter(), new Grid().Named("Reflection"))) };
+            return new C1Reflector { Content = content, Template = Template(() => GridOf(new ContentPresenter(), new Grid().Named("Reflection"))) };
         }
 
         [Fact]

@@ -18,7 +18,7 @@ namespace C1.Silverlight.Extended.Tests
 
         public static T Named<T>(this T element, string name) where T : FrameworkElement { element.Name = name; return element; }
 
-        public static Grid Grid(params UIElement[] children)
+        public static Grid GridOf(params UIElement[] children)
         {
             var g = new Grid();
             foreach (var c in children) g.Children.Add(c);

@@ -76,10 +76,12 @@ namespace C1.Silverlight.Extended.PropertyGrid
 
 		private void OnWindowStyleChanged(Style oldValue)
 		{
+			if (_elementWindow != null) _elementWindow.Style = WindowStyle;
 		}
 
 		private void OnButtonStyleChanged(Style oldValue)
 		{
+			if (_elementOpenButton != null) _elementOpenButton.Style = ButtonStyle;
 		}
 
 		private void OnAfterApplyTemplate()
