@@ -1,0 +1,72 @@
+using System;
+using System.Threading;
+using System.Windows;
+using System.Windows.Threading;
+using LanteTorServer;
+using Xunit;
+
+namespace IxtaVel.Common.Tests
+{
+    /// <summary>
+    /// The back-end stand-in on a free loopback port for the Svc tests, with the start-up load
+    /// (ConfigManager.LoadAppParams) run once against it: the other jobs rest on its configuration,
+    /// messages, menus and the InfoLog.xml it stores before LogManager first runs.
+    /// </summary>
+    public sealed class SvcServer : IDisposable
+    {
+        public readonly ServerHost Host = ServerHost.Start();
+        public bool? LoadAppParamsResult;
+
+        public SvcServer()
+        {
+            Point();
+            LoadAppParamsResult = Svc.Run<bool>(done => ConfigManager.evLoadAppParams += r => done(r), ConfigManager.LoadAppParams);
+        }
+
+        /// <summary>Points the client at this server (another test may have put a new Application in place).</summary>
+        public void Point()
+        {
+            Application.Current.Host.Source = Host.XapSource;
+        }
+
+        public void Dispose()
+        {
+            Host.Dispose();
+        }
+    }
+
+    [CollectionDefinition("Svc")]
+    public class SvcCollection : ICollectionFixture<SvcServer> { }
+
+    static class Svc
+    {
+        /// <summary>
+        /// Runs a job as the plug-in does, on the UI dispatcher: completions of the WCF client and the downloads are
+        /// posted back to it. Subscribes, starts the job and pumps the dispatcher until the first completion.
+        /// </summary>
+        public static T Run<T>(Action<Action<T>> subscribe, Action start, int ms = 15000)
+        {
+            bool got = false;
+            T result = default(T);
+            subscribe(r => { if (!got) { got = true; result = r; } });
+            OnUi(start, () => got, ms);
+            return result;
+        }
+
+        /// <summary>Starts the job on the UI dispatcher and pumps it until the condition holds.</summary>
+        public static void OnUi(Action start, Func<bool> until, int ms = 15000)
+        {
+            SynchronizationContext old = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new DispatcherSynchronizationContext());
+            try
+            {
+                start();
+                Assert.True(Dispatcher.Main.RunUntil(until, TimeSpan.FromMilliseconds(ms)), "no completion within " + ms + " ms");
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(old);
+            }
+        }
+    }
+}

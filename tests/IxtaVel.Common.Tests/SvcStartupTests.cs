@@ -1,0 +1,112 @@
+using System.IO.IsolatedStorage;
+using System.Linq;
+using System.Windows.Browser;
+using System.Windows.Threading;
+using GalaSoft.MvvmLight.Messaging;
+using Xunit;
+
+namespace IxtaVel.Common.Tests
+{
+    /// <summary>Issue 6, jobs 1-4: start-up load, menus, culture texts, session check.</summary>
+    [Collection("Svc")]
+    public class SvcStartupTests
+    {
+        readonly SvcServer server;
+
+        public SvcStartupTests(SvcServer server)
+        {
+            this.server = server;
+            server.Point();
+            User.UserId = "ANIL"; User.GroupId = "HO"; User.UserCode = "1001";
+            User.OCToken = "OCT-ANIL-1"; User.OCTransactionId = "TX-1001"; User.SITemplateId = "5";
+        }
+
+        [Fact]
+        public void LoadAppParamsStoresInfoLogAndFillsConfigurationMessagesAndMenus()
+        {
+            Assert.True(server.LoadAppParamsResult);
+            Assert.Equal("127.0.0.1", ConfigManager.ODIN_MANAGER_IP);
+            // A value the back end sends AES-encoded comes out plain.
+            Assert.Equal("LanteTor Trading Terminal", ConfigManager.MAIN_PAGE_TITLE_SILVERLIGHT);
+            Assert.Contains("%%DATE%%", ConfigManager.GetMessageInfo("A15"));
+            Assert.Equal("", ConfigManager.GetMessageInfo("no such code"));
+            using (var isf = IsolatedStorageFile.GetUserStoreForApplication())
+                Assert.True(isf.FileExists("InfoLog.xml"));
+            Dispatcher.Main.RunUntil(() => ConfigManager.dsSLMenus.Tables.Count > 0, System.TimeSpan.FromSeconds(10));
+            Assert.Equal("Market", ConfigManager.dsSLMenus.Tables["0"].Rows["0"]["sDisplayName"]);
+        }
+
+        [Fact]
+        public void LoadMenusBuildsTheTreeWithoutExcludedHiddenOrChartEntries()
+        {
+            Dispatcher.Main.RunUntil(() => ConfigManager.dsSLMenus.Tables.Count > 0, System.TimeSpan.FromSeconds(10));
+            User.FullControl = true;
+            User.ClientFacilityTemplate = null;
+            MenuManager.MenuList.Clear();
+
+            MenuManager.LoadMenus();
+
+            Assert.Equal(new[] { "1", "2", "3", "4", "12", "14" }, MenuManager.GetParentMenuList().Select(m => m.MenuId));
+            // 275 lies past the 5 dynamic links (270-274), 285 is off by QFI_ALLOWED, 298 is not displayed.
+            Assert.Equal(new[] { "221", "231", "262", "270", "240" }, MenuManager.GetChildMenuList("3").Select(m => m.MenuId));
+            Assert.DoesNotContain(MenuManager.GetChildMenuList("1"), m => m.MenuHeader == "Advance Chart");
+            Assert.Equal(BrowserMode.ThirdParty, MenuManager.GetMenuEntity("4").BrowserMode);
+
+            User.FullControl = false;
+            MenuManager.MenuList.Clear();
+            MenuManager.LoadMenus();
+            Assert.Null(MenuManager.GetMenuEntity("14"));
+            Assert.Null(MenuManager.GetMenuEntity("1001"));
+        }
+
+        [Fact]
+        public void AlliedMenuOpensTheAlliedPageWithTheEncryptedUserId()
+        {
+            int before = HtmlPage.Window.Calls.Count;
+            string opened = Svc.Run<string>(done => MenuManager.MenuOpened += id => done(id), () => MenuManager.InvokeParentMenuInBrowser("231"));
+
+            Assert.Equal("231", opened);
+            var call = HtmlPage.Window.Calls.Skip(before).Single();
+            Assert.Equal("InvokeAlliedMenus", call.Function);
+            string url = (string)call.Arguments[0];
+            Assert.StartsWith(server.Host.BaseAddress.AbsoluteUri + "IxtaVelAllied.aspx?MenuId=231&UserID=", url);
+            Assert.DoesNotContain("UserID=ANIL&", url);
+            Assert.Contains("&OCToken=OCT-ANIL-1&", url);
+            Assert.Contains("&EncryptLogic=", url);
+        }
+
+        [Fact]
+        public void CultureTextsLoadThenLookupsTranslateOrGiveTheKeyBack()
+        {
+            bool loaded = Svc.Run<bool>(done => ResourceManager.evtResourceDictionaryLoaded += r => done(r), () => ResourceManager.LoadResourceDictionary("en-US"));
+
+            Assert.True(loaded);
+            Assert.Equal("Market Watch", ResourceManager.GetCultureSpecificValues("Market Watch"));
+            Assert.Equal("no such text", ResourceManager.GetCultureSpecificValues("no such text"));
+            Assert.Null(ResourceManager.GetCultureSpecificValues(null));
+        }
+
+        [Fact]
+        public void CheckSessionPassesAValidSessionAndSendsTheExpiryOfAnUnknownOne()
+        {
+            var check = new CheckSession();
+            Assert.True(Svc.Run<bool>(done => check.evChkSession += r => done(r), check.checkSession));
+
+            User.OCToken = "expired";
+            User.SessionExpiryCode = 0;
+            OnlineResponse sent = null;
+            var recipient = new object();
+            Messenger.Default.Register<OnlineResponse>(recipient, m => sent = m);
+            try
+            {
+                Svc.OnUi(new CheckSession().checkSession, () => sent != null);
+            }
+            finally
+            {
+                Messenger.Default.Unregister<OnlineResponse>(recipient);
+            }
+            Assert.Equal("109", sent.MsgCode);
+            Assert.Equal(109, User.SessionExpiryCode);
+        }
+    }
+}
