@@ -31,6 +31,9 @@ namespace C1.Silverlight
         /// <summary>Style of the window of every box shown.</summary>
         public static Style WindowStyle { get; set; }
 
+        /// <summary>Stand-in: the window of the last box shown.</summary>
+        public static C1Window LastWindow { get; private set; }
+
         public static void Show(string message) { Show(message, null, C1MessageBoxButton.OK, C1MessageBoxIcon.None, null); }
         public static void Show(string message, Action<MessageBoxResult> callback) { Show(message, null, C1MessageBoxButton.OK, C1MessageBoxIcon.None, callback); }
         public static void Show(string message, string caption) { Show(message, caption, C1MessageBoxButton.OK, C1MessageBoxIcon.None, null); }
@@ -44,6 +47,7 @@ namespace C1.Silverlight
         public static void Show(string message, string caption, C1MessageBoxButton button, C1MessageBoxIcon icon, Action<MessageBoxResult> callback)
         {
             C1Window window = new C1Window();
+            LastWindow = window;
             window.Style = WindowStyle;
             window.Header = caption;
             StackPanel panel = new StackPanel();
