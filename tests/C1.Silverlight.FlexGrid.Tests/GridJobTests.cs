@@ -154,6 +154,10 @@ namespace C1.Silverlight.FlexGrid.Tests
             Assert.Null(grid.ActiveEditor);
             Assert.Equal("b", items[1].Name);
             Assert.Same(grid, FocusManager.GetFocusedElement());
+            Click(grid, 30 + 120, 24 + 30);
+            Click(grid, 30 + 120, 24 + 30);
+            Assert.IsType<TextBox>(grid.ActiveEditor);
+            Key(System.Windows.Input.Key.Escape);
 
             grid.CellEditEnding += (s, e) => e.Cancel = true;
             Key(System.Windows.Input.Key.F2);

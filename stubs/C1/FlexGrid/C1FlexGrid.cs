@@ -271,11 +271,18 @@ namespace C1.Silverlight.FlexGrid
             var s = value as string;
             var type = Columns[col].DataType;
             type = type != null ? Nullable.GetUnderlyingType(type) ?? type : null;
-            if (s != null && type != null && type.IsPrimitive && type != typeof(bool) && type != typeof(char) || s != null && type == typeof(decimal))
+            if (s != null && type != null && (type.IsPrimitive && type != typeof(bool) && type != typeof(char) || type == typeof(decimal)))
             {
-                double d;
-                if (double.TryParse(s, NumberStyles.Any, CultureInfo.CurrentCulture, out d))
-                    return System.Convert.ChangeType(d, type, CultureInfo.CurrentCulture);
+                try
+                {
+                    return System.Convert.ChangeType(s, type, CultureInfo.CurrentCulture);
+                }
+                catch (FormatException)
+                {
+                }
+                catch (OverflowException)
+                {
+                }
             }
             return value;
         }

@@ -2,8 +2,6 @@
 // (not available here): called members only; sizes in pixels, no rendering.
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
-using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
 
@@ -51,7 +49,19 @@ namespace C1.Silverlight.FlexGrid
     /// <summary>A group header row; its caption is an unbound cell value.</summary>
     public class GroupRow : Row
     {
-        public bool IsCollapsed { get; set; }
+        bool _collapsed;
+
+        /// <summary>Collapsing hides the rows below, up to the next group row.</summary>
+        public bool IsCollapsed
+        {
+            get { return _collapsed; }
+            set
+            {
+                _collapsed = value;
+                for (int i = Index + 1; Owner != null && i < Owner.ItemCount && !(Owner.ItemAt(i) is GroupRow); i++)
+                    Owner.ItemAt(i).IsVisible = !value;
+            }
+        }
     }
 
     /// <summary>The template row for adding new items.</summary>
@@ -79,7 +89,7 @@ namespace C1.Silverlight.FlexGrid
         public GridLength Width
         {
             get { return new GridLength(Size); }
-            set { _size = value.Value; }
+            set { _size = value.IsAbsolute ? value.Value : -1; }
         }
         public double ActualWidth { get { return Size; } }
 
@@ -109,22 +119,11 @@ namespace C1.Silverlight.FlexGrid
         public bool TryChangeType(ref object value)
         {
             var type = DataType;
-            if (type == null || value == null || type.IsInstanceOfType(value))
+            if (type == null)
                 return true;
-            var t = Nullable.GetUnderlyingType(type) ?? type;
-            if (value is string && ((string)value).Length == 0)
-            {
-                if (t != type || !t.IsValueType)
-                {
-                    value = null;
-                    return true;
-                }
-                return false;
-            }
             try
             {
-                value = t.IsEnum ? Enum.Parse(t, value.ToString(), true)
-                    : System.Convert.ChangeType(value, t, CultureInfo.CurrentCulture);
+                value = C1FlexGrid.ChangeType(value, type);
                 return true;
             }
             catch (Exception)
