@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.IO.IsolatedStorage;
+using System.Linq;
+using System.Windows.Threading;
+using Xunit;
+
+namespace IxtaVel.Common.Tests
+{
+    /// <summary>Issue 6, job 9: info and error logs go to isolated storage and to the server per InfoLog.xml (mode 3, batches of 5).</summary>
+    [Collection("Svc")]
+    public class SvcLogTests
+    {
+        readonly SvcServer server;
+
+        public SvcLogTests(SvcServer server)
+        {
+            this.server = server;
+            server.Point();
+            User.UserId = "ANIL"; User.GroupId = "HO"; User.OCToken = "OCT-ANIL-1";
+        }
+
+        string[] Sent(System.Collections.Generic.List<string> log)
+        {
+            lock (server.Host.Store)
+                return log.ToArray();
+        }
+
+        static string[] DayFile(string dir, string name)
+        {
+            string file = dir + "/" + name + DateTime.Now.ToString("yyyyMMdd") + ".csv";
+            using (var isf = IsolatedStorageFile.GetUserStoreForApplication())
+            {
+                if (!isf.FileExists(file))
+                    return new string[0];
+                using (var reader = new StreamReader(new IsolatedStorageFileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, isf)))
+                    return reader.ReadToEnd().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            }
+        }
+
+        [Fact]
+        public void InfoLogsOfAllowedModulesAreWrittenInBatchesToFileAndServer()
+        {
+            // The settings the start-up load stored (another test may have run LogManager before they were there);
+            // a timer flush empties what earlier tests left in the batch.
+            LogManager.InitiateLogParams();
+            Dispatcher.Main.FireTimers();
+            string tag = Guid.NewGuid().ToString("N");
+            LogManager.WriteLog(tag + " off", "BestFive");
+            for (int i = 1; i <= 4; i++)
+                LogManager.WriteLog(tag + " " + i, "MarketWatch");
+            Assert.DoesNotContain(Sent(server.Host.Store.InfoLogs), e => e.Contains(tag));
+
+            Svc.OnUi(() => LogManager.WriteLog(tag + " 5", "MarketWatch"), () => Sent(server.Host.Store.InfoLogs).Count(e => e.Contains(tag)) == 5);
+            string first = Sent(server.Host.Store.InfoLogs).First(e => e.Contains(tag));
+            Assert.EndsWith(",ANIL,HO,OCT-ANIL-1," + tag + " 1,MarketWatch", first);
+            Assert.Equal(5, DayFile("InfoLogDir", "InfoLog").Count(l => l.Contains(tag)));
+        }
+
+        [Fact]
+        public void ErrorLogsAreFlushedByTheTimerWithTheirStackTraceOnOneLine()
+        {
+            LogManager.InitiateLogParams();
+            string tag = Guid.NewGuid().ToString("N");
+            Exception thrown;
+            try { throw new InvalidOperationException(tag); }
+            catch (Exception ex) { thrown = ex; }
+
+            LogManager.WriteErrorLog("Page.cs", "Fn" + tag, thrown);
+            LogManager.WriteErrorLog("Page.cs", "Text" + tag, "plain, text");
+            Svc.OnUi(() => Dispatcher.Main.FireTimers(), () => Sent(server.Host.Store.ErrorLogs).Count(e => e.Contains(tag)) == 2);
+
+            string[] sent = Sent(server.Host.Store.ErrorLogs).Where(e => e.Contains(tag)).ToArray();
+            Assert.Contains(",Page.cs,Fn" + tag + ",   at ", sent[0]);
+            Assert.DoesNotContain("\n", sent[0]);
+            Assert.EndsWith(",Page.cs,Text" + tag + ",plain, text", sent[1]);
+            Assert.Equal(2, DayFile("ErrorLogDir", "ErrorLog").Count(l => l.Contains(tag)));
+        }
+    }
+}
