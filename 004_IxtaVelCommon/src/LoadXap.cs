@@ -60,7 +60,11 @@ namespace IxtaVel.Common
             {
                 try
                 {
-                    _processStream(rc.Result, source, type);
+                    // The XAP is read more than once (manifest, then parts): Silverlight's WebClient buffered the
+                    // reply (AllowReadStreamBuffering), .NET's hands a forward-only stream, so it is buffered here.
+                    MemoryStream buffered = new MemoryStream();
+                    rc.Result.CopyTo(buffered);
+                    _processStream(buffered, source, type);
                     // Each download checks its stage's counter, so the next stage starts only when
                     // the last file of this one has arrived.
                     if (_checkStatus(type))

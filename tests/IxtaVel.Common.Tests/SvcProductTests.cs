@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Threading;
+using Xunit;
+
+namespace IxtaVel.Common.Tests
+{
+    /// <summary>Issue 6, job 10 and the product half of job 2: product XAPs load, menus and operations reach them.</summary>
+    [Collection("Svc")]
+    public class SvcProductTests
+    {
+        public SvcProductTests(SvcServer server)
+        {
+            server.Point();
+        }
+
+        /// <summary>What the stand-in product loaded for a product code was asked.</summary>
+        static List<string> Received(string productCode)
+        {
+            Assembly product = ProductXAPLoader.GetAssembly(productCode);
+            return (List<string>)product.GetType("IxtaVel.ProductCalls").GetField("Received").GetValue(null);
+        }
+
+        [Fact]
+        public void ProductXapsLoadThenMenusAndOperationsReachTheirProducts()
+        {
+            // LoadProductXAP adds the common and PG products to the user's list and may run once.
+            User.AllowedProductsList = new Dictionary<string, string> { { "1", "Trading" } };
+            Svc.Run<bool>(done => ProductXAPLoader.evtCompleteHandler += () => done(true), ProductXAPLoader.LoadProductXAP);
+            Assert.Equal(new[] { "1", "0", "6" }, User.AllowedProductsList.Keys);
+            Assert.NotSame(ProductXAPLoader.GetAssembly("0"), ProductXAPLoader.GetAssembly("1"));
+
+            ServiceManager.InvokeOperation("6", "4711", new object[] { "x" });
+            Assert.Equal("PGServiceManager.InvokeOperation 4711", Received("6").Last());
+
+            User.FullControl = true;
+            User.ClientFacilityTemplate = null;
+            Dispatcher.Main.RunUntil(() => ConfigManager.dsSLMenus.Tables.Count > 0, TimeSpan.FromSeconds(10));
+            MenuManager.MenuList.Clear();
+            MenuManager.LoadMenus();
+            string opened = Svc.Run<string>(done => MenuManager.MenuOpened += id => done(id), () => MenuManager.InvokeMenu("201", new object[0]));
+            Assert.Equal("201", opened);
+            Assert.Equal("TradingMenuManager.InvokeMenu 201", Received("1").Last());
+            Assert.DoesNotContain("TradingMenuManager.InvokeMenu 201", Received("0"));
+        }
+    }
+}
