@@ -17,8 +17,8 @@ namespace C1.Silverlight.FlexGrid.Tests
         public void EndEdit() { }
     }
 
-    /// <summary>Rules the jobs rest on: row commits on row change and their veto, row cancel through the view,
-    /// Tab at the end, and cancelled sorting or column drags.</summary>
+    /// <summary>Rules the jobs rest on: a click in the editor keeps the edit, row commits on row change and their veto,
+    /// row cancel through the view, Tab at the end, and cancelled sorting or column drags.</summary>
     public class GridRuleTests : System.IDisposable
     {
         public void Dispose()
@@ -44,12 +44,14 @@ namespace C1.Silverlight.FlexGrid.Tests
         }
 
         [Fact]
-        public void MovingToAnotherRow_CommitsTheRow_UnlessRowEditEndingCancels()
+        public void ClickInTheEditorKeepsTheEdit_AnotherRowCommitsIt_UnlessRowEditEndingCancels()
         {
             var grid = NewGrid("a", "b", "c");
             var items = ((List<Item>)grid.ItemsSource).Cast<EditableItem>().ToList();
             grid.Select(0, 1);
             Edit(grid, "a2");
+            Click(grid, 30 + 120, 24 + 10);
+            Assert.Same(grid.ActiveEditor, FocusManager.GetFocusedElement());
             Click(grid, 30 + 120, 24 + 60);
             Assert.Equal("a2", items[0].Name);
             Assert.Null(grid.ActiveEditor);
