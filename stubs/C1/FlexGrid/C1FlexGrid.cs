@@ -33,6 +33,7 @@ namespace C1.Silverlight.FlexGrid
         {
             Rows = new RowCollection(this, 24);
             Columns = new ColumnCollection(this, 80);
+            Columns.Changed += (s, e) => SelectFirstCell();
             var headerRows = new RowCollection(this, 24) { new Row() };
             var headerColumns = new ColumnCollection(this, 30) { new Column() };
             _cells = new GridPanel(this, CellType.Cell, Rows, Columns);
@@ -411,6 +412,11 @@ namespace C1.Silverlight.FlexGrid
                 }
             }
             Rows.Reset(rows);
+            SelectFirstCell();
+        }
+        // a grid with cells starts with the cursor on the first one
+        void SelectFirstCell()
+        {
             if (!_selection.IsValid && Rows.Count > 0 && Columns.Count > 0)
                 _selection = new CellRange(0, 0);
         }
