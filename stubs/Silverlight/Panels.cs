@@ -1,6 +1,6 @@
 // Stands in for the Silverlight runtime's panels and simple elements (System.Windows.Controls): Panel with its
 // children collection (adding sets the parent), Grid definitions and attached Row/Column, Canvas Left/Top/ZIndex,
-// StackPanel, Border, TextBlock, Image. No layout maths.
+// StackPanel (children stacked at their desired length), Border, TextBlock, Image. No other layout maths.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -111,6 +111,34 @@ namespace System.Windows.Controls
     {
         public static readonly DependencyProperty OrientationProperty = DependencyProperty.Register("Orientation", typeof(Orientation), typeof(StackPanel), null);
         public Orientation Orientation { get { return (Orientation)GetValue(OrientationProperty); } set { SetValue(OrientationProperty, value); } }
+
+        /// <summary>Children one after another along the orientation, each at its desired length.</summary>
+        protected override Size MeasureOverride(Size availableSize)
+        {
+            bool vertical = Orientation == Orientation.Vertical;
+            double along = 0, across = 0;
+            foreach (var c in Children)
+            {
+                c.Measure(vertical ? new Size(availableSize.Width, double.PositiveInfinity) : new Size(double.PositiveInfinity, availableSize.Height));
+                along += vertical ? c.DesiredSize.Height : c.DesiredSize.Width;
+                across = Math.Max(across, vertical ? c.DesiredSize.Width : c.DesiredSize.Height);
+            }
+            return vertical ? new Size(across, along) : new Size(along, across);
+        }
+
+        protected override Size ArrangeOverride(Size finalSize)
+        {
+            bool vertical = Orientation == Orientation.Vertical;
+            double pos = 0;
+            foreach (var c in Children)
+            {
+                c.Measure(vertical ? new Size(finalSize.Width, double.PositiveInfinity) : new Size(double.PositiveInfinity, finalSize.Height));
+                double length = vertical ? c.DesiredSize.Height : c.DesiredSize.Width;
+                c.Arrange(vertical ? new Rect(0, pos, finalSize.Width, length) : new Rect(pos, 0, length, finalSize.Height));
+                pos += length;
+            }
+            return finalSize;
+        }
     }
 
     public sealed partial class Border : FrameworkElement
