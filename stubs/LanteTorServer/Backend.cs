@@ -338,13 +338,18 @@ namespace LanteTorServer
                 return Reply(false, Store.Message("UA1"));
             if (!u.CipherEnabled)
                 return Reply(false, Store.Message("CV2"));
-            IssuedCipher c;
-            if (!Store.Ciphers.TryGetValue(u.UserId, out c) || c.Expires < DateTime.Now)
-                return GenerateCipher(new Dictionary<string, string> { { "67", u.UserId }, { "396", u.GroupId } }, false);
             string mode;
             if (!SendModes.TryGetValue(Tag(t, ((int)RequestParam.SENDMODE).ToString()) ?? string.Empty, out mode))
                 mode = SendModes["1"];
-            Store.Record("cipher " + c.Code + " sent again to " + u.UserId + " by " + mode);
+            IssuedCipher c;
+            if (!Store.Ciphers.TryGetValue(u.UserId, out c) || c.Expires < DateTime.Now)
+            {
+                WebGenericResponse issued = GenerateCipher(new Dictionary<string, string> { { "67", u.UserId }, { "396", u.GroupId } }, false);
+                if (!issued.ResponseString.StartsWith("0|"))
+                    return Reply(false, issued.ResponseString.Split('|')[1]);
+            }
+            else
+                Store.Record("cipher " + c.Code + " sent again to " + u.UserId + " by " + mode);
             return Reply(true, Store.Message("CV1").Replace("%%MODE%%", mode));
         }
 
