@@ -667,6 +667,8 @@ namespace IxtaVel.Common
                         return 27;
                     case 2097153:
                         return 28;
+                    case 536870912:
+                        return 33;
                     default:
                         return 1;
                 }
