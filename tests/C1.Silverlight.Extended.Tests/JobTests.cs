@@ -58,6 +58,9 @@ namespace C1.Silverlight.Extended.Tests
             Assert.Empty(grid.RowDefinitions);
             Assert.Equal(new[] { GridLength.Auto, GridLength.Auto, new GridLength(1, GridUnitType.Star) }, grid.ColumnDefinitions.Select(c => c.Width));
             Assert.All(items, i => Assert.Equal(ExpandDirection.Left, i.ExpandDirection));
+            accordion.HeaderFontSize = 20;
+            accordion.Foreground = new SolidColorBrush(Colors.Red);
+            Assert.All(items, i => Assert.Equal((20.0, Colors.Red), (i.HeaderFontSize, ((SolidColorBrush)i.Foreground).Color)));
         }
 
         [Fact]
