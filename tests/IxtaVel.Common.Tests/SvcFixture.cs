@@ -29,6 +29,21 @@ namespace IxtaVel.Common.Tests
             Application.Current.Host.Source = Host.XapSource;
         }
 
+        /// <summary>
+        /// Builds the menu tree as the start does: English texts, the menus the start-up load fetched, then
+        /// MenuManager.LoadMenus for a user with or without full control.
+        /// </summary>
+        public void LoadMenus(bool fullControl)
+        {
+            if (ResourceManager.currentCoulture != "en-US")
+                Svc.Run<bool>(done => ResourceManager.evtResourceDictionaryLoaded += r => done(r), () => ResourceManager.LoadResourceDictionary("en-US"));
+            Dispatcher.Main.RunUntil(() => ConfigManager.dsSLMenus.Tables.Count > 0, TimeSpan.FromSeconds(10));
+            User.FullControl = fullControl;
+            User.ClientFacilityTemplate = null;
+            MenuManager.MenuList.Clear();
+            MenuManager.LoadMenus();
+        }
+
         public void Dispose()
         {
             Host.Dispose();

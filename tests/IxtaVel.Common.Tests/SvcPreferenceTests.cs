@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Threading;
 using Xunit;
 
 namespace IxtaVel.Common.Tests
@@ -44,11 +43,7 @@ namespace IxtaVel.Common.Tests
         [Fact]
         public void HotkeyTemplatesAreAddedModifiedAndDeleted()
         {
-            User.FullControl = true;
-            User.ClientFacilityTemplate = null;
-            Dispatcher.Main.RunUntil(() => ConfigManager.dsSLMenus.Tables.Count > 0, System.TimeSpan.FromSeconds(10));
-            MenuManager.MenuList.Clear();
-            MenuManager.LoadMenus();
+            server.LoadMenus(true);
             User.UserHotkeyTemplates = new Dictionary<string, Dictionary<string, string>> { { "Default", new Dictionary<string, string> { { "F1", "203" } } } };
             UserPreference.General = new GeneralPreferences();
             var ht = new HotkeyTemplate();

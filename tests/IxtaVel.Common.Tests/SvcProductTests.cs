@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Windows.Threading;
 using Xunit;
 
 namespace IxtaVel.Common.Tests
@@ -11,8 +10,11 @@ namespace IxtaVel.Common.Tests
     [Collection("Svc")]
     public class SvcProductTests
     {
+        readonly SvcServer server;
+
         public SvcProductTests(SvcServer server)
         {
+            this.server = server;
             server.Point();
         }
 
@@ -35,11 +37,7 @@ namespace IxtaVel.Common.Tests
             ServiceManager.InvokeOperation("6", "4711", new object[] { "x" });
             Assert.Equal("PGServiceManager.InvokeOperation 4711", Received("6").Last());
 
-            User.FullControl = true;
-            User.ClientFacilityTemplate = null;
-            Dispatcher.Main.RunUntil(() => ConfigManager.dsSLMenus.Tables.Count > 0, TimeSpan.FromSeconds(10));
-            MenuManager.MenuList.Clear();
-            MenuManager.LoadMenus();
+            server.LoadMenus(true);
             string opened = Svc.Run<string>(done => MenuManager.MenuOpened += id => done(id), () => MenuManager.InvokeMenu("201", new object[0]));
             Assert.Equal("201", opened);
             Assert.Equal("TradingMenuManager.InvokeMenu 201", Received("1").Last());

@@ -39,12 +39,7 @@ namespace IxtaVel.Common.Tests
         [Fact]
         public void LoadMenusBuildsTheTreeWithoutExcludedHiddenOrChartEntries()
         {
-            Dispatcher.Main.RunUntil(() => ConfigManager.dsSLMenus.Tables.Count > 0, System.TimeSpan.FromSeconds(10));
-            User.FullControl = true;
-            User.ClientFacilityTemplate = null;
-            MenuManager.MenuList.Clear();
-
-            MenuManager.LoadMenus();
+            server.LoadMenus(true);
 
             Assert.Equal(new[] { "1", "2", "3", "4", "12", "14" }, MenuManager.GetParentMenuList().Select(m => m.MenuId));
             // 275 lies past the 5 dynamic links (270-274), 285 is off by QFI_ALLOWED, 298 is not displayed.
@@ -52,9 +47,7 @@ namespace IxtaVel.Common.Tests
             Assert.DoesNotContain(MenuManager.GetChildMenuList("1"), m => m.MenuHeader == "Advance Chart");
             Assert.Equal(BrowserMode.ThirdParty, MenuManager.GetMenuEntity("4").BrowserMode);
 
-            User.FullControl = false;
-            MenuManager.MenuList.Clear();
-            MenuManager.LoadMenus();
+            server.LoadMenus(false);
             Assert.Null(MenuManager.GetMenuEntity("14"));
             Assert.Null(MenuManager.GetMenuEntity("1001"));
         }
