@@ -86,9 +86,14 @@ namespace LanteTorServer
 
         public void Stop()
         {
-            if (listener.IsListening)
-                listener.Stop();
-            listener.Close();
+            lock (listener)
+            {
+                if (listener.IsListening)
+                {
+                    listener.Stop();
+                    listener.Close();
+                }
+            }
         }
 
         public void Dispose()
