@@ -1,7 +1,8 @@
 // Stand-in for the web server that hosts the LanteTor back end: answers POST /WCF/LanteTorWCF.svc in binary SOAP
 // (the WCF package's own BinaryMessageEncodingBindingElement encoder) and serves the ClientBin files the client
 // fetches: Files/InfoLog.xml and the product modules IxtaVel.xap, TradingXAP.xap and PG.xap, packed at start from
-// the stand-in product assembly (stubs/ProductXap). Listens on 127.0.0.1 only.
+// the stand-in product assembly (stubs/ProductXap), with the extension part System.Windows.Interactivity.zip that
+// TradingXAP.xap's manifest names. Listens on 127.0.0.1 only.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,8 +24,11 @@ namespace LanteTorServer
     public sealed class ServerHost : IDisposable
     {
         const string ServicePath = "/WCF/LanteTorWCF.svc";
-        /// <summary>Product module name → the assembly name the client looks for in it (ProductXAPLoader, LoadXap).</summary>
-        static readonly string[][] Xaps = { new[] { "IxtaVel.xap", "IxtaVel" }, new[] { "TradingXAP.xap", "TradingXAP" }, new[] { "PG.xap", "PG" } };
+        /// <summary>Product module name → the assembly name the client looks for in it (ProductXAPLoader, LoadXap) and the
+        /// extension part (a zip beside it in ClientBin) its manifest names, if any.</summary>
+        static readonly string[][] Xaps = { new[] { "IxtaVel.xap", "IxtaVel", null }, new[] { "TradingXAP.xap", "TradingXAP", "System.Windows.Interactivity" }, new[] { "PG.xap", "PG", null } };
+        /// <summary>Extension part name → the library packed in it (found beside this assembly).</summary>
+        static readonly Dictionary<string, string> Extensions = new Dictionary<string, string> { { "System.Windows.Interactivity", "System.Windows.Interactivity.Stub.dll" } };
 
         /// <summary>The types the contract names as known for every operation (LanteTorWCF.cs).</summary>
         static readonly Type[] KnownTypes =
@@ -55,9 +59,12 @@ namespace LanteTorServer
             Store store = Store.Load(Path.Combine(folder, "Data", "seed.json"));
             store.LogFile = logFile;
             Backend = new Backend(store);
-            byte[] product = File.ReadAllBytes(Path.Combine(Path.GetDirectoryName(typeof(ServerHost).Assembly.Location), "ProductXap.dll"));
+            string binaries = Path.GetDirectoryName(typeof(ServerHost).Assembly.Location);
+            byte[] product = File.ReadAllBytes(Path.Combine(binaries, "ProductXap.dll"));
             foreach (string[] xap in Xaps)
-                packed[xap[0]] = PackXap(xap[1], product);
+                packed[xap[0]] = PackXap(xap[1], product, xap[2]);
+            foreach (KeyValuePair<string, string> extension in Extensions)
+                packed[extension.Key + ".zip"] = Zip(new Dictionary<string, byte[]> { { extension.Key + ".dll", File.ReadAllBytes(Path.Combine(binaries, extension.Value)) } });
             Port = port;
         }
 
@@ -151,7 +158,7 @@ namespace LanteTorServer
             byte[] xap;
             if (packed.TryGetValue(name, out xap))
             {
-                Send(context, 200, "application/x-silverlight-app", xap);
+                Send(context, 200, name.EndsWith(".zip", StringComparison.OrdinalIgnoreCase) ? "application/x-zip-compressed" : "application/x-silverlight-app", xap);
                 return;
             }
             string file = Path.GetFullPath(Path.Combine(clientBin, name));
@@ -220,23 +227,32 @@ namespace LanteTorServer
             context.Response.OutputStream.Close();
         }
 
-        /// <summary>A .xap: a zip whose AppManifest.xaml lists one AssemblyPart, name.dll, holding the product assembly.</summary>
-        static byte[] PackXap(string name, byte[] assembly)
+        /// <summary>A .xap: a zip whose AppManifest.xaml lists one AssemblyPart, name.dll, holding the product assembly, and
+        /// the ExtensionPart extension.zip when one is given.</summary>
+        static byte[] PackXap(string name, byte[] assembly, string extension)
         {
             string manifest =
                 "<Deployment xmlns=\"http://schemas.microsoft.com/client/2007/deployment\" xmlns:x=\"http://schemas.microsoft.com/winfx/2006/xaml\" EntryPointAssembly=\"" + name + "\" RuntimeVersion=\"5.0.61118.0\">\r\n" +
                 "  <Deployment.Parts>\r\n" +
                 "    <AssemblyPart x:Name=\"" + name + "\" Source=\"" + name + ".dll\" />\r\n" +
                 "  </Deployment.Parts>\r\n" +
+                (extension == null ? "" :
+                "  <Deployment.ExternalParts>\r\n" +
+                "    <ExtensionPart Source=\"" + extension + ".zip\" />\r\n" +
+                "  </Deployment.ExternalParts>\r\n") +
                 "</Deployment>";
+            return Zip(new Dictionary<string, byte[]> { { "AppManifest.xaml", new UTF8Encoding(false).GetBytes(manifest) }, { name + ".dll", assembly } });
+        }
+
+        static byte[] Zip(Dictionary<string, byte[]> entries)
+        {
             using (MemoryStream ms = new MemoryStream())
             {
                 using (ZipArchive zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
                 {
-                    using (StreamWriter w = new StreamWriter(zip.CreateEntry("AppManifest.xaml").Open(), new UTF8Encoding(false)))
-                        w.Write(manifest);
-                    using (Stream s = zip.CreateEntry(name + ".dll").Open())
-                        s.Write(assembly, 0, assembly.Length);
+                    foreach (KeyValuePair<string, byte[]> entry in entries)
+                        using (Stream s = zip.CreateEntry(entry.Key).Open())
+                            s.Write(entry.Value, 0, entry.Value.Length);
                 }
                 return ms.ToArray();
             }
