@@ -1,15 +1,156 @@
+using System;
+using System.Collections.Generic;
 using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Threading;
+using C1.Silverlight;
+using IxtaVel.Common;
 
 namespace IxtaVel
 {
     /// <summary>
     /// The application the plug-in starts. App.xaml holds the resources the library reads.
+    /// Startup puts the dock shell in place and runs the start-up load; when configuration and
+    /// messages are in, the user the host page names is taken, the product XAPs and the menus
+    /// are loaded and the second-level authentication is asked for where the user needs it.
     /// </summary>
     public partial class App : Application
     {
+        IDictionary<string, string> initParams;
+
         public App()
         {
+            this.Startup += this.Application_Startup;
+            this.Exit += this.Application_Exit;
             InitializeComponent();
+        }
+
+        /// <summary>The menus opened and not closed since, by id.</summary>
+        public List<string> OpenMenuIds = new List<string>();
+
+        /// <summary>The second-level authentication dialog, once asked for.</summary>
+        public SecondLevelAuth LoginWindow { get; private set; }
+
+        /// <summary>The code the user gave the authentication dialog.</summary>
+        public string OTPToken { get; private set; }
+
+        /// <summary>True once the user has passed (or did not need) the second-level authentication.</summary>
+        public bool IsAuthenticated { get; private set; }
+
+        private void Application_Startup(object sender, StartupEventArgs e)
+        {
+            initParams = e.InitParams;
+            this.RootVisual = new Grid();
+
+            UIManager.UIHeaderContainer = new UserControl() { Content = new Grid() };
+            UIManager.UIMainContainer = new MELBERENDockControl();
+            Grid layout = new Grid();
+            layout.Children.Add(UIManager.UIHeaderContainer);
+            layout.Children.Add(UIManager.UIMainContainer);
+            UINavigator.Navigate(new UserControl() { Content = layout });
+
+            MenuManager.MenuOpened += MenuManager_MenuOpened;
+            UIManager.MenuClosed += UIManager_MenuClosed;
+            ConfigManager.evLoadAppParams += ConfigManager_evLoadAppParams;
+            ProductXAPLoader.evtCompleteHandler += ProductXAPLoader_evtCompleteHandler;
+            ConfigManager.LoadAppParams();
+        }
+
+        private void Application_Exit(object sender, EventArgs e)
+        {
+            MenuManager.MenuOpened -= MenuManager_MenuOpened;
+            UIManager.MenuClosed -= UIManager_MenuClosed;
+            ConfigManager.evLoadAppParams -= ConfigManager_evLoadAppParams;
+            ProductXAPLoader.evtCompleteHandler -= ProductXAPLoader_evtCompleteHandler;
+        }
+
+        void MenuManager_MenuOpened(string menuId)
+        {
+            OpenMenuIds.Add(menuId);
+        }
+
+        void UIManager_MenuClosed(string menuId)
+        {
+            OpenMenuIds.Remove(menuId);
+        }
+
+        /// <summary>Configuration and messages are in: the user the host page passed in its init params logs in.</summary>
+        void ConfigManager_evLoadAppParams(bool bStatus)
+        {
+            if (!bStatus)
+            {
+                LogManager.WriteErrorLog("App.xaml.cs", "ConfigManager_evLoadAppParams", "The start-up load failed.");
+                return;
+            }
+            User.UserId = Param("UserId");
+            User.GroupId = Param("GroupId");
+            User.UserCode = Param("UserCode");
+            User.GroupCode = Param("GroupCode");
+            User.OCToken = Param("OCToken");
+            User.OCTransactionId = Param("OCTransactionId");
+            User.SITemplateId = Param("SITemplateId");
+            User.FullControl = Param("FullControl") == "True";
+            User.AllowedProductsList = new Dictionary<string, string>();
+            foreach (string product in Param("AllowedProducts").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                User.AllowedProductsList[product] = product;
+            ProductXAPLoader.LoadProductXAP();
+        }
+
+        string Param(string key)
+        {
+            string value;
+            return initParams != null && initParams.TryGetValue(key, out value) ? value : string.Empty;
+        }
+
+        void ProductXAPLoader_evtCompleteHandler()
+        {
+            // The menus come in a reply of their own that nothing signals: they are loaded once it is in.
+            DispatcherTimer menusIn = new DispatcherTimer() { Interval = TimeSpan.FromMilliseconds(50) };
+            menusIn.Tick += delegate
+            {
+                if (ConfigManager.dsSLMenus == null || ConfigManager.dsSLMenus.Tables.Count == 0)
+                    return;
+                menusIn.Stop();
+                MenuManager.LoadMenus();
+            };
+            menusIn.Start();
+
+            Authentication auth = new Authentication();
+            auth.evtSetAuthentication += Authentication_evtSetAuthentication;
+            auth.SetAuthenticationStatus(true);
+        }
+
+        void Authentication_evtSetAuthentication(bool bAuthRequired)
+        {
+            if (!bAuthRequired)
+            {
+                IsAuthenticated = true;
+                return;
+            }
+            LoginWindow = new SecondLevelAuth();
+            LoginWindow.Closing += LoginWindow_Closing;
+            LoginWindow.ShowModal();
+        }
+
+        void LoginWindow_Closing(object sender, CancelEventArgs e)
+        {
+            SecondLevelAuth login = (SecondLevelAuth)sender;
+            if (login.DialogResult != MessageBoxResult.OK)
+                return;
+            OTPToken = login.OTPToken;
+            Authentication auth = new Authentication();
+            auth.evtAuthenticationCompleteEvent += delegate(string strAuthMsg, bool bHideRegenerate)
+            {
+                if (strAuthMsg == string.Empty)
+                {
+                    IsAuthenticated = true;
+                    return;
+                }
+                login.IsGenerateCipherEnabled = !bHideRegenerate;
+                login.DisplayValidation(strAuthMsg);
+                login.ShowModal();
+            };
+            auth.AuthenticateUser(OTPToken);
         }
     }
 }

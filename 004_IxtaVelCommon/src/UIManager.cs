@@ -475,9 +475,8 @@ namespace IxtaVel.Common
 
             if (dockItem != null)
             {
-                // This cast assumes the content is a tab control; a tab item passed from
-                // RemoveUIEntity makes it throw, and the caller's catch logs that.
-                var group = ((MELBERENDockTabControl)objContent).Parent as C1DockGroup;
+                // The content is a tab control or, from RemoveUIEntity, a tab item.
+                var group = ((FrameworkElement)objContent).Parent as C1DockGroup;
                 if (group != null)
                 {
                     if (group.Items.Contains(objContent))
