@@ -24,7 +24,17 @@ namespace LanteTorServer
                 return 2;
             }
             string log = Environment.GetEnvironmentVariable("LANTETOR_LOG");
-            using (ServerHost host = ServerHost.Start(port))
+            ServerHost started;
+            try
+            {
+                started = ServerHost.Start(port);
+            }
+            catch (System.Net.HttpListenerException ex)
+            {
+                Console.Error.WriteLine("cannot listen on 127.0.0.1:" + port + ": " + ex.Message);
+                return 1;
+            }
+            using (ServerHost host = started)
             {
                 host.Store.LogFile = string.IsNullOrEmpty(log) ? Path.Combine(Path.GetTempPath(), "LanteTorServer-" + host.Port + ".log") : log;
                 Console.WriteLine("LanteTor back-end stand-in listening on " + host.BaseAddress);
