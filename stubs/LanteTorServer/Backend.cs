@@ -63,9 +63,9 @@ namespace LanteTorServer
                     case "WriteExceptionLog": WriteLogs(Store.ErrorLogs, "error", Arg(a, "strRequest")); return null;
                     case "ReturnEncryptedUserId": return ReturnEncryptedUserId(Arg(a, "strUserId"), Arg(a, "strMenuLink"));
                     case "GetSecretQuestions": return GetSecretQuestions();
-                    case "SendForgotpwdRequest": return SendForgotpwdRequest(Arg(a, "strRequest").Split('|'));
-                    case "SavePasswordSettings": return SavePasswordSettings(Arg(a, "strRequest").Split('|'), Arg(a, "strOCToken"), Arg(a, "strOCTransactionId"));
-                    case "CheckPasswordSettings": return CheckPasswordSettings(Arg(a, "strRequest").Split('|'), Arg(a, "strOCToken"), Arg(a, "strOCTransactionId"));
+                    case "SendForgotpwdRequest": return SendForgotpwdRequest(Fields(Arg(a, "strRequest")));
+                    case "SavePasswordSettings": return SavePasswordSettings(Fields(Arg(a, "strRequest")), Arg(a, "strOCToken"), Arg(a, "strOCTransactionId"));
+                    case "CheckPasswordSettings": return CheckPasswordSettings(Fields(Arg(a, "strRequest")), Arg(a, "strOCToken"), Arg(a, "strOCTransactionId"));
                     case "GetCipherType": return new WebGenericResponse { ResponseStatus = !string.IsNullOrEmpty(Store.Seed.CipherType), ResponseString = Store.Seed.CipherType };
                     case "ValidateCipherForUser": return ValidateCipherForUser(Tags(Arg(a, "strRequest")));
                     case "ResetPasword": return ResetPassword(Tags(Arg(a, "strRequest")));
@@ -509,6 +509,12 @@ namespace LanteTorServer
         {
             string v;
             return a.TryGetValue(name, out v) ? v : null;
+        }
+
+        /// <summary>Positional "a|b|c" → its fields.</summary>
+        static string[] Fields(string request)
+        {
+            return (request ?? string.Empty).Split('|');
         }
 
         /// <summary>"tag=value|tag=value" → tag → value (first '=' splits).</summary>

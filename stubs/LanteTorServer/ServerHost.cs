@@ -204,7 +204,7 @@ namespace LanteTorServer
                 WebGenericResponse result = Backend.Invoke(op, args);
                 reply = Message.CreateMessage(request.Version, action + "Response", new ResultWriter(op, result, Backend.IsOneWayResult(op)));
             }
-            catch (NotSupportedException ex)
+            catch (Exception ex)
             {
                 status = 500;
                 reply = Message.CreateMessage(request.Version, new FaultCode("Receiver"), ex.Message, action + "Response");
