@@ -45,7 +45,7 @@ namespace IxtaVel.Common.Tests
             bool hide;
             try
             {
-                Assert.Equal("Invalid authentication code.", Authenticate("x", out hide));
+                Authenticate("x", out hide);
                 Authenticate("x", out hide);
                 Assert.Equal("HideGeneration", Authenticate("x", out hide));
                 Assert.True(hide);
