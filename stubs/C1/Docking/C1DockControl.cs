@@ -3,6 +3,7 @@
 // CreateDockTabControlOverride.
 using System.Collections.Specialized;
 using System.Linq;
+using System.Windows;
 using System.Windows.Controls;
 
 namespace C1.Silverlight.Docking
@@ -12,6 +13,18 @@ namespace C1.Silverlight.Docking
         protected virtual C1DockTabControl CreateDockTabControlOverride()
         {
             return new C1DockTabControl();
+        }
+
+        protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
+        {
+            base.PrepareContainerForItemOverride(element, item);
+            AdoptItem(element);
+        }
+
+        protected override void ClearContainerForItemOverride(DependencyObject element, object item)
+        {
+            base.ClearContainerForItemOverride(element, item);
+            ReleaseItem(element);
         }
 
         protected override void OnItemsChanged(NotifyCollectionChangedEventArgs e)

@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows;
+using System.Windows.Browser;
+using System.Windows.Controls;
+using System.Windows.Threading;
+using Xunit;
+
+namespace IxtaVel.Common.Tests
+{
+    /// <summary>Issue 7, jobs 1-2: the running App, started as the plug-in starts it, against the back-end stand-in.</summary>
+    [Collection("Svc")]
+    public class UiAppTests
+    {
+        readonly SvcServer server;
+
+        public UiAppTests(SvcServer server)
+        {
+            this.server = server;
+        }
+
+        internal static Dictionary<string, string> Params(string userId, string userCode)
+        {
+            return new Dictionary<string, string>
+            {
+                { "UserId", userId }, { "GroupId", "HO" }, { "UserCode", userCode }, { "GroupCode", "HO" },
+                { "OCToken", "OCT-" + userId + "-1" }, { "OCTransactionId", "TX-" + userCode }, { "SITemplateId", "5" },
+                { "FullControl", "True" }, { "AllowedProducts", "1" }
+            };
+        }
+
+        /// <summary>The start-up counters as a fresh plug-in process has them (each start may run once per process).</summary>
+        static void Fresh()
+        {
+            ((List<bool>)typeof(ConfigManager).GetField("lstResultData", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+            typeof(ProductXAPLoader).GetField("NoOfXAPsToBeDownloaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+        }
+
+        /// <summary>A new App on the stand-in, started as in a fresh process; pumps until the condition holds.</summary>
+        internal static IxtaVel.App Start(SvcServer server, Dictionary<string, string> initParams, Func<IxtaVel.App, bool> until)
+        {
+            Fresh();
+            MenuManager.MenuList.Clear();
+            UIManager.UIEntityList.Clear();
+            UIManager.UIContainerList.Clear();
+            var app = new IxtaVel.App();
+            server.Point();
+            Svc.OnUi(() => app.RaiseStartup(initParams), () => until(app));
+            return app;
+        }
+
+        /// <summary>Ends the App as the plug-in does, leaving the counters fresh for the next start.</summary>
+        internal static void Stop(IxtaVel.App app)
+        {
+            app.RaiseExit();
+            Fresh();
+        }
+
+        static bool LoginUp(IxtaVel.App app)
+        {
+            return app.LoginWindow != null && app.LoginWindow.IsOpen && MenuManager.MenuList.Count > 0;
+        }
+
+        static T N<T>(FrameworkElement root, string name) { return (T)root.FindName(name); }
+
+        [Fact]
+        public void StartPutsTheShellInPlaceLoadsEverythingAndAsksForTheCode()
+        {
+            var app = Start(server, Params("RAVI", "1002"), LoginUp);
+            try
+            {
+                var page = (UserControl)((Grid)app.RootVisual).Children.Single();
+                Assert.Contains(UIManager.UIMainContainer, ((Grid)page.Content).Children);
+                Assert.IsType<MELBERENDockControl>(UIManager.UIMainContainer);
+                Assert.Equal("LanteTor Trading Terminal", ConfigManager.MAIN_PAGE_TITLE_SILVERLIGHT);
+                Assert.Equal(ConfigManager.dMsgMaster["OTP1"], N<Label>(app.LoginWindow, "lblOTPMsg").Content);
+                Assert.NotNull(MenuManager.GetMenuEntity("1001"));
+                Assert.All(new[] { "0", "1", "6" }, p => Assert.NotNull(ProductXAPLoader.GetAssembly(p)));
+                Assert.False(app.IsAuthenticated);
+            }
+            finally
+            {
+                Stop(app);
+            }
+        }
+
+        [Fact]
+        public void LoginChecksTheCodeKeepsItAndTheCipherUserGetsMessageCountdownAndTerms()
+        {
+            var app = Start(server, Params("RAVI", "1002"), LoginUp);
+            try
+            {
+                SecondLevelAuth login = app.LoginWindow;
+                UiControlTests.Click(N<Button>(login, "OKButton"));
+                Assert.Equal(ConfigManager.dMsgMaster["OTP5"], N<ValidationSummary>(login, "vsSecondLevelAuth").Errors.Single().Message);
+                Assert.True(login.IsOpen);
+
+                N<PasswordBox>(login, "txtOTP").Password = "9999";
+                Svc.OnUi(() => UiControlTests.Click(N<Button>(login, "OKButton")), () => login.IsOpen);
+                Assert.False(app.IsAuthenticated);
+                Assert.Equal(Visibility.Visible, N<StackPanel>(login, "stkVsSummary").Visibility);
+
+                N<PasswordBox>(login, "txtOTP").Password = " 4321 ";
+                Svc.OnUi(() => UiControlTests.Click(N<Button>(login, "OKButton")), () => app.IsAuthenticated);
+                Assert.Equal(MessageBoxResult.OK, login.DialogResult);
+                Assert.Equal("4321", app.OTPToken);
+            }
+            finally
+            {
+                Stop(app);
+            }
+
+            app = Start(server, Params("ANIL", "1001"), LoginUp);
+            try
+            {
+                SecondLevelAuth login = app.LoginWindow;
+                Assert.Equal(Visibility.Visible, N<Label>(login, "lblCipherMsg").Visibility);
+                Assert.False(string.IsNullOrEmpty((string)N<Label>(login, "lblCipherMsg").Content));
+
+                Button regenerate = N<Button>(login, "btnRegenCipher");
+                Svc.OnUi(() => UiControlTests.Click(regenerate), () => !regenerate.IsEnabled);
+                Assert.StartsWith(ConfigManager.GENERATE_CIPHER_CAPTION + " in ", (string)regenerate.Content);
+                string before = (string)regenerate.Content;
+                Dispatcher.Main.FireTimers();
+                Assert.NotEqual(before, (string)regenerate.Content);
+
+                UiControlTests.Click(N<HyperlinkButton>(login, "hylbtnCipherDisc"));
+                ScriptCall terms = HtmlPage.Window.Calls.Last();
+                Assert.Equal("InvokeCipherDisclaimer", terms.Function);
+                Assert.EndsWith("/Files/Cipher Terms And Conditions.htm", (string)terms.Arguments[0]);
+            }
+            finally
+            {
+                Stop(app);
+            }
+        }
+    }
+}

@@ -1,0 +1,139 @@
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media;
+using C1.Silverlight;
+using C1.Silverlight.Docking;
+using IxtaVel.Common.ChildWindow;
+using Xunit;
+
+namespace IxtaVel.Common.Tests
+{
+    /// <summary>Issue 7, jobs 3-4: screens opened into the running App's dock shell, and the shell's panes.</summary>
+    [Collection("Svc")]
+    public class UiShellTests
+    {
+        readonly IxtaVel.App app;
+
+        public UiShellTests(SvcServer server)
+        {
+            app = UiAppTests.Start(server, UiAppTests.Params("RAVI", "1002"), a => true);
+            ConfigManager.VERSION_IS_SP16B = "OFF";
+        }
+
+        static Menu Screen(string id, string container, bool modal = false)
+        {
+            return new Menu() { MenuId = id, MenuHeader = "Screen " + id, UIContainerId = container, IsModal = modal, MenuWidth = 300, MenuHeight = 200, IsVisible = true };
+        }
+
+        static UIEntity Open(Menu menu)
+        {
+            UIEntity entity = UIManager.AddUIEntity(menu);
+            if (!menu.IsModal && entity.UIControl.Content == null)
+                entity.UIControl.Content = new FTUserControl();
+            return entity;
+        }
+
+        [Fact]
+        public void ScreensOpenOnceTakeFocusInOrderAndCloseIntoTheNext()
+        {
+            try
+            {
+                UIEntity watch = Open(Screen("201", "Left"));
+                Assert.Same(watch, Open(Screen("201", "Left")));
+                UIEntity book = Open(Screen("204", "Right"));
+                UIEntity prefs = Open(Screen("240", "", true));
+                Assert.IsType<C1Window>(prefs.UIControl);
+                Assert.Equal(new[] { watch, book, prefs }, UIManager.UIEntityList);
+                Assert.Equal(2, UIManager.UIMainContainer.Items.Count);
+
+                UIManager.ManageFocus(book);
+                UIManager.SetFocus();
+                Assert.Equal(new[] { book, watch, prefs }, UIManager.UIEntityList);
+                Assert.Same(book.UIControl.Content, FocusManager.GetFocusedElement());
+
+                app.OpenMenuIds.AddRange(new[] { "201", "204" });
+                UIManager.RemoveUIEntity((MELBERENDockTabItem)book.UIControl);
+                Assert.Equal(new[] { "201" }, app.OpenMenuIds);
+                Assert.Same(watch.UIControl.Content, FocusManager.GetFocusedElement());
+
+                UIManager.UIMainContainer.RaiseUnloaded();
+                Assert.Empty(UIManager.UIEntityList);
+                Assert.Empty(UIManager.UIMainContainer.Items);
+                Assert.Empty(app.OpenMenuIds);
+
+                var next = new UserControl();
+                UINavigator.Navigate(next);
+                Assert.Same(next, ((Grid)app.RootVisual).Children.Single());
+            }
+            finally
+            {
+                UiAppTests.Stop(app);
+            }
+        }
+
+        static Button Part(MELBERENDockTabControl pane, string name)
+        {
+            return (Button)((FrameworkElement)VisualTreeHelper.GetChild(pane, 0)).FindName(name);
+        }
+
+        static ConfirmationWindow Prompt()
+        {
+            return (ConfirmationWindow)FocusManager.GetFocusedElement();
+        }
+
+        [Fact]
+        public void PaneButtonsMoveTheDockModeAndCloseAsksWhenSeveralTabsAreOpen()
+        {
+            try
+            {
+                UIEntity watch = Open(Screen("201", "Left"));
+                var pane = watch.UIContainer;
+                UiControlTests.Click(Part(pane, "Minimize"));
+                Assert.Equal(DockMode.Sliding, pane.DockMode);
+                Assert.Equal(Dock.Left, ((C1DockTabControl)pane).Dock);
+                var tab = (MELBERENDockTabItem)watch.UIControl;
+                tab.IsSelected = false;
+                tab.RaiseEvent(UIElement.MouseLeftButtonDownEvent, new MouseButtonEventArgs());
+                Assert.True(tab.IsSelected);
+                Assert.True(pane.IsSlideOpen);
+
+                UiControlTests.Click(Part(pane, "Dock"));
+                Assert.Equal(DockMode.Docked, pane.DockMode);
+                Assert.False(pane.IsDockIcon);
+                UiControlTests.Click(Part(pane, "Maximize"));
+                Assert.True(pane.CanUserRestore && !pane.CanUserMaximize);
+                UiControlTests.Click(Part(pane, "Restore"));
+                Assert.True(pane.CanUserMaximize && !pane.CanUserRestore);
+                UiControlTests.Click(Part(pane, "Float"));
+                Assert.Equal(DockMode.Floating, pane.DockMode);
+                Assert.False(((C1DockTabControl)pane).CanUserFloat);
+                UiControlTests.Click(Part(pane, "Slide"));
+                Assert.Equal(DockMode.Sliding, pane.DockMode);
+
+                UIEntity book = Open(Screen("204", "Left"));
+                UiControlTests.Click(Part(pane, "Close"));
+                Prompt().Close();
+                Assert.Equal(2, pane.Items.Count);
+                ((MELBERENDockTabItem)book.UIControl).IsSelected = true;
+                UiControlTests.Click(Part(pane, "Close"));
+                UiControlTests.Click((Button)Prompt().FindName("CancelButton"));
+                Assert.Equal(new[] { watch }, UIManager.UIEntityList);
+                Open(Screen("204", "Left"));
+                UiControlTests.Click(Part(pane, "Close"));
+                UiControlTests.Click((Button)Prompt().FindName("OKButton"));
+                Assert.Empty(UIManager.UIEntityList);
+                Assert.DoesNotContain(pane, UIManager.UIMainContainer.Items);
+
+                UIEntity single = Open(Screen("205", "Bottom"));
+                UiControlTests.Click(Part(single.UIContainer, "Close"));
+                Assert.Empty(UIManager.UIEntityList);
+            }
+            finally
+            {
+                UiAppTests.Stop(app);
+            }
+        }
+    }
+}
