@@ -416,7 +416,7 @@ namespace IxtaVel.Common
                     case "242":
                     case "243":
                     case "294":
-                        InvokeParentMenuInBrowser(retVal);
+                        MenuManager.InvokeParentMenuInBrowser(retVal);
                         break;
                     case "247":
                         HandleMultiLegOrderEntry(retVal, "BUY", sender);

@@ -45,16 +45,20 @@ namespace IxtaVel.Common.Tests
                 var keys = new KeyBehavior() { DefaultButtonName = "btnSubmit" };
                 Interaction.GetBehaviors(form).Add(keys);
                 User.IsConsoleInLockedState = false;
-                User.SystemHotkeyTemplate = new Dictionary<string, string> { { "F2,Control", "201" } };
+                User.SystemHotkeyTemplate = new Dictionary<string, string> { { "F2,Control", "201" }, { "F4,Control", "242" } };
                 User.SelectedHotkeyTemplate = null;
 
                 Keyboard.Modifiers = ModifierKeys.Control;
                 Assert.True(KeyDown(form, Key.F2).Handled);
                 Assert.False(KeyDown(form, Key.F12).Handled);
+                KeyDown(form, Key.F4);
+                var allied = System.Windows.Browser.HtmlPage.Window.Calls.Last();
+                Assert.Equal("InvokeAlliedMenus", allied.Function);
+                Assert.Equal("242", allied.Arguments[3]);
                 User.SelectedHotkeyTemplate = new Dictionary<string, string> { { "F3,Control", "204" } };
                 KeyDown(form, Key.F2);
                 KeyDown(form, Key.F3);
-                Assert.Equal(new[] { "201", "204" }, opened);
+                Assert.Equal(new[] { "201", "242", "204" }, opened);
 
                 Keyboard.Modifiers = ModifierKeys.None;
                 int clicks = 0;
