@@ -39,6 +39,7 @@ namespace IxtaVel.Common
         {
             CreateProductXAPsList();
             dcProductAssembly = new Dictionary<string, Assembly>();
+            NoOfXAPsToBeDownloaded = 0;
 
             // The keys are added straight into the user's own list, so a second call would throw
             // on duplicate keys.
@@ -50,8 +51,6 @@ namespace IxtaVel.Common
             {
                 if (dcXAPList.ContainsKey(strProductCode))
                 {
-                    // The counter is never reset, so calling this again would raise the expected
-                    // total past what can be reached.
                     NoOfXAPsToBeDownloaded++;
 
                     // Dynamic download (IxtaVel common will always be downloaded)

@@ -28,9 +28,12 @@ namespace IxtaVel.Common.Tests
         [Fact]
         public void ProductXapsLoadThenMenusAndOperationsReachTheirProducts()
         {
-            // LoadProductXAP adds the common and PG products to the user's list and may run once.
-            User.AllowedProductsList = new Dictionary<string, string> { { "1", "Trading" } };
-            Svc.Run<bool>(done => ProductXAPLoader.evtCompleteHandler += () => done(true), ProductXAPLoader.LoadProductXAP);
+            // LoadProductXAP adds the common and PG products to the user's list; a later load (another login) completes too.
+            for (int load = 0; load < 2; load++)
+            {
+                User.AllowedProductsList = new Dictionary<string, string> { { "1", "Trading" } };
+                Svc.Run<bool>(done => ProductXAPLoader.evtCompleteHandler += () => done(true), ProductXAPLoader.LoadProductXAP);
+            }
             Assert.Equal(new[] { "1", "0", "6" }, User.AllowedProductsList.Keys);
             Assert.NotSame(ProductXAPLoader.GetAssembly("0"), ProductXAPLoader.GetAssembly("1"));
 

@@ -30,6 +30,8 @@ namespace IxtaVel.Common.Tests
             Assert.Equal("LanteTor Trading Terminal", ConfigManager.MAIN_PAGE_TITLE_SILVERLIGHT);
             Assert.Contains("%%DATE%%", ConfigManager.GetMessageInfo("A15"));
             Assert.Equal("", ConfigManager.GetMessageInfo("no such code"));
+            // A configuration lacking a key the start reads is refused.
+            Assert.False(ConfigManager.PopulateConfigParams(new System.Collections.Generic.Dictionary<string, string>()));
             using (var isf = IsolatedStorageFile.GetUserStoreForApplication())
                 Assert.True(isf.FileExists("InfoLog.xml"));
             Dispatcher.Main.RunUntil(() => ConfigManager.dsSLMenus.Tables.Count > 0, System.TimeSpan.FromSeconds(10));
