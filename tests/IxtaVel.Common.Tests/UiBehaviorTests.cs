@@ -170,9 +170,16 @@ namespace IxtaVel.Common.Tests
             Assert.False(ControlVisualTreeHelper.IsInControlTree(box, page));
             Assert.Equal(new FrameworkElement[] { box }, ControlVisualTreeHelper.FindDownInTree(page, typeof(Control)));
 
+            page.DefaultFocusElement = box;
+            UIManager.UIEntityList.Clear();
+            var tab = new ContentControl() { Content = page };
+            UIManager.UIEntityList.Add(new UIEntity() { MenuId = "201", UIContainer = new MELBERENDockTabControl(), UIControl = tab });
+            new Button().Focus();
             var root = new Grid();
-            root.Children.Add(page);
+            root.Children.Add(tab);
             Application.Current.RootVisual = root;
+            Assert.Same(box, FocusManager.GetFocusedElement());
+            UIManager.UIEntityList.Clear();
             root.Measure(new Size(100, 100));
             root.Arrange(new Rect(0, 0, 100, 100));
             var point = new GlobalCursorPoint(new MouseEventArgs(new Point(30, 40)) { OriginalSource = root });
