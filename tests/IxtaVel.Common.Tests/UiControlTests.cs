@@ -133,21 +133,27 @@ namespace IxtaVel.Common.Tests
         [Fact]
         public void MessageBoxesReachC1MessageBoxWithTheirStylesAndCallbacks()
         {
-            var resources = Application.Current.Resources;
             var answers = new List<MessageBoxResult>();
 
             MELBERENMessageBox.Show("Session expired", "IxtaVel", C1MessageBoxButton.OK, answers.Add);
             C1Window box = C1MessageBox.LastWindow;
-            Assert.Same(resources["ChildWin"], box.Style);
-            Assert.Same(resources["MessageBoxGlobal"], C1MessageBox.ContentStyle);
+            Assert.Equal(typeof(C1Window), box.Style.TargetType);
+            Assert.Equal(FontWeights.Normal, Message(box).FontWeight);
             Click(Buttons(box).Single());
             Assert.Equal(new[] { MessageBoxResult.OK }, answers);
+            Assert.False(box.IsOpen);
 
             OrderConfirmMessageBox.Show("Buy 10 @ 101.5?", "Confirm", C1MessageBoxButton.YesNo, C1MessageBoxIcon.Question, answers.Add);
             box = C1MessageBox.LastWindow;
-            Assert.Same(resources["MessageBoxOrderConfirm"], C1MessageBox.ContentStyle);
+            Assert.Equal("Confirm", box.Header);
+            Assert.Equal(FontWeights.Bold, Message(box).FontWeight);
             Click(Buttons(box).Last());
             Assert.Equal(MessageBoxResult.No, answers.Last());
+        }
+
+        static TextBlock Message(C1Window box)
+        {
+            return (TextBlock)((StackPanel)box.Content).Children[0];
         }
 
         static IEnumerable<Button> Buttons(C1Window box)
