@@ -129,6 +129,14 @@ namespace IxtaVel.Common.Tests
                 UIEntity single = Open(Screen("205", "Bottom"));
                 UiControlTests.Click(Part(single.UIContainer, "Close"));
                 Assert.Empty(UIManager.UIEntityList);
+
+                UIEntity orderEntry = Open(Screen("1001", "OE"));
+                Open(Screen("205", "Bottom"));
+                UiControlTests.Click(Part(orderEntry.UIContainer, "Close"));
+                Assert.Equal(DockMode.Hidden, orderEntry.UIContainer.DockMode);
+                UIManager.ManageFocus(orderEntry);
+                UIManager.SetFocus();
+                Assert.Equal(DockMode.Floating, orderEntry.UIContainer.DockMode);
             }
             finally
             {
