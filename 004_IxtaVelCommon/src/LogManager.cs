@@ -393,9 +393,10 @@ namespace IxtaVel.Common
         {
             try
             {
-                // An inner exception whose message contains "NotFound" counts as a failed service
-                // call.
-                if (ex.InnerException != null && !string.IsNullOrEmpty(ex.InnerException.Message) && ex.InnerException.Message.Contains(@"NotFound"))
+                // An inner exception whose message contains "NotFound" (Silverlight's wording of every
+                // transport failure) or a CommunicationException (.NET's client) counts as a failed
+                // service call.
+                if (ex.InnerException != null && !string.IsNullOrEmpty(ex.InnerException.Message) && (ex.InnerException.Message.Contains(@"NotFound") || ex.InnerException is System.ServiceModel.CommunicationException))
                 {
                     ConfigManager.ServiceFailuerCount++;
 

@@ -2,6 +2,12 @@ using System;
 using System.IO;
 using System.IO.IsolatedStorage;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows;
+using System.Windows.Controls;
+using C1.Silverlight;
+using GalaSoft.MvvmLight.Messaging;
 using System.Windows.Threading;
 using Xunit;
 
@@ -75,6 +81,41 @@ namespace IxtaVel.Common.Tests
             Assert.DoesNotContain("\n", sent[0]);
             Assert.EndsWith(",Page.cs,Text" + tag + ",plain, text", sent[1]);
             Assert.Equal(2, DayFile("ErrorLogDir", "ErrorLog").Count(l => l.Contains(tag)));
+        }
+
+        [Fact]
+        public void FailedServiceCallsWarnTwiceThenLogOff()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int closed = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Application.Current.Host.Source = new Uri("http://127.0.0.1:" + closed + "/ClientBin/IxtaVel.xap");
+            ConfigManager.ServiceFailuerCount = 0;
+            OnlineResponse sent = null;
+            var recipient = new object();
+            Messenger.Default.Register<OnlineResponse>(recipient, m => sent = m);
+            try
+            {
+                string[] shown = new string[3];
+                for (int i = 1; i <= 3; i++)
+                {
+                    Svc.OnUi(() => ConfigManager.LoadMenus(), () => ConfigManager.ServiceFailuerCount == i);
+                    shown[i - 1] = ((TextBlock)((StackPanel)C1MessageBox.LastWindow.Content).Children[0]).Text;
+                    Assert.Null(sent);
+                    C1MessageBox.LastWindow.DialogResult = MessageBoxResult.OK;
+                }
+                Assert.Equal("Unable to connect to server.", shown[0]);
+                Assert.Equal("Unable to connect to server.", shown[1]);
+                Assert.StartsWith("Unable to connect to server. \nYou are about to be logged off", shown[2]);
+                Assert.Equal("109", sent.MsgCode);
+            }
+            finally
+            {
+                Messenger.Default.Unregister<OnlineResponse>(recipient);
+                ConfigManager.ServiceFailuerCount = 0;
+                server.Point();
+            }
         }
     }
 }
