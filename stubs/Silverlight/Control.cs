@@ -1,5 +1,6 @@
 // Stands in for the Silverlight runtime's Control, ContentControl, ContentPresenter and UserControl
-// (System.Windows.Controls): templates applied as soon as they are set (root becomes visual child 0, named parts
+// (System.Windows.Controls): templates applied as the runtime's layout pass would, i.e. on ApplyTemplate(), Measure or
+// entering the live tree, or at once when set on a control already in it (root becomes visual child 0, named parts
 // feed GetTemplateChild), class handlers (On… overrides) for the routed events, content hosting.
 using System;
 using System.Collections.Generic;
@@ -70,7 +71,8 @@ namespace System.Windows.Controls
                 templateRoot = null; templateNames = null; appliedTemplate = null;
                 OnTemplateRemoved();
             }
-            ApplyTemplate();
+            // the next layout pass applies it; only a control in the live tree has one coming
+            if (IsLoadedCore) ApplyTemplate();
         }
 
         internal virtual void OnTemplateRemoved() { }

@@ -1,7 +1,8 @@
 // Stands in for the Silverlight runtime's standard controls (System.Windows.Controls[.Primitives]): buttons (a press
 // and release of the left button, or the automation peer's Invoke, clicks; a ToggleButton toggles before Click),
 // TextBox/PasswordBox (TextChanged synchronous, only on change), range controls (Value coerced into [Min, Max],
-// ValueChanged only on change), selectors, Popup, ScrollViewer. No rendering.
+// ValueChanged only on change), selectors (a ListBox in Multiple/Extended mode keeps several items; changes to
+// SelectedItems select and raise SelectionChanged), Popup, ScrollViewer. No rendering.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -184,6 +185,7 @@ namespace System.Windows.Controls
         public static readonly DependencyProperty ItemContainerStyleProperty = DependencyProperty.Register("ItemContainerStyle", typeof(Style), typeof(ListBox), null);
         public SelectionMode SelectionMode { get { return (SelectionMode)GetValue(SelectionModeProperty); } set { SetValue(SelectionModeProperty, value); } }
         public Style ItemContainerStyle { get { return (Style)GetValue(ItemContainerStyleProperty); } set { SetValue(ItemContainerStyleProperty, value); } }
+        internal override bool IsMultiSelect { get { return SelectionMode != SelectionMode.Single; } }
         protected override DependencyObject GetContainerForItemOverride() { return new ListBoxItem(); }
         protected override bool IsItemItsOwnContainerOverride(object item) { return item is ListBoxItem; }
         protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
@@ -473,8 +475,14 @@ namespace System.Windows.Controls.Primitives
         public object SelectedItem { get { return GetValue(SelectedItemProperty); } set { SetValue(SelectedItemProperty, value); } }
         public object SelectedValue { get { return GetValue(SelectedValueProperty); } set { SetValue(SelectedValueProperty, value); } }
         public string SelectedValuePath { get { return (string)GetValue(SelectedValuePathProperty); } set { SetValue(SelectedValuePathProperty, value); } }
-        public IList SelectedItems { get; } = new List<object>();
+        public IList SelectedItems { get { return selectedItems; } }
         public event SelectionChangedEventHandler SelectionChanged;
+        readonly SelectedItemList selectedItems;
+
+        protected Selector() { selectedItems = new SelectedItemList(this); }
+
+        /// <summary>Whether more than one item may be selected (a ListBox in Multiple or Extended mode).</summary>
+        internal virtual bool IsMultiSelect { get { return false; } }
 
         void OnSelectedIndexChanged(int oldIndex, int newIndex)
         {
@@ -490,45 +498,103 @@ namespace System.Windows.Controls.Primitives
             Sync(newItem, i);
         }
 
+        object ValueOf(object item) { return item == null || string.IsNullOrEmpty(SelectedValuePath) ? item : Data.PropertyPathWalker.Evaluate(item, SelectedValuePath); }
+
+        /// <summary>Makes the item the only one selected.</summary>
         void Sync(object item, int index)
         {
-            object old = previous;
-            if (ReferenceEquals(old, item) && SelectedIndex == index && ReferenceEquals(SelectedItem, item)) return;
+            var removed = selectedItems.Where(o => !Equals(o, item)).ToList();
+            bool wasSelected = item != null && selectedItems.Contains(item);
+            if (removed.Count == 0 && (item == null || wasSelected) && SelectedIndex == index && ReferenceEquals(SelectedItem, item)) return;
             syncing = true;
             try
             {
                 SelectedIndex = index;
                 SelectedItem = item;
-                SelectedValue = item == null || string.IsNullOrEmpty(SelectedValuePath) ? item : Data.PropertyPathWalker.Evaluate(item, SelectedValuePath);
+                SelectedValue = ValueOf(item);
                 for (int i = 0; i < containers.Count; i++)
                 {
                     var li = containers[i] as ListBoxItem;
                     if (li != null) li.IsSelected = i == index;
                 }
-                SelectedItems.Clear();
-                if (item != null) SelectedItems.Add(item);
+                selectedItems.Clear();
+                if (item != null) selectedItems.Add(item);
             }
             finally { syncing = false; }
-            previous = item;
-            var removed = old == null ? new List<object>() : new List<object> { old };
-            var added = item == null ? new List<object>() : new List<object> { item };
+            var added = item == null || wasSelected ? new List<object>() : new List<object> { item };
             OnSelectionChanged(new SelectionChangedEventArgs(removed, added) { OriginalSource = this });
         }
-        object previous;
+
+        /// <summary>SelectedItems changed by a caller: containers and SelectedItem (the first selected) follow.</summary>
+        void OnSelectedItemsChanged(IList removed, IList added)
+        {
+            if (syncing) return;
+            syncing = true;
+            try
+            {
+                for (int i = 0; i < containers.Count; i++)
+                {
+                    var li = containers[i] as ListBoxItem;
+                    if (li != null) li.IsSelected = selectedItems.Contains(Items[i]);
+                }
+                object first = selectedItems.Count > 0 ? selectedItems[0] : null;
+                SelectedIndex = first == null ? -1 : Items.IndexOf(first);
+                SelectedItem = first;
+                SelectedValue = ValueOf(first);
+            }
+            finally { syncing = false; }
+            OnSelectionChanged(new SelectionChangedEventArgs(removed, added) { OriginalSource = this });
+        }
+
+        /// <summary>The observable SelectedItems: each change tells the owner what was added or removed.</summary>
+        sealed class SelectedItemList : System.Collections.ObjectModel.ObservableCollection<object>
+        {
+            readonly Selector owner;
+            public SelectedItemList(Selector owner) { this.owner = owner; }
+            protected override void InsertItem(int index, object item)
+            {
+                base.InsertItem(index, item);
+                owner.OnSelectedItemsChanged(new List<object>(), new List<object> { item });
+            }
+            protected override void RemoveItem(int index)
+            {
+                var item = this[index];
+                base.RemoveItem(index);
+                owner.OnSelectedItemsChanged(new List<object> { item }, new List<object>());
+            }
+            protected override void ClearItems()
+            {
+                var items = this.ToList();
+                base.ClearItems();
+                if (items.Count > 0) owner.OnSelectedItemsChanged(items, new List<object>());
+            }
+        }
 
         protected virtual void OnSelectionChanged(SelectionChangedEventArgs e) { var h = SelectionChanged; if (h != null) h(this, e); }
 
+        /// <summary>A click on a container: in multiple selection (Extended with Ctrl) it toggles the item, else selects it alone.</summary>
         internal void SelectContainer(ListBoxItem li)
         {
             int i = containers.IndexOf(li);
-            if (i >= 0) SelectedIndex = i;
+            if (i < 0) return;
+            if (IsMultiSelect && (((ListBox)this).SelectionMode == SelectionMode.Multiple || (Keyboard.Modifiers & ModifierKeys.Control) != 0))
+            {
+                if (selectedItems.Contains(Items[i])) selectedItems.Remove(Items[i]);
+                else selectedItems.Add(Items[i]);
+            }
+            else SelectedIndex = i;
         }
         internal void OnContainerSelected(ListBoxItem li, bool value)
         {
             if (syncing) return;
             int i = containers.IndexOf(li);
             if (i < 0) return;
-            if (value) SelectedIndex = i;
+            if (IsMultiSelect)
+            {
+                if (value && !selectedItems.Contains(Items[i])) selectedItems.Add(Items[i]);
+                else if (!value) selectedItems.Remove(Items[i]);
+            }
+            else if (value) SelectedIndex = i;
             else if (SelectedIndex == i) SelectedIndex = -1;
         }
 
@@ -552,12 +618,12 @@ namespace System.Windows.Controls.Primitives
         protected override void OnItemsChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
             base.OnItemsChanged(e);
+            foreach (var o in selectedItems.Where(o => !Items.Contains(o)).ToList()) selectedItems.Remove(o);
             var sel = SelectedItem;
             if (sel != null)
             {
                 int i = Items.IndexOf(sel);
-                if (i < 0) Sync(null, -1);
-                else if (i != SelectedIndex) { syncing = true; SelectedIndex = i; syncing = false; }
+                if (i != SelectedIndex) { syncing = true; SelectedIndex = i; syncing = false; }
             }
         }
     }

@@ -114,12 +114,21 @@ namespace System.Windows
         }
 
         // ---- loaded ----
-        /// <summary>Stand-in: marks this element and its subtree as in the live tree and raises Loaded (parent first);
-        /// Application.RootVisual and adding to a loaded parent do this on their own.</summary>
+        /// <summary>Stand-in: marks this element and its subtree as in the live tree, applying their templates first as
+        /// the layout pass does, and raises Loaded (parent first); Application.RootVisual and adding to a loaded parent
+        /// do this on their own.</summary>
         public void RaiseLoaded()
         {
+            ApplyTemplates(this);
             foreach (var el in SelfAndDescendants().OfType<FrameworkElement>().ToList())
                 if (!el.isLoaded) { el.isLoaded = true; el.RaiseEvent(LoadedEvent, new RoutedEventArgs()); }
+        }
+        /// <summary>Applies the templates of an element and its descendants, parents first, as a layout pass does.</summary>
+        internal static void ApplyTemplates(UIElement e)
+        {
+            var fe = e as FrameworkElement;
+            if (fe != null) fe.ApplyTemplateCore();
+            foreach (var c in e.VisualChildren.ToList()) ApplyTemplates(c);
         }
         /// <summary>Stand-in: raises Unloaded on this element and its subtree.</summary>
         public void RaiseUnloaded()

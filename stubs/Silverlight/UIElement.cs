@@ -120,9 +120,11 @@ namespace System.Windows
         internal virtual void OnRenderSizeChanged(Size oldSize, Size newSize) { }
         public void InvalidateMeasure() { }
         public void InvalidateArrange() { }
-        /// <summary>Raises LayoutUpdated on this element and its visual descendants.</summary>
+        /// <summary>Applies pending templates (the layout pass), then raises LayoutUpdated on this element and its visual
+        /// descendants.</summary>
         public void UpdateLayout()
         {
+            FrameworkElement.ApplyTemplates(this);
             foreach (var el in SelfAndDescendants().ToList())
                 el.InvokeHandlers(LayoutUpdatedEvent, el, EventArgs.Empty, null);
         }

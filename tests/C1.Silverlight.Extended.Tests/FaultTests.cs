@@ -25,6 +25,7 @@ namespace C1.Silverlight.Extended.Tests
             var accordion = new C1Accordion { AllowCollapseAll = false, ItemStyle = ExpanderStyle() };
             accordion.Items.Add("A");
             accordion.Items.Add("B");
+            accordion.UpdateLayout();
             C1AccordionItem a = Container(accordion, 0), b = Container(accordion, 1);
             Assert.True(a.IsExpanded);
 
@@ -43,10 +44,11 @@ namespace C1.Silverlight.Extended.Tests
         [Fact]
         public void Expander_RejectsTemplateWithoutButtonAndIgnoresClicksWhenNotExpandable()
         {
-            Assert.Throws<InvalidOperationException>(() => new C1Expander { Template = Template(() => new Grid()) });
+            Assert.Throws<InvalidOperationException>(() => new C1Expander { Template = Template(() => new Grid()) }.ApplyTemplate());
             new C1Expander().OnApplyTemplate();
 
             var expander = new C1Expander { IsExpandable = false, Template = ExpanderStyle().Setters.OfType<Setter>().First().Value as ControlTemplate };
+            expander.ApplyTemplate();
             Click(Part<ToggleButton>(expander, "ExpandButton"));
             Assert.False(expander.IsExpanded);
         }
@@ -89,7 +91,7 @@ namespace C1.Silverlight.Extended.Tests
             Assert.Equal(Enumerable.Range(1, 9).Where(i => i != 2).Select(i => standard[i].Color), recent.Take(8));
             Assert.Equal(new[] { ColorPalette.GetColorPalette(Office2007ColorTheme.Office)[0].Color, standard[2].Color }, recent.Skip(8));
 
-            Assert.Throws<InvalidOperationException>(() => new C1BasicColorPickerPart { Template = Template(() => new Grid().Named("StandardColors")) });
+            Assert.Throws<InvalidOperationException>(() => new C1BasicColorPickerPart { Template = Template(() => new Grid().Named("StandardColors")) }.ApplyTemplate());
         }
 
         public class Annotated
@@ -153,6 +155,7 @@ namespace C1.Silverlight.Extended.Tests
             var editor = new CollectionEditor(new C1PropertyGrid()) { CanUserAddItems = false };
             Assert.False(((CollectionEditor)editor.Create()).CanUserAddItems);
             editor.Template = Template(() => new Button().Named("OpenButton"));
+            editor.ApplyTemplate();
             var windowStyle = new Style(typeof(C1Window));
             editor.WindowStyle = windowStyle;
             editor.Attach(Prop(sample, "Tags"));

@@ -67,6 +67,7 @@ namespace C1.Silverlight.Extended.Tests
         public void Job2_ExpanderButtonExpandsAndChangingCanCancel()
         {
             var expander = new C1Expander { Template = ExpanderStyle().Setters.OfType<Setter>().First().Value as ControlTemplate };
+            expander.ApplyTemplate();
             var button = Part<ToggleButton>(expander, "ExpandButton");
             var changed = new List<bool>();
             expander.IsExpandedChanged += (s, e) => changed.Add(e.NewValue);
@@ -111,6 +112,7 @@ namespace C1.Silverlight.Extended.Tests
             var part = new C1BasicColorPickerPart();
             part.Template = Template(() => GridOf(new Grid().Named("ThemeColorsHeader"), new Grid().Named("ThemeColorsValues"),
                 new Grid().Named("StandardColors"), new Grid().Named("RecentColors"), new Grid().Named("TransparentColor")));
+            part.ApplyTemplate();
             return part;
         }
 
@@ -160,6 +162,7 @@ namespace C1.Silverlight.Extended.Tests
                 Template = Template(() => GridOf(new Canvas().Named("Pad"), new Border().Named("Indicator"),
                     new Slider { Maximum = 360 }.Named("Hue"), new Slider { Maximum = 1, Background = gradient }.Named("Alpha")))
             };
+            picker.ApplyTemplate();
             var pad = Part<Canvas>(picker, "Pad");
             pad.Children.Add(Part<Border>(picker, "Indicator").Let(b => ((Grid)b.Parent).Children.Remove(b)));
             pad.Arrange(new Rect(0, 0, 100, 100));
@@ -185,6 +188,7 @@ namespace C1.Silverlight.Extended.Tests
         {
             var slider = new C1ColorSlider { Maximum = 1 };
             slider.Template = Template(() => GridOf(new Border().Named("TopTrack"), new Thumb().Named("VerticalThumb")));
+            slider.ApplyTemplate();
             slider.Arrange(new Rect(0, 0, 20, 110));
             Part<Thumb>(slider, "VerticalThumb").Arrange(new Rect(0, 0, 20, 10));
 
@@ -194,7 +198,9 @@ namespace C1.Silverlight.Extended.Tests
 
         internal static C1Reflector Reflector(FrameworkElement content)
         {
-            return new C1Reflector { Content = content, Template = Template(() => GridOf(new ContentPresenter(), new Grid().Named("Reflection"))) };
+            var reflector = new C1Reflector { Content = content, Template = Template(() => GridOf(new ContentPresenter(), new Grid().Named("Reflection"))) };
+            reflector.ApplyTemplate();
+            return reflector;
         }
 
         [Fact]
@@ -227,6 +233,7 @@ namespace C1.Silverlight.Extended.Tests
             Assert.Equal(Visibility.Collapsed, panel.Visibility);
 
             var item = new C1CoverFlowItem { Template = Template(() => Reflector(new Border()).Named("Reflector")), AutoUpdateReflection = false };
+            item.ApplyTemplate();
             Assert.False(Part<C1Reflector>(item, "Reflector").AutoUpdate);
 
             var brush = new ImageBrush();

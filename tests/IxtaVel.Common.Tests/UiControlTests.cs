@@ -54,28 +54,38 @@ namespace IxtaVel.Common.Tests
         }
 
         [Fact]
-        public void CheckedListBoxSelectAllSelectsAndClearsAndAManualPickUnticksIt()
+        public void MultiSelectComboBoxListsThePicksAndItsCheckedListBoxSelectsAllOrUnticks()
         {
-            var list = new CheckedListBox();
-            foreach (var s in new[] { "NSE", "BSE", "MCX" })
-                list.Items.Add(s);
-            var chkAll = (CheckBox)((FrameworkElement)VisualTreeHelperChild(list)).FindName("chkAll");
+            var exchanges = new[] { "NSE", "BSE", "MCX" };
+            var box = new MultiSelectComboBox() { ItemsSource = exchanges };
+            var changes = new List<SelectionChangedEventArgs>();
+            box.OnSelectionChanged += (s, e) => changes.Add(e);
+            box.Measure(new Size(200, 300));
+            var list = (CheckedListBox)N<Grid>(box, "grdContainer").Children.Single();
+            var chkAll = N<CheckBox>(list, "chkAll");
+            var text = (TextBlock)N<ContentPresenter>(box, "ContentPresenter").Content;
 
-            chkAll.IsChecked = false;
-            Click(chkAll);
-            Assert.Equal(new object[] { "NSE", "BSE", "MCX" }, list.SelectedItems.Cast<object>());
+            Click((UIElement)list.ItemContainerGenerator.ContainerFromIndex(0));
+            Click((UIElement)list.ItemContainerGenerator.ContainerFromIndex(2));
+            Assert.Equal("NSE , MCX", text.Text);
+            Assert.Equal(new object[] { "NSE", "MCX" }, box.SelectedItems.Cast<object>());
+            Assert.Equal(new object[] { "MCX" }, changes.Last().AddedItems.Cast<object>());
 
             Click(chkAll);
-            Assert.Empty(list.SelectedItems);
+            Assert.Equal(exchanges, list.SelectedItems.Cast<object>());
+            Assert.Equal("All", text.Text);
+            Click(chkAll);
+            Assert.Empty(box.SelectedItems);
+            Assert.Equal("", text.Text);
 
             Click(chkAll);
             Click((UIElement)list.ItemContainerGenerator.ContainerFromIndex(1));
             Assert.False(chkAll.IsChecked);
+            Assert.Equal("NSE , MCX", text.Text);
+            Assert.Equal(new object[] { "BSE" }, changes.Last().RemovedItems.Cast<object>());
         }
 
         internal static T N<T>(FrameworkElement root, string name) { return (T)root.FindName(name); }
-
-        static DependencyObject VisualTreeHelperChild(DependencyObject o) { return System.Windows.Media.VisualTreeHelper.GetChild(o, 0); }
 
         [Fact]
         public void NotificationWindowClosesAfterItsTimeAndTakesTheButtonsResult()
