@@ -645,8 +645,12 @@ namespace System.Windows.Controls.Primitives
             if (o != null) { RemoveVisualChild(o); var f = o as FrameworkElement; if (f != null && f.Parent == this) f.SetLogicalParent(null); }
             if (n != null) { var f = n as FrameworkElement; if (f != null) f.SetLogicalParent(this); AddVisualChild(n); }
         }
+        /// <summary>The popups open now, in the order they opened (VisualTreeHelper.GetOpenPopups).</summary>
+        internal static readonly List<Popup> OpenPopups = new List<Popup>();
         void IsOpenChanged(bool open)
         {
+            OpenPopups.Remove(this);
+            if (open) OpenPopups.Add(this);
             var h = open ? Opened : Closed;
             if (h != null) h(this, EventArgs.Empty);
         }

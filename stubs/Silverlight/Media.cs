@@ -1,6 +1,6 @@
 // Stands in for the Silverlight runtime's media types (System.Windows.Media[.Effects/.Imaging/.Media3D]): colours,
 // brushes, transforms, projections, geometry and effects as plain value holders; VisualTreeHelper over the stand-in's
-// visual tree; CompositionTarget.Rendering raised by a test or host. No rendering.
+// visual tree and open popups; CompositionTarget.Rendering raised by a test or host. No rendering.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -399,6 +399,7 @@ namespace System.Windows.Media
             if (el == null || childIndex < 0 || childIndex >= el.VisualChildren.Count) throw new ArgumentOutOfRangeException("childIndex");
             return el.VisualChildren[childIndex];
         }
+        public static IEnumerable<System.Windows.Controls.Primitives.Popup> GetOpenPopups() { return System.Windows.Controls.Primitives.Popup.OpenPopups.ToList(); }
         /// <summary>Elements under the point (host coordinates), topmost first: later children above earlier ones.</summary>
         public static IEnumerable<UIElement> FindElementsInHostCoordinates(Point intersectingPoint, UIElement subtree)
         {

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Browser;
 using System.Windows.Controls;
+using System.Windows.Media;
 using System.Windows.Threading;
 using Xunit;
 
@@ -130,6 +131,12 @@ namespace IxtaVel.Common.Tests
                 ScriptCall terms = HtmlPage.Window.Calls.Last();
                 Assert.Equal("InvokeCipherDisclaimer", terms.Function);
                 Assert.EndsWith("/Files/Cipher Terms And Conditions.htm", (string)terms.Arguments[0]);
+
+                app.IsRunningOutOfBrowser = true;
+                UiControlTests.Click(N<HyperlinkButton>(login, "hylbtnCipherDisc"));
+                var window = VisualTreeHelper.GetOpenPopups().Select(p => p.Child).OfType<LanteTorAllied>().Last();
+                Assert.Equal("Terms and Conditons", window.Header);
+                Assert.Equal(new Uri((string)terms.Arguments[0]), N<WebBrowser>(window, "AlliedContainer").Source);
             }
             finally
             {

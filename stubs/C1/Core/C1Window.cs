@@ -1,9 +1,11 @@
 // Stands in for the component library's C1.Silverlight.C1Window: a headered window that is shown (modal or not),
 // hidden, positioned and closed. Close() and a DialogResult other than None raise Closing and close unless a handler
-// cancels; Hide() closes nothing and raises no Closing. No window chrome is drawn.
+// cancels; Hide() closes nothing and raises no Closing. A shown window lives in a popup of its own, open while the window
+// is (VisualTreeHelper.GetOpenPopups lists it). No window chrome is drawn.
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 
 namespace C1.Silverlight
 {
@@ -50,8 +52,12 @@ namespace C1.Silverlight
         public void Show() { Open(false); }
         public void ShowModal() { Open(true); }
 
+        Popup popup;
+
         void Open(bool modal)
         {
+            if (popup == null && Parent == null) popup = new Popup { Child = this };
+            if (popup != null) popup.IsOpen = true;
             IsModal = modal;
             IsOpen = true;
             Visibility = Visibility.Visible;
@@ -64,6 +70,7 @@ namespace C1.Silverlight
         /// <summary>Takes the window off screen without closing it (no Closing, no Closed).</summary>
         public void Hide()
         {
+            if (popup != null) popup.IsOpen = false;
             IsOpen = false;
             Visibility = Visibility.Collapsed;
             SetValue(IsActiveProperty, false);
@@ -76,6 +83,7 @@ namespace C1.Silverlight
             var h = Closing;
             if (h != null) h(this, e);
             if (e.Cancel) return;
+            if (popup != null) popup.IsOpen = false;
             IsOpen = false;
             Visibility = Visibility.Collapsed;
             SetValue(IsActiveProperty, false);
