@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Threading;
 using C1.Silverlight;
 using IxtaVel.Common;
 
@@ -52,6 +51,7 @@ namespace IxtaVel
             MenuManager.MenuOpened += MenuManager_MenuOpened;
             UIManager.MenuClosed += UIManager_MenuClosed;
             ConfigManager.evLoadAppParams += ConfigManager_evLoadAppParams;
+            ConfigManager.evLoadMenus += ConfigManager_evLoadMenus;
             ProductXAPLoader.evtCompleteHandler += ProductXAPLoader_evtCompleteHandler;
             ConfigManager.LoadAppParams();
         }
@@ -61,6 +61,7 @@ namespace IxtaVel
             MenuManager.MenuOpened -= MenuManager_MenuOpened;
             UIManager.MenuClosed -= UIManager_MenuClosed;
             ConfigManager.evLoadAppParams -= ConfigManager_evLoadAppParams;
+            ConfigManager.evLoadMenus -= ConfigManager_evLoadMenus;
             ProductXAPLoader.evtCompleteHandler -= ProductXAPLoader_evtCompleteHandler;
         }
 
@@ -104,20 +105,27 @@ namespace IxtaVel
 
         void ProductXAPLoader_evtCompleteHandler()
         {
-            // The menus come in a reply of their own that nothing signals: they are loaded once it is in.
-            DispatcherTimer menusIn = new DispatcherTimer() { Interval = TimeSpan.FromMilliseconds(50) };
-            menusIn.Tick += delegate
-            {
-                if (ConfigManager.dsSLMenus == null || ConfigManager.dsSLMenus.Tables.Count == 0)
-                    return;
-                menusIn.Stop();
-                MenuManager.LoadMenus();
-            };
-            menusIn.Start();
+            productsIn = true;
+            LoadMenusWhenReady();
 
             Authentication auth = new Authentication();
             auth.evtSetAuthentication += Authentication_evtSetAuthentication;
             auth.SetAuthenticationStatus(true);
+        }
+
+        bool menusIn, productsIn;
+
+        void ConfigManager_evLoadMenus()
+        {
+            menusIn = true;
+            LoadMenusWhenReady();
+        }
+
+        /// <summary>The menus are built once their reply and the product XAPs are both in.</summary>
+        void LoadMenusWhenReady()
+        {
+            if (menusIn && productsIn)
+                MenuManager.LoadMenus();
         }
 
         void Authentication_evtSetAuthentication(bool bAuthRequired)

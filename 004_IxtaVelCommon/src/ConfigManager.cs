@@ -37,6 +37,7 @@ namespace IxtaVel.Common
         public delegate void LoadApplicationConfigurationHandler(bool Result);
         public static event LoadApplicationConfigurationHandler evLoadAppParams;
         public delegate void LoadIxtaVelMenus();
+        public static event LoadIxtaVelMenus evLoadMenus;
         public static SLDataSet dsSLMenus = new SLDataSet();
         public static int ServiceFailuerCount = 0;
         #region LocalConfigParams
@@ -469,6 +470,7 @@ namespace IxtaVel.Common
                 if (e.Result.ResponseStatus)
                 {
                     dsSLMenus = e.Result.ResponseSLDataSet;
+                    if (evLoadMenus != null) evLoadMenus();
                 }
                 else
                 {

@@ -16,10 +16,12 @@ namespace IxtaVel.Common.Tests
     {
         public readonly ServerHost Host = ServerHost.Start();
         public bool? LoadAppParamsResult;
+        public bool MenusSignalled;
 
         public SvcServer()
         {
             Point();
+            ConfigManager.evLoadMenus += () => MenusSignalled = true;
             LoadAppParamsResult = Svc.Run<bool>(done => ConfigManager.evLoadAppParams += r => done(r), ConfigManager.LoadAppParams);
         }
 
@@ -37,7 +39,7 @@ namespace IxtaVel.Common.Tests
         {
             if (ResourceManager.currentCoulture != "en-US")
                 Svc.Run<bool>(done => ResourceManager.evtResourceDictionaryLoaded += r => done(r), () => ResourceManager.LoadResourceDictionary("en-US"));
-            Dispatcher.Main.RunUntil(() => ConfigManager.dsSLMenus.Tables.Count > 0, TimeSpan.FromSeconds(10));
+            Dispatcher.Main.RunUntil(() => MenusSignalled, TimeSpan.FromSeconds(10));
             User.FullControl = fullControl;
             User.ClientFacilityTemplate = null;
             MenuManager.MenuList.Clear();

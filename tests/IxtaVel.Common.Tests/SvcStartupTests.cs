@@ -34,7 +34,8 @@ namespace IxtaVel.Common.Tests
             Assert.False(ConfigManager.PopulateConfigParams(new System.Collections.Generic.Dictionary<string, string>()));
             using (var isf = IsolatedStorageFile.GetUserStoreForApplication())
                 Assert.True(isf.FileExists("InfoLog.xml"));
-            Dispatcher.Main.RunUntil(() => ConfigManager.dsSLMenus.Tables.Count > 0, System.TimeSpan.FromSeconds(10));
+            // The menus come in a reply of their own, signalled by evLoadMenus.
+            Assert.True(Dispatcher.Main.RunUntil(() => server.MenusSignalled, System.TimeSpan.FromSeconds(10)));
             Assert.Equal("Market", ConfigManager.dsSLMenus.Tables["0"].Rows["0"]["sDisplayName"]);
         }
 
