@@ -32,11 +32,10 @@ namespace IxtaVel.Common.Tests
             };
         }
 
-        /// <summary>The start-up counters as a fresh plug-in process has them (each start may run once per process).</summary>
+        /// <summary>The start-up load's results as a fresh plug-in process has them (it may run once per process).</summary>
         static void Fresh()
         {
             ((List<bool>)typeof(ConfigManager).GetField("lstResultData", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
-            typeof(ProductXAPLoader).GetField("NoOfXAPsToBeDownloaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
         }
 
         /// <summary>A new App on the stand-in, started as in a fresh process; pumps until the condition holds.</summary>
