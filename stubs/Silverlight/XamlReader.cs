@@ -139,16 +139,10 @@ namespace System.Windows.Markup
                 }
                 return null;
             }
-            // a component library's URI: its namespaces in order of depth
-            string company = uri.StartsWith("http://schemas.componentone.com/") ? "C1.Silverlight" : null;
-            if (company != null)
-            {
-                var t = ByFullName(company + "." + name);
-                if (t != null) return t;
-                return Types().Values.Where(x => x.Namespace != null && x.Namespace.StartsWith(company + ".") && x.Name == name)
-                              .OrderBy(x => x.Namespace.Length).FirstOrDefault();
-            }
-            return null;
+            // a component library's own URI (an XmlnsDefinition): the loaded library types of that name,
+            // the shallowest namespace first
+            return Types().Values.Where(x => x.Namespace != null && !x.Namespace.StartsWith("System") && x.Name == name)
+                          .OrderBy(x => x.Namespace.Length).FirstOrDefault();
         }
 
         /// <summary>One load: the component, its name scope and the bindings to set once the tree stands.</summary>
