@@ -1,6 +1,6 @@
 // Stands in for the Silverlight plug-in host (System.Windows): Application (settable Current, Resources, RootVisual,
 // Host.Source from the setting SL_HOST_SOURCE, default http://127.0.0.1:8080/ClientBin/IxtaVel.xap, LoadComponent,
-// GetResourceStream reading a XAP as a zip), Deployment and AssemblyPart.Load, the out-of-browser Window.
+// GetResourceStream reading a XAP as a zip), Deployment and AssemblyPart.Load, the out-of-browser Window's size.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,13 +19,6 @@ namespace System.Windows
         public StartupEventArgs() { }
         public StartupEventArgs(IDictionary<string, string> initParams) { InitParams = initParams; }
         public IDictionary<string, string> InitParams { get; private set; } = new Dictionary<string, string>();
-    }
-
-    public partial class ApplicationUnhandledExceptionEventArgs : EventArgs
-    {
-        public ApplicationUnhandledExceptionEventArgs(Exception ex, bool handled) { ExceptionObject = ex; Handled = handled; }
-        public Exception ExceptionObject { get; set; }
-        public bool Handled { get; set; }
     }
 
     public partial class Application
@@ -71,13 +64,10 @@ namespace System.Windows
 
         /// <summary>Stand-in: whether the host runs out of the browser (settable; false by default).</summary>
         public bool IsRunningOutOfBrowser { get; set; }
-        public bool HasElevatedPermissions { get; set; }
-        public InstallState InstallState { get { return InstallState.NotInstalled; } }
         public Window MainWindow { get; } = new Window();
 
         public event StartupEventHandler Startup;
         public event EventHandler Exit;
-        public event EventHandler<ApplicationUnhandledExceptionEventArgs> UnhandledException;
 
         /// <summary>Stand-in for the plug-in's start: raises Startup.</summary>
         public void RaiseStartup(IDictionary<string, string> initParams = null)
@@ -87,14 +77,6 @@ namespace System.Windows
         }
         /// <summary>Stand-in for the plug-in's end: raises Exit.</summary>
         public void RaiseExit() { var h = Exit; if (h != null) h(this, EventArgs.Empty); }
-        /// <summary>Stand-in: hands an exception to UnhandledException; returns whether a handler marked it handled.</summary>
-        public bool RaiseUnhandledException(Exception ex)
-        {
-            var h = UnhandledException;
-            var e = new ApplicationUnhandledExceptionEventArgs(ex, false);
-            if (h != null) h(this, e);
-            return e.Handled;
-        }
 
         /// <summary>Builds the element tree of the XAML at the "/Assembly;component/path.xaml" resource into the component.</summary>
         public static void LoadComponent(object component, Uri resourceLocator)
@@ -169,28 +151,14 @@ namespace System.Windows
                 return new StreamResourceInfo(ms, null);
             }
         }
-
-        public bool Install() { return false; }
-        public void CheckAndDownloadUpdateAsync() { }
     }
 
-    public enum InstallState { NotInstalled = 0, Installing = 1, Installed = 2, InstallFailed = 3 }
-    public enum WindowState { Normal = 0, Minimized = 1, Maximized = 2 }
 
-    /// <summary>The out-of-browser window: size and position as set; Close records it.</summary>
+    /// <summary>The out-of-browser window: its size as set.</summary>
     public sealed partial class Window : DependencyObject
     {
         public double Width { get; set; } = 1024;
         public double Height { get; set; } = 768;
-        public double Top { get; set; }
-        public double Left { get; set; }
-        public string Title { get; set; }
-        public WindowState WindowState { get; set; }
-        public bool TopMost { get; set; }
-        public bool IsActive { get { return true; } }
-        public bool IsClosed { get; private set; }
-        public void Close() { IsClosed = true; }
-        public void Activate() { }
     }
 
     /// <summary>The plug-in: Source is the XAP's address, taken from the SL_HOST_SOURCE setting (environment) and
@@ -206,38 +174,17 @@ namespace System.Windows
             set { source = value; }
         }
         public Content Content { get; } = new Content();
-        public Settings Settings { get; } = new Settings();
-        public IDictionary<string, string> InitParams { get; } = new Dictionary<string, string>();
-        public string NavigationState { get; set; }
-        public bool IsVersionSupported(string versionStr) { return true; }
     }
 
     public sealed partial class Content
     {
         public double ActualWidth { get; set; } = 1280;
         public double ActualHeight { get; set; } = 1024;
-        public bool IsFullScreen { get; set; }
-        public double ZoomFactor { get { return 1; } }
-        public event EventHandler Resized;
-        public event EventHandler FullScreenChanged;
-    }
-
-    public sealed partial class Settings
-    {
-        public bool EnableFrameRateCounter { get; set; }
-        public bool EnableRedrawRegions { get; set; }
-        public int MaxFrameRate { get; set; } = 60;
-        public bool Windowless { get { return false; } }
     }
 
     public abstract partial class ExternalPart : DependencyObject
     {
         public Uri Source { get; set; }
-    }
-    public partial class ExtensionPart : ExternalPart
-    {
-        public ExtensionPart() { }
-        public ExtensionPart(Uri source) { Source = source; }
     }
 
     public sealed partial class AssemblyPart : DependencyObject
@@ -265,9 +212,6 @@ namespace System.Windows
         public static Deployment Current { get { return current; } }
         public AssemblyPartCollection Parts { get; } = new AssemblyPartCollection();
         public ExternalPartCollection ExternalParts { get; } = new ExternalPartCollection();
-        public string EntryPointAssembly { get; set; }
-        public string EntryPointType { get; set; }
-        public string RuntimeVersion { get; set; } = "5.0.61118.0";
     }
 }
 
@@ -275,8 +219,7 @@ namespace System.Windows.Resources
 {
     public partial class StreamResourceInfo
     {
-        public StreamResourceInfo(Stream stream, string contentType) { Stream = stream; ContentType = contentType; }
+        public StreamResourceInfo(Stream stream, string contentType) { Stream = stream; }
         public Stream Stream { get; private set; }
-        public string ContentType { get; private set; }
     }
 }

@@ -229,25 +229,6 @@ namespace System.Windows.Controls
     public sealed partial class ScrollViewer : ContentControl
     {
         public static readonly DependencyProperty HorizontalScrollBarVisibilityProperty = DependencyProperty.RegisterAttached("HorizontalScrollBarVisibility", typeof(ScrollBarVisibility), typeof(ScrollViewer), new PropertyMetadata(ScrollBarVisibility.Disabled));
-        public static readonly DependencyProperty VerticalScrollBarVisibilityProperty = DependencyProperty.RegisterAttached("VerticalScrollBarVisibility", typeof(ScrollBarVisibility), typeof(ScrollViewer), new PropertyMetadata(ScrollBarVisibility.Visible));
-        public static readonly DependencyProperty HorizontalOffsetProperty = DependencyProperty.Register("HorizontalOffset", typeof(double), typeof(ScrollViewer), null);
-        public static readonly DependencyProperty VerticalOffsetProperty = DependencyProperty.Register("VerticalOffset", typeof(double), typeof(ScrollViewer), null);
-        public ScrollBarVisibility HorizontalScrollBarVisibility { get { return (ScrollBarVisibility)GetValue(HorizontalScrollBarVisibilityProperty); } set { SetValue(HorizontalScrollBarVisibilityProperty, value); } }
-        public ScrollBarVisibility VerticalScrollBarVisibility { get { return (ScrollBarVisibility)GetValue(VerticalScrollBarVisibilityProperty); } set { SetValue(VerticalScrollBarVisibilityProperty, value); } }
-        public static ScrollBarVisibility GetHorizontalScrollBarVisibility(DependencyObject element) { return (ScrollBarVisibility)element.GetValue(HorizontalScrollBarVisibilityProperty); }
-        public static void SetHorizontalScrollBarVisibility(DependencyObject element, ScrollBarVisibility value) { element.SetValue(HorizontalScrollBarVisibilityProperty, value); }
-        public static ScrollBarVisibility GetVerticalScrollBarVisibility(DependencyObject element) { return (ScrollBarVisibility)element.GetValue(VerticalScrollBarVisibilityProperty); }
-        public static void SetVerticalScrollBarVisibility(DependencyObject element, ScrollBarVisibility value) { element.SetValue(VerticalScrollBarVisibilityProperty, value); }
-        public double HorizontalOffset { get { return (double)GetValue(HorizontalOffsetProperty); } }
-        public double VerticalOffset { get { return (double)GetValue(VerticalOffsetProperty); } }
-        public double ViewportWidth { get { return ActualWidth; } }
-        public double ViewportHeight { get { return ActualHeight; } }
-        public double ExtentWidth { get { var c = Content as FrameworkElement; return c != null ? c.ActualWidth : 0; } }
-        public double ExtentHeight { get { var c = Content as FrameworkElement; return c != null ? c.ActualHeight : 0; } }
-        public double ScrollableWidth { get { return Math.Max(0, ExtentWidth - ViewportWidth); } }
-        public double ScrollableHeight { get { return Math.Max(0, ExtentHeight - ViewportHeight); } }
-        public void ScrollToHorizontalOffset(double offset) { SetValue(HorizontalOffsetProperty, Math.Max(0, offset)); }
-        public void ScrollToVerticalOffset(double offset) { SetValue(VerticalOffsetProperty, Math.Max(0, offset)); }
     }
 
     public partial class ToolTip : ContentControl
@@ -418,63 +399,17 @@ namespace System.Windows.Controls.Primitives
 
     public sealed partial class ScrollBar : RangeBase
     {
-        public static readonly DependencyProperty OrientationProperty = DependencyProperty.Register("Orientation", typeof(Orientation), typeof(ScrollBar), null);
-        public static readonly DependencyProperty ViewportSizeProperty = DependencyProperty.Register("ViewportSize", typeof(double), typeof(ScrollBar), null);
-        public Orientation Orientation { get { return (Orientation)GetValue(OrientationProperty); } set { SetValue(OrientationProperty, value); } }
-        public double ViewportSize { get { return (double)GetValue(ViewportSizeProperty); } set { SetValue(ViewportSizeProperty, value); } }
-        public event ScrollEventHandler Scroll;
     }
-    public enum ScrollEventType { SmallDecrement, SmallIncrement, LargeDecrement, LargeIncrement, ThumbPosition, ThumbTrack, First, Last, EndScroll }
-    public delegate void ScrollEventHandler(object sender, ScrollEventArgs e);
-    public sealed partial class ScrollEventArgs : RoutedEventArgs
-    {
-        public ScrollEventArgs(ScrollEventType scrollEventType, double newValue) { ScrollEventType = scrollEventType; NewValue = newValue; }
-        public double NewValue { get; private set; }
-        public ScrollEventType ScrollEventType { get; private set; }
-    }
-
-    public delegate void DragStartedEventHandler(object sender, DragStartedEventArgs e);
-    public delegate void DragDeltaEventHandler(object sender, DragDeltaEventArgs e);
-    public delegate void DragCompletedEventHandler(object sender, DragCompletedEventArgs e);
-    public sealed partial class DragStartedEventArgs : RoutedEventArgs
-    {
-        public DragStartedEventArgs(double horizontalOffset, double verticalOffset) { HorizontalOffset = horizontalOffset; VerticalOffset = verticalOffset; }
-        public double HorizontalOffset { get; private set; }
-        public double VerticalOffset { get; private set; }
-    }
-    public sealed partial class DragDeltaEventArgs : RoutedEventArgs
-    {
-        public DragDeltaEventArgs(double horizontalChange, double verticalChange) { HorizontalChange = horizontalChange; VerticalChange = verticalChange; }
-        public double HorizontalChange { get; private set; }
-        public double VerticalChange { get; private set; }
-    }
-    public sealed partial class DragCompletedEventArgs : RoutedEventArgs
-    {
-        public DragCompletedEventArgs(double horizontalChange, double verticalChange, bool canceled) { HorizontalChange = horizontalChange; VerticalChange = verticalChange; Canceled = canceled; }
-        public double HorizontalChange { get; private set; }
-        public double VerticalChange { get; private set; }
-        public bool Canceled { get; private set; }
-    }
-    public sealed partial class Thumb : Control
-    {
-        public event DragStartedEventHandler DragStarted;
-        public event DragDeltaEventHandler DragDelta;
-        public event DragCompletedEventHandler DragCompleted;
-        public bool IsDragging { get; private set; }
-    }
+    public sealed partial class Thumb : Control { }
 
     public abstract partial class Selector : ItemsControl
     {
         public static readonly DependencyProperty SelectedIndexProperty = DependencyProperty.Register("SelectedIndex", typeof(int), typeof(Selector), new PropertyMetadata(-1, (d, e) => ((Selector)d).OnSelectedIndexChanged((int)e.OldValue, (int)e.NewValue)));
         public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register("SelectedItem", typeof(object), typeof(Selector), new PropertyMetadata(null, (d, e) => ((Selector)d).OnSelectedItemChanged(e.OldValue, e.NewValue)));
-        public static readonly DependencyProperty SelectedValueProperty = DependencyProperty.Register("SelectedValue", typeof(object), typeof(Selector), null);
-        public static readonly DependencyProperty SelectedValuePathProperty = DependencyProperty.Register("SelectedValuePath", typeof(string), typeof(Selector), new PropertyMetadata(""));
         bool syncing;
 
         public int SelectedIndex { get { return (int)GetValue(SelectedIndexProperty); } set { SetValue(SelectedIndexProperty, value); } }
         public object SelectedItem { get { return GetValue(SelectedItemProperty); } set { SetValue(SelectedItemProperty, value); } }
-        public object SelectedValue { get { return GetValue(SelectedValueProperty); } set { SetValue(SelectedValueProperty, value); } }
-        public string SelectedValuePath { get { return (string)GetValue(SelectedValuePathProperty); } set { SetValue(SelectedValuePathProperty, value); } }
         public IList SelectedItems { get { return selectedItems; } }
         public event SelectionChangedEventHandler SelectionChanged;
         readonly SelectedItemList selectedItems;
@@ -498,8 +433,6 @@ namespace System.Windows.Controls.Primitives
             Sync(newItem, i);
         }
 
-        object ValueOf(object item) { return item == null || string.IsNullOrEmpty(SelectedValuePath) ? item : Data.PropertyPathWalker.Evaluate(item, SelectedValuePath); }
-
         /// <summary>Makes the item the only one selected.</summary>
         void Sync(object item, int index)
         {
@@ -511,7 +444,6 @@ namespace System.Windows.Controls.Primitives
             {
                 SelectedIndex = index;
                 SelectedItem = item;
-                SelectedValue = ValueOf(item);
                 for (int i = 0; i < containers.Count; i++)
                 {
                     var li = containers[i] as ListBoxItem;
@@ -540,7 +472,6 @@ namespace System.Windows.Controls.Primitives
                 object first = selectedItems.Count > 0 ? selectedItems[0] : null;
                 SelectedIndex = first == null ? -1 : Items.IndexOf(first);
                 SelectedItem = first;
-                SelectedValue = ValueOf(first);
             }
             finally { syncing = false; }
             OnSelectionChanged(new SelectionChangedEventArgs(removed, added) { OriginalSource = this });

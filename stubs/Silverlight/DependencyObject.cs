@@ -66,8 +66,6 @@ namespace System.Windows
             return dp;
         }
 
-        public PropertyMetadata GetMetadata(Type forType) { return Metadata; }
-
         internal object DefaultValue
         {
             get
@@ -108,7 +106,6 @@ namespace System.Windows
         protected DependencyObject() { }
 
         public Dispatcher Dispatcher { get { return Dispatcher.Main; } }
-        public bool CheckAccess() { return Dispatcher.CheckAccess(); }
 
         public object GetValue(DependencyProperty dp)
         {
@@ -207,8 +204,6 @@ namespace System.Windows
             if (e.Expression != null) return e.Expression;
             return e.Local;
         }
-
-        public object GetAnimationBaseValue(DependencyProperty dp) { return GetValue(dp); }
 
         internal BindingExpressionBase GetExpression(DependencyProperty dp)
         {

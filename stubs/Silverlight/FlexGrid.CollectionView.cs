@@ -27,7 +27,6 @@ namespace System.ComponentModel
         bool IsAddingNew { get; }
         bool IsEditingItem { get; }
         bool CanCancelEdit { get; }
-        object AddNew();
         void CommitNew();
         void CancelNew();
         void EditItem(object item);
@@ -58,13 +57,13 @@ namespace System.Windows.Data
 {
     /// <summary>
     /// A view over a list: sorted by SortDescriptions (re-sorted when they change or the list changes), with
-    /// edit and add transactions (IEditableObject items take part in them).
+    /// item edit transactions (IEditableObject items take part in them).
     /// </summary>
     public partial class ListCollectionView : ICollectionView, IEditableCollectionView
     {
         readonly IList _source;
         List<object> _view = new List<object>();
-        object _addItem, _editItem;
+        object _editItem;
 
         public ListCollectionView(IList list)
         {
@@ -79,11 +78,9 @@ namespace System.Windows.Data
         }
 
         public event NotifyCollectionChangedEventHandler CollectionChanged;
-        public IEnumerable SourceCollection { get { return _source; } }
         public bool CanSort { get { return true; } }
         public SortDescriptionCollection SortDescriptions { get; private set; }
         public ObservableCollection<GroupDescription> GroupDescriptions { get; private set; }
-        public int Count { get { return _view.Count; } }
 
         public void Refresh()
         {
@@ -110,45 +107,15 @@ namespace System.Windows.Data
         }
         public IEnumerator GetEnumerator() { return _view.GetEnumerator(); }
 
-        public object CurrentAddItem { get { return _addItem; } }
+        /// <summary>No item is added through this view (the grid never calls AddNew): the add transaction is always empty.</summary>
+        public object CurrentAddItem { get { return null; } }
         public object CurrentEditItem { get { return _editItem; } }
-        public bool IsAddingNew { get { return _addItem != null; } }
+        public bool IsAddingNew { get { return false; } }
         public bool IsEditingItem { get { return _editItem != null; } }
         public bool CanCancelEdit { get { return _editItem is IEditableObject; } }
 
-        /// <summary>Adds a new item of the list's item type at the end of the view.</summary>
-        public object AddNew()
-        {
-            CommitEdit();
-            CommitNew();
-            var type = _source.GetType().GetGenericArguments().FirstOrDefault() ?? typeof(object);
-            _addItem = Activator.CreateInstance(type);
-            _source.Add(_addItem);
-            var eo = _addItem as IEditableObject;
-            if (eo != null)
-                eo.BeginEdit();
-            return _addItem;
-        }
-        public void CommitNew()
-        {
-            var item = _addItem;
-            if (item == null)
-                return;
-            _addItem = null;
-            var eo = item as IEditableObject;
-            if (eo != null)
-                eo.EndEdit();
-            Refresh();
-        }
-        public void CancelNew()
-        {
-            var item = _addItem;
-            if (item == null)
-                return;
-            _addItem = null;
-            _source.Remove(item);
-            Refresh();
-        }
+        public void CommitNew() { }
+        public void CancelNew() { }
         public void EditItem(object item)
         {
             if (_editItem == item)

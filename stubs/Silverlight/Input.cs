@@ -73,22 +73,13 @@ namespace System.Windows.Input
             var o = relativeTo.AbsoluteOffset();
             return new Point(Position.X - o.X, Position.Y - o.Y);
         }
-        public StylusDevice StylusDevice { get { return new StylusDevice(); } }
     }
-
-    public partial class StylusDevice
-    {
-        public TabletDeviceType DeviceType { get { return TabletDeviceType.Mouse; } }
-        public bool Inverted { get { return false; } }
-    }
-    public enum TabletDeviceType { Mouse = 0, Stylus = 1, Touch = 2 }
 
     public sealed partial class MouseButtonEventArgs : MouseEventArgs
     {
         public MouseButtonEventArgs() { }
         public MouseButtonEventArgs(Point position) : base(position) { }
         public bool Handled { get { return handled; } set { handled = value; } }
-        public int ClickCount { get; set; } = 1;
     }
 
     public sealed partial class MouseWheelEventArgs : MouseEventArgs
@@ -116,17 +107,9 @@ namespace System.Windows.Input
 
     public static partial class Cursors
     {
-        public static Cursor Arrow { get; } = new Cursor("Arrow");
         public static Cursor Hand { get; } = new Cursor("Hand");
-        public static Cursor Wait { get; } = new Cursor("Wait");
-        public static Cursor IBeam { get; } = new Cursor("IBeam");
         public static Cursor SizeNS { get; } = new Cursor("SizeNS");
         public static Cursor SizeWE { get; } = new Cursor("SizeWE");
-        public static Cursor SizeNESW { get; } = new Cursor("SizeNESW");
-        public static Cursor SizeNWSE { get; } = new Cursor("SizeNWSE");
-        public static Cursor Stylus { get; } = new Cursor("Stylus");
-        public static Cursor Eraser { get; } = new Cursor("Eraser");
-        public static Cursor None { get; } = new Cursor("None");
     }
 }
 

@@ -74,13 +74,7 @@ namespace System.Windows.Controls
         {
             return index >= 0 && index < owner.containers.Count ? owner.containers[index] : null;
         }
-        public DependencyObject ContainerFromItem(object item) { return ContainerFromIndex(owner.Items.IndexOf(item)); }
         public int IndexFromContainer(DependencyObject container) { return owner.containers.IndexOf(container); }
-        public object ItemFromContainer(DependencyObject container)
-        {
-            int i = IndexFromContainer(container);
-            return i >= 0 && i < owner.Items.Count ? owner.Items[i] : DependencyProperty.UnsetValue;
-        }
     }
 
     public partial class ItemsControl : Control
@@ -109,19 +103,6 @@ namespace System.Windows.Controls
         public ItemContainerGenerator ItemContainerGenerator { get { return generator ?? (generator = new ItemContainerGenerator(this)); } }
         /// <summary>Stand-in: the panel built from ItemsPanel that holds the containers (null until the first item).</summary>
         internal Panel ItemsHost { get { return host; } }
-
-        public static ItemsControl GetItemsOwner(DependencyObject element)
-        {
-            var p = element as Panel;
-            if (p == null || !p.IsItemsHost) return null;
-            for (var e = p.VisualParent; e != null; e = e.VisualParent) if (e is ItemsControl) return (ItemsControl)e;
-            return null;
-        }
-        public static ItemsControl ItemsControlFromItemContainer(DependencyObject container)
-        {
-            var fe = container as UIElement;
-            return fe == null ? null : GetItemsOwner(fe.VisualParent);
-        }
 
         void OnItemsSourceChanged(IEnumerable oldValue, IEnumerable newValue)
         {

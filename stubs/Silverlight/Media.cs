@@ -60,8 +60,6 @@ namespace System.Windows.Media
     public enum BrushMappingMode { Absolute = 0, RelativeToBoundingBox = 1 }
     public enum GradientSpreadMethod { Pad = 0, Reflect = 1, Repeat = 2 }
     public enum ColorInterpolationMode { ScRgbLinearInterpolation = 0, SRgbLinearInterpolation = 1 }
-    public enum PenLineCap { Flat = 0, Square = 1, Round = 2, Triangle = 3 }
-    public enum PenLineJoin { Miter = 0, Bevel = 1, Round = 2 }
     public enum FillRule { EvenOdd = 0, Nonzero = 1 }
     public enum SweepDirection { Counterclockwise = 0, Clockwise = 1 }
 
@@ -249,26 +247,6 @@ namespace System.Windows.Media
                 return new Matrix(c, s, -s, c, CenterX - c * CenterX + s * CenterY, CenterY - s * CenterX - c * CenterY);
             }
         }
-    }
-
-    public sealed partial class SkewTransform : Transform
-    {
-        public static readonly DependencyProperty AngleXProperty = DependencyProperty.Register("AngleX", typeof(double), typeof(SkewTransform), null);
-        public static readonly DependencyProperty AngleYProperty = DependencyProperty.Register("AngleY", typeof(double), typeof(SkewTransform), null);
-        public double AngleX { get { return (double)GetValue(AngleXProperty); } set { SetValue(AngleXProperty, value); } }
-        public double AngleY { get { return (double)GetValue(AngleYProperty); } set { SetValue(AngleYProperty, value); } }
-        internal override Matrix Value { get { return new Matrix(1, Math.Tan(AngleY * Math.PI / 180), Math.Tan(AngleX * Math.PI / 180), 1, 0, 0); } }
-    }
-
-    public sealed partial class CompositeTransform : Transform
-    {
-        public double ScaleX { get; set; } = 1;
-        public double ScaleY { get; set; } = 1;
-        public double Rotation { get; set; }
-        public double TranslateX { get; set; }
-        public double TranslateY { get; set; }
-        public double CenterX { get; set; }
-        public double CenterY { get; set; }
     }
 
     public sealed partial class TransformCollection : PresentationFrameworkCollection<Transform> { }
@@ -483,48 +461,7 @@ namespace System.Windows.Media.Effects
 {
     public abstract partial class Effect : DependencyObject { }
 
-    public sealed partial class DropShadowEffect : Effect
-    {
-        public static readonly DependencyProperty BlurRadiusProperty = DependencyProperty.Register("BlurRadius", typeof(double), typeof(DropShadowEffect), new PropertyMetadata(5.0));
-        public static readonly DependencyProperty ColorProperty = DependencyProperty.Register("Color", typeof(Color), typeof(DropShadowEffect), new PropertyMetadata(Colors.Black));
-        public static readonly DependencyProperty DirectionProperty = DependencyProperty.Register("Direction", typeof(double), typeof(DropShadowEffect), new PropertyMetadata(315.0));
-        public static readonly DependencyProperty OpacityProperty = DependencyProperty.Register("Opacity", typeof(double), typeof(DropShadowEffect), new PropertyMetadata(1.0));
-        public static readonly DependencyProperty ShadowDepthProperty = DependencyProperty.Register("ShadowDepth", typeof(double), typeof(DropShadowEffect), new PropertyMetadata(5.0));
-        public double BlurRadius { get { return (double)GetValue(BlurRadiusProperty); } set { SetValue(BlurRadiusProperty, value); } }
-        public Color Color { get { return (Color)GetValue(ColorProperty); } set { SetValue(ColorProperty, value); } }
-        public double Direction { get { return (double)GetValue(DirectionProperty); } set { SetValue(DirectionProperty, value); } }
-        public double Opacity { get { return (double)GetValue(OpacityProperty); } set { SetValue(OpacityProperty, value); } }
-        public double ShadowDepth { get { return (double)GetValue(ShadowDepthProperty); } set { SetValue(ShadowDepthProperty, value); } }
-    }
-
-    public sealed partial class BlurEffect : Effect
-    {
-        public static readonly DependencyProperty RadiusProperty = DependencyProperty.Register("Radius", typeof(double), typeof(BlurEffect), new PropertyMetadata(5.0));
-        public double Radius { get { return (double)GetValue(RadiusProperty); } set { SetValue(RadiusProperty, value); } }
-    }
-
-    /// <summary>A pixel shader holder: keeps its UriSource; nothing is compiled or run.</summary>
-    public sealed partial class PixelShader : DependencyObject
-    {
-        public Uri UriSource { get; set; }
-    }
-
-    public abstract partial class ShaderEffect : Effect
-    {
-        protected ShaderEffect() { }
-        public static readonly DependencyProperty PixelShaderProperty = DependencyProperty.Register("PixelShader", typeof(PixelShader), typeof(ShaderEffect), null);
-        protected PixelShader PixelShader { get { return (PixelShader)GetValue(PixelShaderProperty); } set { SetValue(PixelShaderProperty, value); } }
-        protected double PaddingLeft { get; set; }
-        protected double PaddingTop { get; set; }
-        protected double PaddingRight { get; set; }
-        protected double PaddingBottom { get; set; }
-        protected void UpdateShaderValue(DependencyProperty dp) { }
-        protected static PropertyChangedCallback PixelShaderConstantCallback(int register) { return (d, e) => { }; }
-        protected static DependencyProperty RegisterPixelShaderSamplerProperty(string dpName, Type ownerType, int samplerRegisterIndex)
-        {
-            return DependencyProperty.Register(dpName, typeof(Brush), ownerType, null);
-        }
-    }
+    public sealed partial class DropShadowEffect : Effect { }
 }
 
 namespace System.Windows.Media.Imaging

@@ -22,17 +22,9 @@ namespace System.Windows.Threading
         static readonly Dispatcher main = new Dispatcher();
         readonly Queue<DispatcherOperation> queue = new Queue<DispatcherOperation>();
         internal readonly List<DispatcherTimer> timers = new List<DispatcherTimer>();
-        int? ownerThread;
 
         /// <summary>Stand-in: the one UI dispatcher (Deployment.Current.Dispatcher and every DependencyObject's).</summary>
         public static Dispatcher Main { get { return main; } }
-
-        /// <summary>True on the thread that drains the queue (the first thread that drains it or asks).</summary>
-        public bool CheckAccess()
-        {
-            int id = Thread.CurrentThread.ManagedThreadId;
-            lock (queue) { if (ownerThread == null) ownerThread = id; return ownerThread == id; }
-        }
 
         public DispatcherOperation BeginInvoke(Action a) { return Enqueue(a, null); }
         public DispatcherOperation BeginInvoke(Delegate d, params object[] args) { return Enqueue(d, args); }
@@ -50,7 +42,6 @@ namespace System.Windows.Threading
         /// <summary>Stand-in: runs every queued operation (and those they queue) and every due timer; returns how many ran.</summary>
         public int DoEvents()
         {
-            lock (queue) if (ownerThread == null) ownerThread = Thread.CurrentThread.ManagedThreadId;
             int n = 0;
             for (int guard = 0; guard < 100000; guard++)
             {

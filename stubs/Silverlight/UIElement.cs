@@ -290,6 +290,5 @@ namespace System.Windows
         public static UIElement MouseCaptured { get { return captured; } }
 
         protected virtual AutomationPeer OnCreateAutomationPeer() { return null; }
-        internal AutomationPeer CreatePeer() { return OnCreateAutomationPeer(); }
     }
 }

@@ -13,15 +13,11 @@ namespace C1.Silverlight
     {
         public static readonly DependencyProperty ShowMaximizeButtonProperty = DependencyProperty.Register("ShowMaximizeButton", typeof(bool), typeof(C1Window), new PropertyMetadata(true));
         public static readonly DependencyProperty ShowMinimizeButtonProperty = DependencyProperty.Register("ShowMinimizeButton", typeof(bool), typeof(C1Window), new PropertyMetadata(true));
-        public static readonly DependencyProperty ShowCloseButtonProperty = DependencyProperty.Register("ShowCloseButton", typeof(bool), typeof(C1Window), new PropertyMetadata(true));
         public static readonly DependencyProperty IsResizableProperty = DependencyProperty.Register("IsResizable", typeof(bool), typeof(C1Window), new PropertyMetadata(true));
-        public static readonly DependencyProperty IsActiveProperty = DependencyProperty.Register("IsActive", typeof(bool), typeof(C1Window), null);
 
         public bool ShowMaximizeButton { get { return (bool)GetValue(ShowMaximizeButtonProperty); } set { SetValue(ShowMaximizeButtonProperty, value); } }
         public bool ShowMinimizeButton { get { return (bool)GetValue(ShowMinimizeButtonProperty); } set { SetValue(ShowMinimizeButtonProperty, value); } }
-        public bool ShowCloseButton { get { return (bool)GetValue(ShowCloseButtonProperty); } set { SetValue(ShowCloseButtonProperty, value); } }
         public bool IsResizable { get { return (bool)GetValue(IsResizableProperty); } set { SetValue(IsResizableProperty, value); } }
-        public bool IsActive { get { return (bool)GetValue(IsActiveProperty); } }
 
         /// <summary>Distance from the top of the application root.</summary>
         public double Top { get { return Canvas.GetTop(this); } set { Canvas.SetTop(this, value); } }
@@ -46,8 +42,6 @@ namespace C1.Silverlight
         public bool IsModal { get; private set; }
 
         public event CancelEventHandler Closing;
-        public event EventHandler Closed;
-        public event EventHandler Opened;
 
         public void Show() { Open(false); }
         public void ShowModal() { Open(true); }
@@ -61,22 +55,18 @@ namespace C1.Silverlight
             IsModal = modal;
             IsOpen = true;
             Visibility = Visibility.Visible;
-            SetValue(IsActiveProperty, true);
             RaiseLoaded();
-            var h = Opened;
-            if (h != null) h(this, EventArgs.Empty);
         }
 
-        /// <summary>Takes the window off screen without closing it (no Closing, no Closed).</summary>
+        /// <summary>Takes the window off screen without closing it (no Closing).</summary>
         public void Hide()
         {
             if (popup != null) popup.IsOpen = false;
             IsOpen = false;
             Visibility = Visibility.Collapsed;
-            SetValue(IsActiveProperty, false);
         }
 
-        /// <summary>Raises Closing; unless cancelled, the window closes and Closed follows.</summary>
+        /// <summary>Raises Closing; unless cancelled, the window closes.</summary>
         public void Close()
         {
             var e = new CancelEventArgs();
@@ -86,10 +76,7 @@ namespace C1.Silverlight
             if (popup != null) popup.IsOpen = false;
             IsOpen = false;
             Visibility = Visibility.Collapsed;
-            SetValue(IsActiveProperty, false);
             RaiseUnloaded();
-            var c = Closed;
-            if (c != null) c(this, EventArgs.Empty);
         }
 
         /// <summary>Centres the window in the host's content area (uses Width/Height when set, else the actual size).</summary>

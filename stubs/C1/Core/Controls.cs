@@ -11,8 +11,7 @@ namespace C1.Silverlight
 {
     public partial class C1HeaderedContentControl : ContentControl
     {
-        public static readonly DependencyProperty HeaderProperty = DependencyProperty.Register("Header", typeof(object), typeof(C1HeaderedContentControl), new PropertyMetadata(null, (d, e) => ((C1HeaderedContentControl)d).OnHeaderChanged(e.OldValue, e.NewValue)));
-        public static readonly DependencyProperty HeaderTemplateProperty = DependencyProperty.Register("HeaderTemplate", typeof(DataTemplate), typeof(C1HeaderedContentControl), null);
+        public static readonly DependencyProperty HeaderProperty = DependencyProperty.Register("Header", typeof(object), typeof(C1HeaderedContentControl), null);
         public static readonly DependencyProperty HeaderFontFamilyProperty = DependencyProperty.Register("HeaderFontFamily", typeof(FontFamily), typeof(C1HeaderedContentControl), null);
         public static readonly DependencyProperty HeaderFontSizeProperty = DependencyProperty.Register("HeaderFontSize", typeof(double), typeof(C1HeaderedContentControl), new PropertyMetadata(11.0));
         public static readonly DependencyProperty HeaderFontStretchProperty = DependencyProperty.Register("HeaderFontStretch", typeof(FontStretch), typeof(C1HeaderedContentControl), new PropertyMetadata(FontStretches.Normal));
@@ -25,7 +24,6 @@ namespace C1.Silverlight
         public static readonly DependencyProperty VerticalHeaderAlignmentProperty = DependencyProperty.Register("VerticalHeaderAlignment", typeof(VerticalAlignment), typeof(C1HeaderedContentControl), new PropertyMetadata(VerticalAlignment.Stretch));
 
         public object Header { get { return GetValue(HeaderProperty); } set { SetValue(HeaderProperty, value); } }
-        public DataTemplate HeaderTemplate { get { return (DataTemplate)GetValue(HeaderTemplateProperty); } set { SetValue(HeaderTemplateProperty, value); } }
         public FontFamily HeaderFontFamily { get { return (FontFamily)GetValue(HeaderFontFamilyProperty); } set { SetValue(HeaderFontFamilyProperty, value); } }
         public double HeaderFontSize { get { return (double)GetValue(HeaderFontSizeProperty); } set { SetValue(HeaderFontSizeProperty, value); } }
         public FontStretch HeaderFontStretch { get { return (FontStretch)GetValue(HeaderFontStretchProperty); } set { SetValue(HeaderFontStretchProperty, value); } }
@@ -36,23 +34,18 @@ namespace C1.Silverlight
         public Thickness HeaderPadding { get { return (Thickness)GetValue(HeaderPaddingProperty); } set { SetValue(HeaderPaddingProperty, value); } }
         public HorizontalAlignment HorizontalHeaderAlignment { get { return (HorizontalAlignment)GetValue(HorizontalHeaderAlignmentProperty); } set { SetValue(HorizontalHeaderAlignmentProperty, value); } }
         public VerticalAlignment VerticalHeaderAlignment { get { return (VerticalAlignment)GetValue(VerticalHeaderAlignmentProperty); } set { SetValue(VerticalHeaderAlignmentProperty, value); } }
-
-        protected virtual void OnHeaderChanged(object oldHeader, object newHeader) { }
     }
 
     public partial class C1HeaderedItemsControl : ItemsControl
     {
         public static readonly DependencyProperty HeaderProperty = DependencyProperty.Register("Header", typeof(object), typeof(C1HeaderedItemsControl), null);
-        public static readonly DependencyProperty HeaderTemplateProperty = DependencyProperty.Register("HeaderTemplate", typeof(DataTemplate), typeof(C1HeaderedItemsControl), null);
         public object Header { get { return GetValue(HeaderProperty); } set { SetValue(HeaderProperty, value); } }
-        public DataTemplate HeaderTemplate { get { return (DataTemplate)GetValue(HeaderTemplateProperty); } set { SetValue(HeaderTemplateProperty, value); } }
     }
 
     /// <summary>A text box whose C1Text stays equal to Text in both directions.</summary>
     public partial class C1TextBoxBase : TextBox
     {
         public static readonly DependencyProperty C1TextProperty = DependencyProperty.Register("C1Text", typeof(string), typeof(C1TextBoxBase), new PropertyMetadata("", (d, e) => ((C1TextBoxBase)d).SyncFromC1Text((string)e.NewValue)));
-        public static readonly DependencyProperty WatermarkProperty = DependencyProperty.Register("Watermark", typeof(object), typeof(C1TextBoxBase), null);
 
         public C1TextBoxBase()
         {
@@ -60,7 +53,6 @@ namespace C1.Silverlight
         }
 
         public string C1Text { get { return (string)GetValue(C1TextProperty); } set { SetValue(C1TextProperty, value); } }
-        public object Watermark { get { return GetValue(WatermarkProperty); } set { SetValue(WatermarkProperty, value); } }
 
         void SyncFromC1Text(string value)
         {
@@ -68,7 +60,7 @@ namespace C1.Silverlight
         }
     }
 
-    /// <summary>A numeric box: Value (NaN when empty and AllowNull) kept within [Minimum, Maximum], shown with Format.</summary>
+    /// <summary>A numeric box: Value (NaN when empty and AllowNull) kept within [Minimum, Maximum]; Format a number format.</summary>
     public partial class C1NumericBox : Control
     {
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(double), typeof(C1NumericBox), new PropertyMetadata(0.0, (d, e) => ((C1NumericBox)d).OnValueChanged((double)e.OldValue, (double)e.NewValue)));
@@ -76,13 +68,11 @@ namespace C1.Silverlight
         public static readonly DependencyProperty MaximumProperty = DependencyProperty.Register("Maximum", typeof(double), typeof(C1NumericBox), new PropertyMetadata(double.MaxValue, (d, e) => ((C1NumericBox)d).Coerce()));
         public static readonly DependencyProperty AllowNullProperty = DependencyProperty.Register("AllowNull", typeof(bool), typeof(C1NumericBox), null);
         public static readonly DependencyProperty FormatProperty = DependencyProperty.Register("Format", typeof(string), typeof(C1NumericBox), new PropertyMetadata(""));
-        public static readonly DependencyProperty IsReadOnlyProperty = DependencyProperty.Register("IsReadOnly", typeof(bool), typeof(C1NumericBox), null);
 
         public double Value { get { return (double)GetValue(ValueProperty); } set { SetValue(ValueProperty, value); } }
         public double Minimum { get { return (double)GetValue(MinimumProperty); } set { SetValue(MinimumProperty, value); } }
         public double Maximum { get { return (double)GetValue(MaximumProperty); } set { SetValue(MaximumProperty, value); } }
         public bool AllowNull { get { return (bool)GetValue(AllowNullProperty); } set { SetValue(AllowNullProperty, value); } }
-        public bool IsReadOnly { get { return (bool)GetValue(IsReadOnlyProperty); } set { SetValue(IsReadOnlyProperty, value); } }
 
         /// <summary>A .NET numeric format; one that cannot format a number throws here.</summary>
         public string Format
@@ -95,9 +85,6 @@ namespace C1.Silverlight
                 SetValue(FormatProperty, value);
             }
         }
-
-        /// <summary>The value as shown: formatted, or empty for NaN.</summary>
-        public string Text { get { return double.IsNaN(Value) ? "" : Value.ToString(Format, CultureInfo.CurrentCulture); } }
 
         public event EventHandler<PropertyChangedEventArgs<double>> ValueChanged;
 
@@ -121,28 +108,16 @@ namespace C1.Silverlight
     public partial class C1ComboBox : ItemsControl
     {
         public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register("SelectedItem", typeof(object), typeof(C1ComboBox), new PropertyMetadata(null, (d, e) => ((C1ComboBox)d).OnSelectedItemChanged(e.OldValue, e.NewValue)));
-        public static readonly DependencyProperty SelectedIndexProperty = DependencyProperty.Register("SelectedIndex", typeof(int), typeof(C1ComboBox), new PropertyMetadata(-1, (d, e) => ((C1ComboBox)d).OnSelectedIndexChanged((int)e.NewValue)));
-        public static readonly DependencyProperty IsDropDownOpenProperty = DependencyProperty.Register("IsDropDownOpen", typeof(bool), typeof(C1ComboBox), null);
 
         public object SelectedItem { get { return GetValue(SelectedItemProperty); } set { SetValue(SelectedItemProperty, value); } }
-        public int SelectedIndex { get { return (int)GetValue(SelectedIndexProperty); } set { SetValue(SelectedIndexProperty, value); } }
-        public bool IsDropDownOpen { get { return (bool)GetValue(IsDropDownOpenProperty); } set { SetValue(IsDropDownOpenProperty, value); } }
 
         public event EventHandler<PropertyChangedEventArgs<object>> SelectedItemChanged;
 
         void OnSelectedItemChanged(object oldValue, object newValue)
         {
-            int i = newValue == null ? -1 : Items.IndexOf(newValue);
-            if (newValue != null && i < 0) { SelectedItem = oldValue; return; }
-            if (SelectedIndex != i) SelectedIndex = i;
+            if (newValue != null && !Items.Contains(newValue)) { SelectedItem = oldValue; return; }
             var h = SelectedItemChanged;
             if (h != null) h(this, new PropertyChangedEventArgs<object> { OldValue = oldValue, NewValue = newValue });
-        }
-
-        void OnSelectedIndexChanged(int index)
-        {
-            object item = index >= 0 && index < Items.Count ? Items[index] : null;
-            if (!Equals(SelectedItem, item)) SelectedItem = item;
         }
     }
 }

@@ -1,5 +1,4 @@
 // Stand-in for the C1 FlexGrid combo editor (not available here): a TextBox with the grid's auto-complete drop-down.
-using System;
 using System.Collections;
 using System.Windows.Controls;
 
@@ -23,16 +22,6 @@ namespace C1.Silverlight.FlexGrid
         {
             get { return _ddp.IsDroppedDown; }
             set { _ddp.IsDroppedDown = value; }
-        }
-        public int SelectedIndex
-        {
-            get { return _ddp.SelectedIndex; }
-            set { _ddp.SelectedIndex = value; }
-        }
-        public event EventHandler IsDroppedDownChanged
-        {
-            add { _ddp.IsDroppedDownChanged += value; }
-            remove { _ddp.IsDroppedDownChanged -= value; }
         }
     }
 }

@@ -38,10 +38,6 @@ namespace C1.Silverlight.FlexGrid
             return rng.TopRow >= TopRow && rng.BottomRow <= BottomRow &&
                 rng.LeftColumn >= LeftColumn && rng.RightColumn <= RightColumn;
         }
-        public bool Contains(int row, int col)
-        {
-            return Contains(new CellRange(row, col));
-        }
         public void SetRange(int row, int col)
         {
             _row = _row2 = row;
