@@ -45,8 +45,9 @@ namespace IxtaVel.Common.Tests
             server.LoadMenus(true);
 
             Assert.Equal(new[] { "1", "2", "3", "4", "12", "14" }, MenuManager.GetParentMenuList().Select(m => m.MenuId));
-            // 275 lies past the 5 dynamic links (270-274), 285 is off by QFI_ALLOWED, 298 is not displayed.
-            Assert.Equal(new[] { "221", "231", "262", "270", "240" }, MenuManager.GetChildMenuList("3").Select(m => m.MenuId));
+            // 231 and 241 wait for the back-office licence the stand-in refuses, 275 lies past the 5 dynamic links
+            // (270-274), 285 is off by QFI_ALLOWED, 298 is not displayed.
+            Assert.Equal(new[] { "221", "262", "270", "240" }, MenuManager.GetChildMenuList("3").Select(m => m.MenuId));
             Assert.DoesNotContain(MenuManager.GetChildMenuList("1"), m => m.MenuHeader == "Advance Chart");
             Assert.Equal(BrowserMode.ThirdParty, MenuManager.GetMenuEntity("4").BrowserMode);
 
@@ -59,13 +60,13 @@ namespace IxtaVel.Common.Tests
         public void AlliedMenuOpensTheAlliedPageWithTheEncryptedUserId()
         {
             int before = HtmlPage.Window.Calls.Count;
-            string opened = Svc.Run<string>(done => MenuManager.MenuOpened += id => done(id), () => MenuManager.InvokeParentMenuInBrowser("231"));
+            string opened = Svc.Run<string>(done => MenuManager.MenuOpened += id => done(id), () => MenuManager.InvokeParentMenuInBrowser("262"));
 
-            Assert.Equal("231", opened);
+            Assert.Equal("262", opened);
             var call = HtmlPage.Window.Calls.Skip(before).Single();
             Assert.Equal("InvokeAlliedMenus", call.Function);
             string url = (string)call.Arguments[0];
-            Assert.StartsWith(server.Host.BaseAddress.AbsoluteUri + "IxtaVelAllied.aspx?MenuId=231&UserID=", url);
+            Assert.StartsWith(server.Host.BaseAddress.AbsoluteUri + "IxtaVelAllied.aspx?MenuId=262&UserID=", url);
             Assert.DoesNotContain("UserID=ANIL&", url);
             Assert.Contains("&OCToken=OCT-ANIL-1&", url);
             Assert.Contains("&EncryptLogic=", url);
