@@ -228,8 +228,6 @@ namespace IxtaVel.Common
                     case 25:
                         iMappedMarketSegmentId = 262144;
                         break;
-                    // 33 maps to 536870912, but the reverse mapping has no case for it and sends
-                    // it back to 1.
                     case 33:
                         iMappedMarketSegmentId = 536870912;
                         break;
