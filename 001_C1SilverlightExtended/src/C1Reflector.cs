@@ -57,7 +57,7 @@ namespace C1.Silverlight.Extended
 		/// Field of view, in radians, used by the eye distance below; effects read the result in
 		/// units of the content width.
 		/// </summary>
-		private const double _planeProjectionFov = 0.9948376736367679;
+		internal const double _planeProjectionFov = 0.9948376736367679;
 		internal const string ReflectionElementName = "Reflection";
 
 		#endregion

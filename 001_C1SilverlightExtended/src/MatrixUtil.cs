@@ -10,11 +10,6 @@ namespace C1.Silverlight.Extended
     /// </summary>
     internal static class MatrixUtil
     {
-        /// <summary>
-        /// Field of view, in radians, of the plane projection's perspective (the same one C1Reflector uses).
-        /// </summary>
-        private const double _planeProjectionFov = 0.9948376736367679;
-
         public static Matrix3D Translation(double x, double y, double z)
         {
             return new Matrix3D(1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, x, y, z, 1);
@@ -60,7 +55,7 @@ namespace C1.Silverlight.Extended
         public static Matrix3D ProjectionMatrix(PlaneProjection p, Size size)
         {
             double cx = p.CenterOfRotationX * size.Width, cy = p.CenterOfRotationY * size.Height, cz = p.CenterOfRotationZ;
-            double eye = size.Width * 0.5 / Math.Tan(_planeProjectionFov / 2d);
+            double eye = size.Width * 0.5 / Math.Tan(C1Reflector._planeProjectionFov / 2d);
             return Translation(-cx, -cy, -cz)
                 * Translation(p.LocalOffsetX, p.LocalOffsetY, p.LocalOffsetZ)
                 * RotationX(p.RotationX) * RotationY(p.RotationY) * RotationZ(p.RotationZ)

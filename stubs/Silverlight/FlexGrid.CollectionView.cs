@@ -89,7 +89,7 @@ namespace System.Windows.Data
             foreach (var sd in SortDescriptions)
             {
                 var d = sd;
-                Func<object, object> key = o => GetValue(o, d.PropertyName);
+                Func<object, object> key = o => PropertyPathWalker.Evaluate(o, d.PropertyName);
                 var cmp = Comparer<object>.Default;
                 if (sorted == null)
                     sorted = d.Direction == ListSortDirection.Ascending ? items.OrderBy(key, cmp) : items.OrderByDescending(key, cmp);
@@ -99,11 +99,6 @@ namespace System.Windows.Data
             _view = (sorted ?? items).ToList();
             if (CollectionChanged != null)
                 CollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
-        }
-        static object GetValue(object item, string path)
-        {
-            var pi = item == null ? null : item.GetType().GetProperty(path);
-            return pi != null ? pi.GetValue(item, null) : null;
         }
         public IEnumerator GetEnumerator() { return _view.GetEnumerator(); }
 

@@ -9,6 +9,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
+using C1.Silverlight;
 using C1.Silverlight.FlexGrid;
 
 namespace C1.Util
@@ -44,14 +45,8 @@ namespace C1.Util
             return false;
         }
         public static void SetFocus(Control c) { c.Focus(); }
-        /// <summary>The top ancestor of e.</summary>
-        public static UIElement GetRootVisual(UIElement e)
-        {
-            DependencyObject d = e;
-            for (var p = VisualTreeHelper.GetParent(d); p != null; p = VisualTreeHelper.GetParent(p))
-                d = p;
-            return d as UIElement;
-        }
+        /// <summary>The application's root visual, else the top ancestor of e.</summary>
+        public static UIElement GetRootVisual(UIElement e) { return PlatformIndependent.C1GetRootVisual(e); }
         /// <summary>Places the popup under the element, in root coordinates.</summary>
         public static void PositionPopup(Popup popup, FrameworkElement owner)
         {
@@ -62,17 +57,7 @@ namespace C1.Util
         /// <summary>First element of type T in the tree under d, d itself included (depth first).</summary>
         public static T GetFirstChildOfType<T>(DependencyObject d) where T : DependencyObject
         {
-            if (d == null)
-                return null;
-            if (d is T)
-                return (T)d;
-            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(d); i++)
-            {
-                var t = GetFirstChildOfType<T>(VisualTreeHelper.GetChild(d, i));
-                if (t != null)
-                    return t;
-            }
-            return null;
+            return d == null ? null : d as T ?? (T)d.FindChild(c => c is T);
         }
         public static Point GetPosition(MouseEventArgs e, UIElement element) { return e.GetPosition(element); }
 
