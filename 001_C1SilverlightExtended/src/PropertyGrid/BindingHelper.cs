@@ -22,16 +22,9 @@ namespace C1.Silverlight.Extended.PropertyGrid
                 binding = new Binding
                 {
                     Path = given.Path,
-                    Source = given.Source ?? (given.ElementName == null && given.RelativeSource == null ? attribute.SelectedObject : null),
-                    ElementName = given.ElementName,
-                    RelativeSource = given.RelativeSource,
+                    Source = given.Source ?? attribute.SelectedObject,
                     Mode = given.Mode,
-                    Converter = given.Converter ?? converter,
-                    ConverterParameter = given.ConverterParameter,
-                    ConverterCulture = given.ConverterCulture,
-                    StringFormat = given.StringFormat,
-                    ValidatesOnExceptions = given.ValidatesOnExceptions,
-                    NotifyOnValidationError = given.NotifyOnValidationError
+                    Converter = given.Converter ?? converter
                 };
             }
             else
