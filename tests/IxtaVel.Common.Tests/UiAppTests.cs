@@ -58,7 +58,7 @@ namespace IxtaVel.Common.Tests
             Fresh();
         }
 
-        static bool LoginUp(IxtaVel.App app)
+        internal static bool LoginUp(IxtaVel.App app)
         {
             return app.LoginWindow != null && app.LoginWindow.IsOpen && MenuManager.MenuList.Count > 0;
         }

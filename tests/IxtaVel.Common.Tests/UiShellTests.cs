@@ -18,7 +18,8 @@ namespace IxtaVel.Common.Tests
 
         public UiShellTests(SvcServer server)
         {
-            app = UiAppTests.Start(server, UiAppTests.Params("RAVI", "1002"), a => true);
+            // Pumped until the start is done (login up), so that none of its calls runs on into the next test.
+            app = UiAppTests.Start(server, UiAppTests.Params("RAVI", "1002"), UiAppTests.LoginUp);
             ConfigManager.VERSION_IS_SP16B = "OFF";
         }
 
