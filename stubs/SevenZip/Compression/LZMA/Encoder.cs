@@ -8,17 +8,6 @@ namespace SevenZip.Compression.LZMA
 {
   public class Encoder
   {
-    // The settings of the callers' default options: 512 KiB dictionary, 32 fast bytes, end marker.
-    public const int DefaultDictionarySize = 1 << 19;
-    public const int DefaultNumFastBytes = 32;
-
-    public Encoder()
-    {
-      m_dictionarySize = DefaultDictionarySize;
-      m_numFastBytes = DefaultNumFastBytes;
-      m_endMarker = true;
-    }
-
     public void SetCoderProperties( CoderPropID[] propIDs, object[] properties )
     {
       if( propIDs == null || properties == null || propIDs.Length != properties.Length )
