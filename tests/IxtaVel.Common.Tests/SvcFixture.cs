@@ -70,11 +70,19 @@ namespace IxtaVel.Common.Tests
             return result;
         }
 
+        /// <summary>Starts the job on the UI dispatcher and pumps it until every service call it started has completed
+        /// and its completion has run: for a job that signals nothing.</summary>
+        public static void Settle(Action start, int ms = 15000)
+        {
+            var calls = new Calls();
+            OnUi(start, () => calls.Open == 0 && Dispatcher.Main.PendingCount == 0, ms, calls);
+        }
+
         /// <summary>Starts the job on the UI dispatcher and pumps it until the condition holds.</summary>
-        public static void OnUi(Action start, Func<bool> until, int ms = 15000)
+        public static void OnUi(Action start, Func<bool> until, int ms = 15000, SynchronizationContext context = null)
         {
             SynchronizationContext old = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(new DispatcherSynchronizationContext());
+            SynchronizationContext.SetSynchronizationContext(context ?? new DispatcherSynchronizationContext());
             try
             {
                 start();
@@ -84,6 +92,18 @@ namespace IxtaVel.Common.Tests
             {
                 SynchronizationContext.SetSynchronizationContext(old);
             }
+        }
+
+        /// <summary>Posts to the UI dispatcher as DispatcherSynchronizationContext does and counts the asynchronous
+        /// operations begun under it (the WCF client's calls) that have not yet posted their completion.</summary>
+        sealed class Calls : SynchronizationContext
+        {
+            int open;
+            public int Open { get { return Volatile.Read(ref open); } }
+            public override void OperationStarted() { Interlocked.Increment(ref open); }
+            public override void OperationCompleted() { Interlocked.Decrement(ref open); }
+            public override void Post(SendOrPostCallback d, object state) { Dispatcher.Main.BeginInvoke(() => d(state)); }
+            public override void Send(SendOrPostCallback d, object state) { d(state); }
         }
     }
 }

@@ -73,14 +73,28 @@ namespace IxtaVel.Common.Tests
         }
 
         [Fact]
-        public void CultureTextsLoadThenLookupsTranslateOrGiveTheKeyBack()
+        public void CultureTextsLoadAndTranslateAndAnUnknownCultureKeepsThem()
         {
-            bool loaded = Svc.Run<bool>(done => ResourceManager.evtResourceDictionaryLoaded += r => done(r), () => ResourceManager.LoadResourceDictionary("en-US"));
-
-            Assert.True(loaded);
-            Assert.Equal("Market Watch", ResourceManager.GetCultureSpecificValues("Market Watch"));
+            Assert.True(Svc.Run<bool>(done => ResourceManager.evtResourceDictionaryLoaded += r => done(r), () => ResourceManager.LoadResourceDictionary("hi-IN")));
+            Assert.Equal("मार्केट वॉच", ResourceManager.GetCultureSpecificValues("Market Watch"));
             Assert.Equal("no such text", ResourceManager.GetCultureSpecificValues("no such text"));
             Assert.Null(ResourceManager.GetCultureSpecificValues(null));
+
+            // The back end has no texts for this culture: its reply leaves the loaded texts and raises nothing.
+            int raised = 0;
+            ResourceManager.LoadResourceDictionaryHandler count = r => raised++;
+            ResourceManager.evtResourceDictionaryLoaded += count;
+            try
+            {
+                Svc.Settle(() => ResourceManager.LoadResourceDictionary("xx-XX"));
+            }
+            finally
+            {
+                ResourceManager.evtResourceDictionaryLoaded -= count;
+            }
+            Assert.Equal(0, raised);
+            Assert.Equal("xx-XX", ResourceManager.currentCoulture);
+            Assert.Equal("मार्केट वॉच", ResourceManager.GetCultureSpecificValues("Market Watch"));
         }
 
         [Fact]
