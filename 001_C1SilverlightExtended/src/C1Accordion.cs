@@ -1055,8 +1055,8 @@ namespace C1.Silverlight.Extended
 		/// <param name="item">The item.</param>
 		protected override void ClearContainerForItemOverride(DependencyObject element, object item)
 		{
-			// Runs while the container is still counted among the host's children, so the
-			// definitions still include it.
+			// Runs while the container is still counted among the host's children;
+			// OnItemsChanged lays the items out again once it is gone.
 			FixLayout();
 			var container = element as C1AccordionItem;
 			container.IsExpandedChanged -= OnIsItemExpandedChanged;

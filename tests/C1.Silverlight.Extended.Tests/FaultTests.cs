@@ -156,6 +156,9 @@ namespace C1.Silverlight.Extended.Tests
             Assert.False(((CollectionEditor)editor.Create()).CanUserAddItems);
             editor.Template = Template(() => new Button().Named("OpenButton"));
             editor.ApplyTemplate();
+            var buttonStyle = new Style(typeof(Button));
+            editor.ButtonStyle = buttonStyle;
+            Assert.Same(buttonStyle, Part<Button>(editor, "OpenButton").Style);
             var windowStyle = new Style(typeof(C1Window));
             editor.WindowStyle = windowStyle;
             editor.Attach(Prop(sample, "Tags"));

@@ -76,12 +76,18 @@ namespace C1.Silverlight.Extended.PropertyGrid
 
 		private void OnWindowStyleChanged(Style oldValue)
 		{
-			if (_elementWindow != null) _elementWindow.Style = WindowStyle;
+			if (_elementWindow != null)
+			{
+				_elementWindow.Style = WindowStyle;
+			}
 		}
 
 		private void OnButtonStyleChanged(Style oldValue)
 		{
-			if (_elementOpenButton != null) _elementOpenButton.Style = ButtonStyle;
+			if (_elementOpenButton != null)
+			{
+				_elementOpenButton.Style = ButtonStyle;
+			}
 		}
 
 		private void OnAfterApplyTemplate()
