@@ -1,4 +1,5 @@
-// Stand-in for the C1 FlexGrid combo editor (not available here): a TextBox with the grid's auto-complete drop-down.
+// Stands in for the component library's grid combo editor (not available here): a TextBox with the grid's auto-complete
+// drop-down.
 using System.Collections;
 using System.Windows.Controls;
 

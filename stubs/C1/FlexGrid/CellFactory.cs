@@ -1,4 +1,4 @@
-// Stand-in for the C1 FlexGrid default cell factory (not available here): creates the in-place editors.
+// Stands in for the component library's default grid cell factory (not available here): creates the in-place editors.
 using System.Windows;
 using System.Windows.Controls;
 

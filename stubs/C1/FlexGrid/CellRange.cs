@@ -1,4 +1,5 @@
-// Stand-in for the C1 FlexGrid CellRange (not available here): a mutable value type, as the handlers copy and change it.
+// Stands in for the component library's grid CellRange (not available here): a mutable value type, as the handlers copy
+// and change it.
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -1,4 +1,4 @@
-// Stand-in for the grid core enums of the C1 FlexGrid library (not available here); values as the handlers use them.
+// Stands in for the enums of the component library's grid core (not available here); values as the handlers use them.
 namespace C1.Silverlight.FlexGrid
 {
     /// <summary>Type of the cells in a <see cref="GridPanel"/>.</summary>

@@ -1,5 +1,5 @@
-// Stand-in for the C1 FlexGrid GridPanel (not available here): one of the grid's four cell areas, with its rows and
-// columns, cell values and text, cell rectangles (scrolled), hit testing and the in-place editor it hosts.
+// Stands in for the component library's grid GridPanel (not available here): one of the grid's four cell areas, with
+// its rows and columns, cell values and text, cell rectangles (scrolled), hit testing and the in-place editor it hosts.
 using System;
 using System.Globalization;
 using System.Windows;

@@ -1,4 +1,5 @@
-// Stand-in for the C1 FlexGrid extension interfaces (not available here): merge manager, edit value converter, cell factory.
+// Stands in for the component library's grid extension interfaces (not available here): merge manager, edit value
+// converter, cell factory.
 using System.Collections;
 using System.Windows;
 

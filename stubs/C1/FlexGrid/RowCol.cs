@@ -1,5 +1,5 @@
-// Stand-in for the C1 FlexGrid rows and columns (RowCol, Row, Column, GroupRow, NewRowTemplate) and their collections
-// (not available here): called members only; sizes in pixels, no rendering.
+// Stands in for the component library's grid rows and columns (RowCol, Row, Column, GroupRow, NewRowTemplate) and their
+// collections (not available here): called members only; sizes in pixels, no rendering.
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -1,4 +1,5 @@
-// Stand-in for the C1 FlexGrid selection handler (not available here): moves the cursor for the keyboard handler.
+// Stands in for the component library's grid selection handler (not available here): moves the cursor for the keyboard
+// handler.
 using System;
 
 namespace C1.Silverlight.FlexGrid

@@ -1,4 +1,4 @@
-// Stand-in for the C1.Util helpers of the C1 library (not available here): Kbd (modifier keys), Util (focus, visual
+// Stands in for the component library's C1.Util helpers (not available here): Kbd (modifier keys), Util (focus, visual
 // tree, popups, editor value and binding write-back) and Timer (a dispatcher timer), called members only.
 using System;
 using System.Globalization;
