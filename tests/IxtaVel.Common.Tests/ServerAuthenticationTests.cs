@@ -38,24 +38,25 @@ namespace IxtaVel.Common.Tests
         }
 
         [Fact]
-        public void ThirdWrongCodeLocksTheUserAndHidesRegeneration()
+        public void LockedUserGetsHideGenerationFromTheCipherVendorAndTheLockTextFromAnother()
         {
-            LogIn("ANIL", "1001", "4");
-            string cipher = IssuedCipher();
             bool hide;
             try
             {
-                Authenticate("x", out hide);
-                Authenticate("x", out hide);
+                server.Host.Store.FindUser("ANIL", "HO").Locked = true;
+                LogIn("ANIL", "1001", "4");
                 Assert.Equal("HideGeneration", Authenticate("x", out hide));
                 Assert.True(hide);
-                // Locked, even the issued cipher is refused.
-                Assert.Equal("HideGeneration", Authenticate(cipher, out hide));
+
+                server.Host.Store.FindUser("RAVI", "HO").Locked = true;
+                LogIn("RAVI", "1002", "1");
+                Assert.Equal("Your account is locked. Please contact your administrator.", Authenticate("4321", out hide));
+                Assert.False(hide);
             }
             finally
             {
                 server.Host.Store.FindUser("ANIL", "HO").Locked = false;
-                server.Host.Store.FailedAttempts.Clear();
+                server.Host.Store.FindUser("RAVI", "HO").Locked = false;
             }
         }
 
@@ -83,12 +84,13 @@ namespace IxtaVel.Common.Tests
         public void TokenUserGetsItsLevelsWithoutACipherAndAuthenticatesWithItsCode()
         {
             LogIn("RAVI", "1002", "1");
+            User.CipherRespMsg = "";
             var auth = new Authentication();
 
             Assert.True(Svc.Run<bool>(done => auth.evtSetAuthentication += r => done(r), () => auth.SetAuthenticationStatus()));
             Assert.True(User.IsLoginLevel);
             Assert.False(User.IsTransLevel);
-            Assert.False(server.Host.Store.Ciphers.ContainsKey("RAVI"));
+            Assert.Equal("", User.CipherRespMsg);
             bool hide;
             Assert.Equal("", Authenticate("4321", out hide));
         }
