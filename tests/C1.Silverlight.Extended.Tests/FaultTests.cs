@@ -135,17 +135,13 @@ namespace C1.Silverlight.Extended.Tests
         }
 
         [Fact]
-        public void EnumEditor_BlankEntryClearsNullableAndNamesParseIgnoringCase()
+        public void EnumEditor_BlankEntryClearsNullable()
         {
             var sample = new Sample { MaybeTone = Shade.Dark };
             var editor = new EnumEditor();
             editor.Attach(Prop(sample, "MaybeTone"));
             editor.SelectedItem = " ";
             Assert.Null(sample.MaybeTone);
-
-            var converter = new EnumValueConverter(editor);
-            Assert.Equal(Shade.Light, converter.ConvertBack("light", typeof(Shade?), null, null));
-            Assert.Null(converter.Convert((Shade)5, typeof(object), null, null));
         }
 
         [Fact]

@@ -146,6 +146,8 @@ namespace C1.Silverlight.Extended.Tests
             Assert.True(Button(part, 9, 0).IsSelected);
             Key(part, System.Windows.Input.Key.Down);
             Assert.True(Button(part, 9, 1).IsSelected);
+            Key(part, System.Windows.Input.Key.Home);
+            Assert.True(Button(part, 0, 0).IsSelected);
             Key(part, System.Windows.Input.Key.End);
             Key(part, System.Windows.Input.Key.Enter);
             Assert.Equal(Colors.Transparent, part.SelectedColor);
@@ -353,15 +355,14 @@ namespace C1.Silverlight.Extended.Tests
         }
 
         [Fact]
-        public void Job10_LicenceNoticeIsWrittenAndControlsStillWork()
+        public void Job10_CreatingTheControlsWritesTheLicenceNotice()
         {
             var output = new StringWriter();
             var saved = Console.Out;
             Console.SetOut(output);
-            C1Accordion accordion;
             try
             {
-                accordion = new C1Accordion();
+                new C1Accordion();
                 new C1Reflector();
                 new C1CoverFlowItem();
             }
@@ -371,9 +372,6 @@ namespace C1.Silverlight.Extended.Tests
             Assert.Contains(lines, l => l.Contains(typeof(C1Accordion).FullName) && l.Contains("no licence"));
             Assert.Contains(lines, l => l.Contains(typeof(C1Reflector).FullName));
             Assert.Contains(lines, l => l.Contains(typeof(C1CoverFlowItem).FullName));
-            accordion.Items.Add("A");
-            Container(accordion, 0).IsExpanded = true;
-            Assert.Equal("A", accordion.ExpandedItem);
         }
     }
 

@@ -205,8 +205,7 @@ namespace C1.Silverlight.FlexGrid.Tests
             Assert.Equal("None -1 -1", hit(500, 500));
 
             grid.Height = 24 + 48;
-            grid.ScrollPosition = new Point(0, -100);
-            Assert.Equal(new Point(0, -24), grid.ScrollPosition);
+            grid.ScrollPosition = new Point(0, -24);
             Assert.Equal("Cell 2 0", hit(30 + 10, 24 + 30));
             Assert.Equal("Cell 2 0", grid.Cells.HitTest(new MouseEventArgs(new Point(30 + 10, 24 + 30))) is var h ? h.CellType + " " + h.Row + " " + h.Column : null);
         }

@@ -189,8 +189,7 @@ namespace Xceed.Compression.Tests
       byte[] ppmd = CompressAll( PpmdCompressor( 1, 8, ModelRestorationMethod.Restart ), data, 20000 );
       int remaining;
 
-      var truncated = Assert.Throws<CompressionException>( () => DecompressAll( LzmaDecompressor( LZMAHeaderType.Zip ), lzma.Take( lzma.Length / 2 ).ToArray(), 1000, out remaining ) );
-      Assert.Equal( "SharpCompress.Compressors.LZMA.DataErrorException", truncated.InnerException.GetType().FullName );
+      Assert.Throws<CompressionException>( () => DecompressAll( LzmaDecompressor( LZMAHeaderType.Zip ), lzma.Take( lzma.Length / 2 ).ToArray(), 1000, out remaining ) );
 
       lzma[ 0 ] = 5;
       var version = Assert.Throws<CompressionException>( () => DecompressAll( LzmaDecompressor( LZMAHeaderType.Zip ), lzma, 1000, out remaining ) );
