@@ -36,6 +36,10 @@ namespace C1.Silverlight.FlexGrid.Tests
         public void Dispose()
         {
             Keyboard.Modifiers = ModifierKeys.None;
+            if (UIElement.MouseCaptured != null)
+                UIElement.MouseCaptured.ReleaseMouseCapture();
+            // focus leaves this test's grid for an element in no tree
+            new Border().Focus();
         }
 
         internal static C1FlexGrid NewGrid(IEnumerable<Item> items, params string[] columns)

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -21,9 +22,17 @@ namespace C1.Silverlight.FlexGrid.Tests
     /// row cancel through the view, Tab at the end, and cancelled sorting or column drags.</summary>
     public class GridRuleTests : System.IDisposable
     {
+        public GridRuleTests()
+        {
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        }
         public void Dispose()
         {
             Keyboard.Modifiers = ModifierKeys.None;
+            if (UIElement.MouseCaptured != null)
+                UIElement.MouseCaptured.ReleaseMouseCapture();
+            // focus leaves this test's grid for an element in no tree
+            new Border().Focus();
         }
 
         static C1FlexGrid NewGrid(params string[] names)
