@@ -42,6 +42,9 @@ namespace IxtaVel.Common.Tests
         internal static IxtaVel.App Start(SvcServer server, Dictionary<string, string> initParams, Func<IxtaVel.App, bool> until)
         {
             Fresh();
+            // What the fixture's start-up load filled: the App's own load fills it again.
+            ConfigManager.MAIN_PAGE_TITLE_SILVERLIGHT = string.Empty;
+            ConfigManager.dMsgMaster = new Dictionary<string, string>();
             MenuManager.MenuList.Clear();
             UIManager.UIEntityList.Clear();
             UIManager.UIContainerList.Clear();
