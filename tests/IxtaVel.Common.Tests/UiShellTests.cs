@@ -36,14 +36,24 @@ namespace IxtaVel.Common.Tests
             return entity;
         }
 
+        /// <summary>Opens the screen and invokes its menu through MenuManager, which raises MenuOpened (the stand-in product
+        /// menu manager makes no window).</summary>
+        static UIEntity Invoke(Menu menu)
+        {
+            UIEntity entity = Open(menu);
+            MenuManager.InvokeMenu(menu.MenuId, null, menu);
+            return entity;
+        }
+
         [Fact]
         public void ScreensOpenOnceTakeFocusInOrderAndCloseIntoTheNext()
         {
             try
             {
-                UIEntity watch = Open(Screen("201", "Left"));
+                UIEntity watch = Invoke(Screen("201", "Left"));
                 Assert.Same(watch, Open(Screen("201", "Left")));
-                UIEntity book = Open(Screen("204", "Right"));
+                UIEntity book = Invoke(Screen("204", "Right"));
+                Assert.Equal(new[] { "201", "204" }, app.OpenMenuIds);
                 UIEntity prefs = Open(Screen("240", "", true));
                 Assert.IsType<C1Window>(prefs.UIControl);
                 Assert.Equal(new[] { watch, book, prefs }, UIManager.UIEntityList);
@@ -54,7 +64,6 @@ namespace IxtaVel.Common.Tests
                 Assert.Equal(new[] { book, watch, prefs }, UIManager.UIEntityList);
                 Assert.Same(book.UIControl.Content, FocusManager.GetFocusedElement());
 
-                app.OpenMenuIds.AddRange(new[] { "201", "204" });
                 UIManager.RemoveUIEntity((MELBERENDockTabItem)book.UIControl);
                 Assert.Equal(new[] { "201" }, app.OpenMenuIds);
                 Assert.Same(watch.UIControl.Content, FocusManager.GetFocusedElement());
