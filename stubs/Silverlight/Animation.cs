@@ -73,19 +73,10 @@ namespace System.Windows
         public Storyboard Storyboard { get; set; }
     }
 
-    public sealed partial class VisualTransition : DependencyObject
-    {
-        public string From { get; set; }
-        public string To { get; set; }
-        public Duration GeneratedDuration { get; set; }
-        public Storyboard Storyboard { get; set; }
-    }
-
     public sealed partial class VisualStateGroup : DependencyObject
     {
         public string Name { get; internal set; }
         public PresentationFrameworkCollection<VisualState> States { get; } = new PresentationFrameworkCollection<VisualState>();
-        public PresentationFrameworkCollection<VisualTransition> Transitions { get; } = new PresentationFrameworkCollection<VisualTransition>();
     }
 
     public partial class VisualStateManager : DependencyObject

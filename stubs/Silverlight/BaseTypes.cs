@@ -171,15 +171,11 @@ namespace System.Windows
     {
         static FontWeight W(int w) { return new FontWeight { weight = w }; }
         public static FontWeight Thin { get { return W(100); } }
-        public static FontWeight ExtraLight { get { return W(200); } }
         public static FontWeight Light { get { return W(300); } }
         public static FontWeight Normal { get { return W(400); } }
         public static FontWeight Medium { get { return W(500); } }
-        public static FontWeight SemiBold { get { return W(600); } }
         public static FontWeight Bold { get { return W(700); } }
-        public static FontWeight ExtraBold { get { return W(800); } }
         public static FontWeight Black { get { return W(900); } }
-        public static FontWeight ExtraBlack { get { return W(950); } }
     }
     public partial struct FontStyle
     {
@@ -207,20 +203,12 @@ namespace System.Windows
     public static partial class FontStretches
     {
         static FontStretch S(int s) { return new FontStretch { stretch = s }; }
-        public static FontStretch UltraCondensed { get { return S(1); } }
-        public static FontStretch ExtraCondensed { get { return S(2); } }
-        public static FontStretch Condensed { get { return S(3); } }
-        public static FontStretch SemiCondensed { get { return S(4); } }
         public static FontStretch Normal { get { return S(5); } }
-        public static FontStretch SemiExpanded { get { return S(6); } }
         public static FontStretch Expanded { get { return S(7); } }
-        public static FontStretch ExtraExpanded { get { return S(8); } }
-        public static FontStretch UltraExpanded { get { return S(9); } }
     }
     public enum TextWrapping { NoWrap = 1, Wrap = 2 }
     public enum TextAlignment { Center = 0, Left = 1, Right = 2, Justify = 3 }
     public enum TextTrimming { None = 0, WordEllipsis = 1 }
-    public enum LineStackingStrategy { MaxHeight = 0, BlockLineHeight = 1 }
 
     public partial class XmlLanguage
     {
@@ -288,15 +276,6 @@ namespace System.Windows
         object ICollection.SyncRoot { get { return items; } }
     }
 
-    public sealed partial class TriggerCollection : PresentationFrameworkCollection<TriggerBase> { }
-    public abstract partial class TriggerBase : DependencyObject { }
-    public sealed partial class EventTrigger : TriggerBase
-    {
-        public RoutedEvent RoutedEvent { get; set; }
-        public TriggerActionCollection Actions { get; } = new TriggerActionCollection();
-    }
-    public sealed partial class TriggerActionCollection : PresentationFrameworkCollection<TriggerAction> { }
-    public abstract partial class TriggerAction : DependencyObject { }
 
     public abstract partial class SetterBase : DependencyObject { public bool IsSealed { get; internal set; } }
 

@@ -16,7 +16,6 @@ namespace System.Windows.Controls
     public enum ClickMode { Release = 0, Press = 1, Hover = 2 }
     public enum SelectionMode { Single = 0, Multiple = 1, Extended = 2 }
     public enum ScrollBarVisibility { Disabled = 0, Auto = 1, Hidden = 2, Visible = 3 }
-    public enum CharacterCasing { Normal = 0, Lower = 1, Upper = 2 }
 
     public delegate void TextChangedEventHandler(object sender, TextChangedEventArgs e);
     public sealed partial class TextChangedEventArgs : RoutedEventArgs { }
@@ -240,14 +239,12 @@ namespace System.Windows.Controls
     public static partial class ToolTipService
     {
         public static readonly DependencyProperty ToolTipProperty = DependencyProperty.RegisterAttached("ToolTip", typeof(object), typeof(ToolTipService), null);
-        public static object GetToolTip(DependencyObject element) { return element.GetValue(ToolTipProperty); }
         public static void SetToolTip(DependencyObject element, object value) { element.SetValue(ToolTipProperty, value); }
     }
 }
 
 namespace System.Windows.Controls.Primitives
 {
-    public enum PlacementMode { Bottom = 2, Right = 4, Mouse = 7, Left = 9, Top = 10 }
 
     public abstract partial class ButtonBase : ContentControl
     {

@@ -29,7 +29,6 @@ namespace System.Windows.Data
         public RelativeSource(RelativeSourceMode mode) { Mode = mode; }
         public RelativeSourceMode Mode { get; set; }
         public Type AncestorType { get; set; }
-        public int AncestorLevel { get; set; } = 1;
     }
 
     public abstract partial class BindingBase
@@ -84,8 +83,6 @@ namespace System.Windows.Data
         public object DataItem { get; private set; }
         /// <summary>Stand-in: the target the expression writes to.</summary>
         internal DependencyObject Target { get { return target; } }
-
-        public void UpdateSource() { UpdateSourceFromTarget(); }
 
         internal void Attach()
         {

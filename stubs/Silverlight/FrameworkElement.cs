@@ -39,7 +39,6 @@ namespace System.Windows
         public static readonly DependencyProperty CursorProperty = DependencyProperty.Register("Cursor", typeof(Cursor), typeof(FrameworkElement), null);
         public static readonly DependencyProperty LanguageProperty = DependencyProperty.Register("Language", typeof(XmlLanguage), typeof(FrameworkElement), null);
         public static readonly DependencyProperty FlowDirectionProperty = DependencyProperty.Register("FlowDirection", typeof(FlowDirection), typeof(FrameworkElement), null);
-        public static readonly DependencyProperty ResourcesProperty = DependencyProperty.Register("Resources", typeof(ResourceDictionary), typeof(FrameworkElement), null);
 
         DependencyObject logicalParent;
         internal Dictionary<string, object> NameScope;
@@ -71,8 +70,6 @@ namespace System.Windows
             set { resources = value; }
         }
         public DependencyObject Parent { get { return logicalParent; } }
-        public TriggerCollection Triggers { get { return triggers ?? (triggers = new TriggerCollection()); } }
-        TriggerCollection triggers;
 
         internal void SetLogicalParent(DependencyObject parent)
         {

@@ -101,8 +101,6 @@ namespace System.Windows.Controls
         public DataTemplate ItemTemplate { get { return (DataTemplate)GetValue(ItemTemplateProperty); } set { SetValue(ItemTemplateProperty, value); } }
         public string DisplayMemberPath { get { return (string)GetValue(DisplayMemberPathProperty); } set { SetValue(DisplayMemberPathProperty, value); } }
         public ItemContainerGenerator ItemContainerGenerator { get { return generator ?? (generator = new ItemContainerGenerator(this)); } }
-        /// <summary>Stand-in: the panel built from ItemsPanel that holds the containers (null until the first item).</summary>
-        internal Panel ItemsHost { get { return host; } }
 
         void OnItemsSourceChanged(IEnumerable oldValue, IEnumerable newValue)
         {

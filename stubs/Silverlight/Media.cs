@@ -30,13 +30,8 @@ namespace System.Windows.Media
         static Color C(uint argb) { return Color.FromArgb((byte)(argb >> 24), (byte)(argb >> 16), (byte)(argb >> 8), (byte)argb); }
         public static Color Black { get { return C(0xFF000000); } }
         public static Color Blue { get { return C(0xFF0000FF); } }
-        public static Color Brown { get { return C(0xFFA52A2A); } }
-        public static Color Cyan { get { return C(0xFF00FFFF); } }
-        public static Color DarkGray { get { return C(0xFFA9A9A9); } }
         public static Color Gray { get { return C(0xFF808080); } }
         public static Color Green { get { return C(0xFF008000); } }
-        public static Color LightGray { get { return C(0xFFD3D3D3); } }
-        public static Color Magenta { get { return C(0xFFFF00FF); } }
         public static Color Orange { get { return C(0xFFFFA500); } }
         public static Color Purple { get { return C(0xFF800080); } }
         public static Color Red { get { return C(0xFFFF0000); } }
@@ -61,7 +56,6 @@ namespace System.Windows.Media
     public enum GradientSpreadMethod { Pad = 0, Reflect = 1, Repeat = 2 }
     public enum ColorInterpolationMode { ScRgbLinearInterpolation = 0, SRgbLinearInterpolation = 1 }
     public enum FillRule { EvenOdd = 0, Nonzero = 1 }
-    public enum SweepDirection { Counterclockwise = 0, Clockwise = 1 }
 
     public abstract partial class Brush : DependencyObject
     {
@@ -156,12 +150,6 @@ namespace System.Windows.Media
         }
         public abstract bool TryTransform(Point inPoint, out Point outPoint);
         public abstract GeneralTransform Inverse { get; }
-        public Rect TransformBounds(Rect rect)
-        {
-            var a = Transform(new Point(rect.Left, rect.Top));
-            var b = Transform(new Point(rect.Right, rect.Bottom));
-            return new Rect(a, b);
-        }
     }
 
     public partial struct Matrix
@@ -274,8 +262,6 @@ namespace System.Windows.Media
     public abstract partial class Geometry : DependencyObject
     {
         public Transform Transform { get; set; }
-        public Rect Bounds { get { return BoundsCore; } }
-        internal virtual Rect BoundsCore { get { return Rect.Empty; } }
     }
     public sealed partial class RectangleGeometry : Geometry
     {
@@ -283,7 +269,6 @@ namespace System.Windows.Media
         public Rect Rect { get { return (Rect)GetValue(RectProperty); } set { SetValue(RectProperty, value); } }
         public double RadiusX { get; set; }
         public double RadiusY { get; set; }
-        internal override Rect BoundsCore { get { return Rect; } }
     }
     public sealed partial class EllipseGeometry : Geometry
     {
@@ -347,7 +332,6 @@ namespace System.Windows.Media
         public Matrix3D ProjectionMatrix { get { return (Matrix3D)GetValue(ProjectionMatrixProperty); } set { SetValue(ProjectionMatrixProperty, value); } }
     }
 
-    public delegate void RenderingEventHandler(object sender, EventArgs e);
 
     public static partial class CompositionTarget
     {
@@ -356,7 +340,6 @@ namespace System.Windows.Media
         /// <summary>Stand-in: one frame tick.</summary>
         public static void RaiseRendering() { var h = Rendering; if (h != null) h(null, EventArgs.Empty); }
         /// <summary>Stand-in: whether anything listens for frame ticks.</summary>
-        public static bool HasRenderingHandlers { get { return Rendering != null; } }
     }
 
     public static partial class VisualTreeHelper
@@ -468,41 +451,24 @@ namespace System.Windows.Media.Imaging
 {
     public abstract partial class BitmapSource : ImageSource
     {
-        public int PixelWidth { get; internal set; }
-        public int PixelHeight { get; internal set; }
-        public void SetSource(IO.Stream streamSource) { }
     }
-
-    public enum BitmapCreateOptions { None = 0, DelayCreation = 2, IgnoreImageCache = 8 }
 
     public sealed partial class BitmapImage : BitmapSource
     {
         public BitmapImage() { }
         public BitmapImage(Uri uriSource) { UriSource = uriSource; }
         public Uri UriSource { get; set; }
-        public BitmapCreateOptions CreateOptions { get; set; }
     }
 
-    /// <summary>Keeps the element (and transform) it was made from; no pixels are rendered.</summary>
+    /// <summary>Keeps the element it was made from; no pixels are rendered.</summary>
     public sealed partial class WriteableBitmap : BitmapSource
     {
-        public WriteableBitmap(int pixelWidth, int pixelHeight) { PixelWidth = pixelWidth; PixelHeight = pixelHeight; Pixels = new int[pixelWidth * pixelHeight]; }
-        public WriteableBitmap(BitmapSource source) { if (source == null) throw new ArgumentNullException("source"); PixelWidth = source.PixelWidth; PixelHeight = source.PixelHeight; Pixels = new int[PixelWidth * PixelHeight]; }
         public WriteableBitmap(UIElement element, Transform transform)
         {
             if (element == null) throw new ArgumentNullException("element");
-            Element = element; RenderTransform = transform;
-            var fe = element as FrameworkElement;
-            PixelWidth = fe != null ? (int)fe.ActualWidth : 0;
-            PixelHeight = fe != null ? (int)fe.ActualHeight : 0;
-            Pixels = new int[PixelWidth * PixelHeight];
+            Element = element;
         }
-        public int[] Pixels { get; private set; }
         /// <summary>Stand-in: the element this bitmap was taken from.</summary>
         public UIElement Element { get; private set; }
-        /// <summary>Stand-in: the transform it was taken with.</summary>
-        public Transform RenderTransform { get; private set; }
-        public void Render(UIElement element, Transform transform) { Element = element; RenderTransform = transform; }
-        public void Invalidate() { }
     }
 }

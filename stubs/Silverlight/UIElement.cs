@@ -119,7 +119,6 @@ namespace System.Windows
         internal virtual Size ArrangeCore(Size finalSize) { return finalSize; }
         internal virtual void OnRenderSizeChanged(Size oldSize, Size newSize) { }
         public void InvalidateMeasure() { }
-        public void InvalidateArrange() { }
         /// <summary>Applies pending templates (the layout pass), then raises LayoutUpdated on this element and its visual
         /// descendants.</summary>
         public void UpdateLayout()
@@ -232,13 +231,6 @@ namespace System.Windows
                 if (routed != null && routed.handled && !h.HandledToo) continue;
                 Invoke(h.Handler, sender, args);
             }
-        }
-
-        internal void RaiseDirect(RoutedEvent evt, EventArgs args)
-        {
-            var r = args as RoutedEventArgs;
-            if (r != null && r.OriginalSource == null) r.OriginalSource = this;
-            InvokeHandlers(evt, this, args, null);
         }
 
         internal static void Invoke(Delegate d, object sender, object args)
