@@ -189,7 +189,6 @@ namespace System.Windows
     public static partial class FontStyles
     {
         public static FontStyle Normal { get { return new FontStyle { style = 0 }; } }
-        public static FontStyle Oblique { get { return new FontStyle { style = 1 }; } }
         public static FontStyle Italic { get { return new FontStyle { style = 2 }; } }
     }
     public partial struct FontStretch

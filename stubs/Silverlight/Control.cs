@@ -11,15 +11,12 @@ using System.Windows.Media;
 
 namespace System.Windows.Controls
 {
-    public enum KeyboardNavigationMode { Local = 0, Cycle = 1, Once = 2 }
 
     public partial class Control : FrameworkElement
     {
         public static readonly DependencyProperty TemplateProperty = DependencyProperty.Register("Template", typeof(ControlTemplate), typeof(Control), new PropertyMetadata(null, (d, e) => ((Control)d).OnTemplateChanged()));
         public static readonly DependencyProperty IsEnabledProperty = DependencyProperty.Register("IsEnabled", typeof(bool), typeof(Control), new PropertyMetadata(true, (d, e) => ((Control)d).RaiseIsEnabledChanged(e)));
         public static readonly DependencyProperty IsTabStopProperty = DependencyProperty.Register("IsTabStop", typeof(bool), typeof(Control), new PropertyMetadata(true));
-        public static readonly DependencyProperty TabIndexProperty = DependencyProperty.Register("TabIndex", typeof(int), typeof(Control), new PropertyMetadata(int.MaxValue));
-        public static readonly DependencyProperty TabNavigationProperty = DependencyProperty.Register("TabNavigation", typeof(KeyboardNavigationMode), typeof(Control), null);
         public static readonly DependencyProperty FontFamilyProperty = DependencyProperty.Register("FontFamily", typeof(FontFamily), typeof(Control), new PropertyMetadata(new FontFamily("Portable User Interface")));
         public static readonly DependencyProperty FontSizeProperty = DependencyProperty.Register("FontSize", typeof(double), typeof(Control), new PropertyMetadata(11.0));
         public static readonly DependencyProperty FontStretchProperty = DependencyProperty.Register("FontStretch", typeof(FontStretch), typeof(Control), new PropertyMetadata(FontStretches.Normal));
@@ -41,8 +38,6 @@ namespace System.Windows.Controls
         public ControlTemplate Template { get { return (ControlTemplate)GetValue(TemplateProperty); } set { SetValue(TemplateProperty, value); } }
         public bool IsEnabled { get { return (bool)GetValue(IsEnabledProperty); } set { SetValue(IsEnabledProperty, value); } }
         public bool IsTabStop { get { return (bool)GetValue(IsTabStopProperty); } set { SetValue(IsTabStopProperty, value); } }
-        public int TabIndex { get { return (int)GetValue(TabIndexProperty); } set { SetValue(TabIndexProperty, value); } }
-        public KeyboardNavigationMode TabNavigation { get { return (KeyboardNavigationMode)GetValue(TabNavigationProperty); } set { SetValue(TabNavigationProperty, value); } }
         public FontFamily FontFamily { get { return (FontFamily)GetValue(FontFamilyProperty); } set { SetValue(FontFamilyProperty, value); } }
         public double FontSize { get { return (double)GetValue(FontSizeProperty); } set { SetValue(FontSizeProperty, value); } }
         public FontStretch FontStretch { get { return (FontStretch)GetValue(FontStretchProperty); } set { SetValue(FontStretchProperty, value); } }
@@ -120,14 +115,11 @@ namespace System.Windows.Controls
             else if (evt == LostFocusEvent) OnLostFocus(e);
             else if (evt == MouseLeftButtonDownEvent) OnMouseLeftButtonDown((MouseButtonEventArgs)e);
             else if (evt == MouseLeftButtonUpEvent) OnMouseLeftButtonUp((MouseButtonEventArgs)e);
-            else if (evt == MouseRightButtonDownEvent) OnMouseRightButtonDown((MouseButtonEventArgs)e);
-            else if (evt == MouseRightButtonUpEvent) OnMouseRightButtonUp((MouseButtonEventArgs)e);
             else if (evt == MouseMoveEvent) OnMouseMove((MouseEventArgs)e);
             else if (evt == MouseEnterEvent) OnMouseEnter((MouseEventArgs)e);
             else if (evt == MouseLeaveEvent) OnMouseLeave((MouseEventArgs)e);
             else if (evt == MouseWheelEvent) OnMouseWheel((MouseWheelEventArgs)e);
             else if (evt == TextInputEvent) OnTextInput((TextCompositionEventArgs)e);
-            else if (evt == TextInputStartEvent) OnTextInputStart((TextCompositionEventArgs)e);
             else if (evt == LostMouseCaptureEvent) OnLostMouseCapture((MouseEventArgs)e);
         }
 
@@ -137,14 +129,11 @@ namespace System.Windows.Controls
         protected virtual void OnLostFocus(RoutedEventArgs e) { }
         protected virtual void OnMouseLeftButtonDown(MouseButtonEventArgs e) { }
         protected virtual void OnMouseLeftButtonUp(MouseButtonEventArgs e) { }
-        protected virtual void OnMouseRightButtonDown(MouseButtonEventArgs e) { }
-        protected virtual void OnMouseRightButtonUp(MouseButtonEventArgs e) { }
         protected virtual void OnMouseMove(MouseEventArgs e) { }
         protected virtual void OnMouseEnter(MouseEventArgs e) { }
         protected virtual void OnMouseLeave(MouseEventArgs e) { }
         protected virtual void OnMouseWheel(MouseWheelEventArgs e) { }
         protected virtual void OnTextInput(TextCompositionEventArgs e) { }
-        protected virtual void OnTextInputStart(TextCompositionEventArgs e) { }
         protected virtual void OnLostMouseCapture(MouseEventArgs e) { }
     }
 

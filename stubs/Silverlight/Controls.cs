@@ -31,9 +31,7 @@ namespace System.Windows.Controls
 
     public partial class HyperlinkButton : ButtonBase
     {
-        public static readonly DependencyProperty NavigateUriProperty = DependencyProperty.Register("NavigateUri", typeof(Uri), typeof(HyperlinkButton), null);
         public static readonly DependencyProperty TargetNameProperty = DependencyProperty.Register("TargetName", typeof(string), typeof(HyperlinkButton), null);
-        public Uri NavigateUri { get { return (Uri)GetValue(NavigateUriProperty); } set { SetValue(NavigateUriProperty, value); } }
         public string TargetName { get { return (string)GetValue(TargetNameProperty); } set { SetValue(TargetNameProperty, value); } }
     }
 
@@ -62,11 +60,6 @@ namespace System.Windows.Controls
         public static readonly DependencyProperty AcceptsReturnProperty = DependencyProperty.Register("AcceptsReturn", typeof(bool), typeof(TextBox), null);
         public static readonly DependencyProperty TextWrappingProperty = DependencyProperty.Register("TextWrapping", typeof(TextWrapping), typeof(TextBox), new PropertyMetadata(TextWrapping.NoWrap));
         public static readonly DependencyProperty TextAlignmentProperty = DependencyProperty.Register("TextAlignment", typeof(TextAlignment), typeof(TextBox), new PropertyMetadata(TextAlignment.Left));
-        public static readonly DependencyProperty SelectionBackgroundProperty = DependencyProperty.Register("SelectionBackground", typeof(Brush), typeof(TextBox), null);
-        public static readonly DependencyProperty SelectionForegroundProperty = DependencyProperty.Register("SelectionForeground", typeof(Brush), typeof(TextBox), null);
-        public static readonly DependencyProperty CaretBrushProperty = DependencyProperty.Register("CaretBrush", typeof(Brush), typeof(TextBox), null);
-        public static readonly DependencyProperty HorizontalScrollBarVisibilityProperty = DependencyProperty.Register("HorizontalScrollBarVisibility", typeof(ScrollBarVisibility), typeof(TextBox), null);
-        public static readonly DependencyProperty VerticalScrollBarVisibilityProperty = DependencyProperty.Register("VerticalScrollBarVisibility", typeof(ScrollBarVisibility), typeof(TextBox), null);
 
         int selStart, selLength;
         public string Text { get { return (string)GetValue(TextProperty); } set { if (value == null) throw new ArgumentNullException("value"); SetValue(TextProperty, value); } }
@@ -75,22 +68,12 @@ namespace System.Windows.Controls
         public bool AcceptsReturn { get { return (bool)GetValue(AcceptsReturnProperty); } set { SetValue(AcceptsReturnProperty, value); } }
         public TextWrapping TextWrapping { get { return (TextWrapping)GetValue(TextWrappingProperty); } set { SetValue(TextWrappingProperty, value); } }
         public TextAlignment TextAlignment { get { return (TextAlignment)GetValue(TextAlignmentProperty); } set { SetValue(TextAlignmentProperty, value); } }
-        public Brush SelectionBackground { get { return (Brush)GetValue(SelectionBackgroundProperty); } set { SetValue(SelectionBackgroundProperty, value); } }
-        public Brush SelectionForeground { get { return (Brush)GetValue(SelectionForegroundProperty); } set { SetValue(SelectionForegroundProperty, value); } }
-        public Brush CaretBrush { get { return (Brush)GetValue(CaretBrushProperty); } set { SetValue(CaretBrushProperty, value); } }
-        public ScrollBarVisibility HorizontalScrollBarVisibility { get { return (ScrollBarVisibility)GetValue(HorizontalScrollBarVisibilityProperty); } set { SetValue(HorizontalScrollBarVisibilityProperty, value); } }
-        public ScrollBarVisibility VerticalScrollBarVisibility { get { return (ScrollBarVisibility)GetValue(VerticalScrollBarVisibilityProperty); } set { SetValue(VerticalScrollBarVisibilityProperty, value); } }
 
         /// <summary>Caret position; a value past the end is clamped to the text length.</summary>
         public int SelectionStart
         {
             get { return selStart; }
             set { if (value < 0) throw new ArgumentOutOfRangeException("value"); selStart = Math.Min(value, Text.Length); selLength = Math.Min(selLength, Text.Length - selStart); }
-        }
-        public int SelectionLength
-        {
-            get { return selLength; }
-            set { if (value < 0) throw new ArgumentOutOfRangeException("value"); selLength = Math.Min(value, Text.Length - selStart); }
         }
         public string SelectedText
         {
@@ -134,22 +117,17 @@ namespace System.Windows.Controls
 
     public sealed partial class PasswordBox : Control
     {
-        public static readonly DependencyProperty PasswordProperty = DependencyProperty.Register("Password", typeof(string), typeof(PasswordBox), new PropertyMetadata("", (d, e) => { var h = ((PasswordBox)d).PasswordChanged; if (h != null) h(d, new RoutedEventArgs { OriginalSource = d }); }));
-        public static readonly DependencyProperty PasswordCharProperty = DependencyProperty.Register("PasswordChar", typeof(char), typeof(PasswordBox), new PropertyMetadata('\u25CF'));
+        public static readonly DependencyProperty PasswordProperty = DependencyProperty.Register("Password", typeof(string), typeof(PasswordBox), new PropertyMetadata(""));
         public static readonly DependencyProperty MaxLengthProperty = DependencyProperty.Register("MaxLength", typeof(int), typeof(PasswordBox), null);
         public string Password { get { return (string)GetValue(PasswordProperty); } set { SetValue(PasswordProperty, value ?? ""); } }
-        public char PasswordChar { get { return (char)GetValue(PasswordCharProperty); } set { SetValue(PasswordCharProperty, value); } }
         public int MaxLength { get { return (int)GetValue(MaxLengthProperty); } set { SetValue(MaxLengthProperty, value); } }
-        public event RoutedEventHandler PasswordChanged;
         public void SelectAll() { }
     }
 
     public partial class Slider : RangeBase
     {
         public static readonly DependencyProperty OrientationProperty = DependencyProperty.Register("Orientation", typeof(Orientation), typeof(Slider), new PropertyMetadata(Orientation.Horizontal));
-        public static readonly DependencyProperty IsDirectionReversedProperty = DependencyProperty.Register("IsDirectionReversed", typeof(bool), typeof(Slider), null);
         public Orientation Orientation { get { return (Orientation)GetValue(OrientationProperty); } set { SetValue(OrientationProperty, value); } }
-        public bool IsDirectionReversed { get { return (bool)GetValue(IsDirectionReversedProperty); } set { SetValue(IsDirectionReversedProperty, value); } }
         public Slider() { Maximum = 10; }
     }
 
@@ -200,21 +178,10 @@ namespace System.Windows.Controls
 
     public partial class ComboBox : Selector
     {
-        public static readonly DependencyProperty IsDropDownOpenProperty = DependencyProperty.Register("IsDropDownOpen", typeof(bool), typeof(ComboBox), new PropertyMetadata(false, (d, e) => ((ComboBox)d).OnDropDownChanged((bool)e.NewValue)));
         public static readonly DependencyProperty MaxDropDownHeightProperty = DependencyProperty.Register("MaxDropDownHeight", typeof(double), typeof(ComboBox), new PropertyMetadata(double.PositiveInfinity));
         public static readonly DependencyProperty ItemContainerStyleProperty = DependencyProperty.Register("ItemContainerStyle", typeof(Style), typeof(ComboBox), null);
-        public bool IsDropDownOpen { get { return (bool)GetValue(IsDropDownOpenProperty); } set { SetValue(IsDropDownOpenProperty, value); } }
         public double MaxDropDownHeight { get { return (double)GetValue(MaxDropDownHeightProperty); } set { SetValue(MaxDropDownHeightProperty, value); } }
         public Style ItemContainerStyle { get { return (Style)GetValue(ItemContainerStyleProperty); } set { SetValue(ItemContainerStyleProperty, value); } }
-        public event EventHandler DropDownOpened;
-        public event EventHandler DropDownClosed;
-        void OnDropDownChanged(bool open)
-        {
-            if (open) { OnDropDownOpened(EventArgs.Empty); var h = DropDownOpened; if (h != null) h(this, EventArgs.Empty); }
-            else { OnDropDownClosed(EventArgs.Empty); var h = DropDownClosed; if (h != null) h(this, EventArgs.Empty); }
-        }
-        protected virtual void OnDropDownOpened(EventArgs e) { }
-        protected virtual void OnDropDownClosed(EventArgs e) { }
         protected override DependencyObject GetContainerForItemOverride() { return new ComboBoxItem(); }
         protected override bool IsItemItsOwnContainerOverride(object item) { return item is ComboBoxItem; }
         protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
@@ -340,9 +307,7 @@ namespace System.Windows.Controls.Primitives
 
     public partial class RepeatButton : ButtonBase
     {
-        public static readonly DependencyProperty DelayProperty = DependencyProperty.Register("Delay", typeof(int), typeof(RepeatButton), new PropertyMetadata(500));
         public static readonly DependencyProperty IntervalProperty = DependencyProperty.Register("Interval", typeof(int), typeof(RepeatButton), new PropertyMetadata(33));
-        public int Delay { get { return (int)GetValue(DelayProperty); } set { SetValue(DelayProperty, value); } }
         public int Interval { get { return (int)GetValue(IntervalProperty); } set { SetValue(IntervalProperty, value); } }
     }
 
@@ -364,13 +329,11 @@ namespace System.Windows.Controls.Primitives
         {
             if (Maximum < n) Maximum = n;
             Coerce();
-            OnMinimumChanged(o, n);
         }
         void OnMaximumChangedCore(double o, double n)
         {
             if (n < Minimum) { Maximum = Minimum; return; }
             Coerce();
-            OnMaximumChanged(o, n);
         }
         void Coerce()
         {
@@ -385,8 +348,6 @@ namespace System.Windows.Controls.Primitives
             if (old != n) OnValueChanged(old, n);
         }
         double reported;
-        protected virtual void OnMinimumChanged(double oldMinimum, double newMinimum) { }
-        protected virtual void OnMaximumChanged(double oldMaximum, double newMaximum) { }
         protected virtual void OnValueChanged(double oldValue, double newValue)
         {
             var h = ValueChanged;
@@ -566,8 +527,6 @@ namespace System.Windows.Controls.Primitives
         public bool IsOpen { get { return (bool)GetValue(IsOpenProperty); } set { SetValue(IsOpenProperty, value); } }
         public double HorizontalOffset { get { return (double)GetValue(HorizontalOffsetProperty); } set { SetValue(HorizontalOffsetProperty, value); } }
         public double VerticalOffset { get { return (double)GetValue(VerticalOffsetProperty); } set { SetValue(VerticalOffsetProperty, value); } }
-        public event EventHandler Opened;
-        public event EventHandler Closed;
         void ChildChanged(UIElement o, UIElement n)
         {
             if (o != null) { RemoveVisualChild(o); var f = o as FrameworkElement; if (f != null && f.Parent == this) f.SetLogicalParent(null); }
@@ -579,8 +538,6 @@ namespace System.Windows.Controls.Primitives
         {
             OpenPopups.Remove(this);
             if (open) OpenPopups.Add(this);
-            var h = open ? Opened : Closed;
-            if (h != null) h(this, EventArgs.Empty);
         }
     }
 }

@@ -50,21 +50,13 @@ namespace System.Windows.Media
     }
 
     public enum Stretch { None = 0, Fill = 1, Uniform = 2, UniformToFill = 3 }
-    public enum AlignmentX { Left = 0, Center = 1, Right = 2 }
-    public enum AlignmentY { Top = 0, Center = 1, Bottom = 2 }
-    public enum BrushMappingMode { Absolute = 0, RelativeToBoundingBox = 1 }
-    public enum GradientSpreadMethod { Pad = 0, Reflect = 1, Repeat = 2 }
-    public enum ColorInterpolationMode { ScRgbLinearInterpolation = 0, SRgbLinearInterpolation = 1 }
-    public enum FillRule { EvenOdd = 0, Nonzero = 1 }
 
     public abstract partial class Brush : DependencyObject
     {
         public static readonly DependencyProperty OpacityProperty = DependencyProperty.Register("Opacity", typeof(double), typeof(Brush), new PropertyMetadata(1.0));
         public static readonly DependencyProperty TransformProperty = DependencyProperty.Register("Transform", typeof(Transform), typeof(Brush), null);
-        public static readonly DependencyProperty RelativeTransformProperty = DependencyProperty.Register("RelativeTransform", typeof(Transform), typeof(Brush), null);
         public double Opacity { get { return (double)GetValue(OpacityProperty); } set { SetValue(OpacityProperty, value); } }
         public Transform Transform { get { return (Transform)GetValue(TransformProperty); } set { SetValue(TransformProperty, value); } }
-        public Transform RelativeTransform { get { return (Transform)GetValue(RelativeTransformProperty); } set { SetValue(RelativeTransformProperty, value); } }
     }
 
     public sealed partial class SolidColorBrush : Brush
@@ -88,46 +80,22 @@ namespace System.Windows.Media
     public abstract partial class GradientBrush : Brush
     {
         public static readonly DependencyProperty GradientStopsProperty = DependencyProperty.Register("GradientStops", typeof(GradientStopCollection), typeof(GradientBrush), null);
-        public static readonly DependencyProperty MappingModeProperty = DependencyProperty.Register("MappingMode", typeof(BrushMappingMode), typeof(GradientBrush), new PropertyMetadata(BrushMappingMode.RelativeToBoundingBox));
-        public static readonly DependencyProperty SpreadMethodProperty = DependencyProperty.Register("SpreadMethod", typeof(GradientSpreadMethod), typeof(GradientBrush), null);
-        public static readonly DependencyProperty ColorInterpolationModeProperty = DependencyProperty.Register("ColorInterpolationMode", typeof(ColorInterpolationMode), typeof(GradientBrush), null);
         protected GradientBrush() { GradientStops = new GradientStopCollection(); }
         public GradientStopCollection GradientStops { get { return (GradientStopCollection)GetValue(GradientStopsProperty); } set { SetValue(GradientStopsProperty, value); } }
-        public BrushMappingMode MappingMode { get { return (BrushMappingMode)GetValue(MappingModeProperty); } set { SetValue(MappingModeProperty, value); } }
-        public GradientSpreadMethod SpreadMethod { get { return (GradientSpreadMethod)GetValue(SpreadMethodProperty); } set { SetValue(SpreadMethodProperty, value); } }
-        public ColorInterpolationMode ColorInterpolationMode { get { return (ColorInterpolationMode)GetValue(ColorInterpolationModeProperty); } set { SetValue(ColorInterpolationModeProperty, value); } }
     }
 
     public sealed partial class LinearGradientBrush : GradientBrush
     {
         public static readonly DependencyProperty StartPointProperty = DependencyProperty.Register("StartPoint", typeof(Point), typeof(LinearGradientBrush), null);
-        public static readonly DependencyProperty EndPointProperty = DependencyProperty.Register("EndPoint", typeof(Point), typeof(LinearGradientBrush), new PropertyMetadata(new Point(1, 1)));
         public LinearGradientBrush() { }
         public LinearGradientBrush(GradientStopCollection gradientStopCollection, double angle) { GradientStops = gradientStopCollection; }
         public Point StartPoint { get { return (Point)GetValue(StartPointProperty); } set { SetValue(StartPointProperty, value); } }
-        public Point EndPoint { get { return (Point)GetValue(EndPointProperty); } set { SetValue(EndPointProperty, value); } }
-    }
-
-    public sealed partial class RadialGradientBrush : GradientBrush
-    {
-        public static readonly DependencyProperty CenterProperty = DependencyProperty.Register("Center", typeof(Point), typeof(RadialGradientBrush), new PropertyMetadata(new Point(0.5, 0.5)));
-        public static readonly DependencyProperty GradientOriginProperty = DependencyProperty.Register("GradientOrigin", typeof(Point), typeof(RadialGradientBrush), new PropertyMetadata(new Point(0.5, 0.5)));
-        public static readonly DependencyProperty RadiusXProperty = DependencyProperty.Register("RadiusX", typeof(double), typeof(RadialGradientBrush), new PropertyMetadata(0.5));
-        public static readonly DependencyProperty RadiusYProperty = DependencyProperty.Register("RadiusY", typeof(double), typeof(RadialGradientBrush), new PropertyMetadata(0.5));
-        public Point Center { get { return (Point)GetValue(CenterProperty); } set { SetValue(CenterProperty, value); } }
-        public Point GradientOrigin { get { return (Point)GetValue(GradientOriginProperty); } set { SetValue(GradientOriginProperty, value); } }
-        public double RadiusX { get { return (double)GetValue(RadiusXProperty); } set { SetValue(RadiusXProperty, value); } }
-        public double RadiusY { get { return (double)GetValue(RadiusYProperty); } set { SetValue(RadiusYProperty, value); } }
     }
 
     public abstract partial class TileBrush : Brush
     {
         public static readonly DependencyProperty StretchProperty = DependencyProperty.Register("Stretch", typeof(Stretch), typeof(TileBrush), new PropertyMetadata(Stretch.Fill));
-        public static readonly DependencyProperty AlignmentXProperty = DependencyProperty.Register("AlignmentX", typeof(AlignmentX), typeof(TileBrush), new PropertyMetadata(AlignmentX.Center));
-        public static readonly DependencyProperty AlignmentYProperty = DependencyProperty.Register("AlignmentY", typeof(AlignmentY), typeof(TileBrush), new PropertyMetadata(AlignmentY.Center));
         public Stretch Stretch { get { return (Stretch)GetValue(StretchProperty); } set { SetValue(StretchProperty, value); } }
-        public AlignmentX AlignmentX { get { return (AlignmentX)GetValue(AlignmentXProperty); } set { SetValue(AlignmentXProperty, value); } }
-        public AlignmentY AlignmentY { get { return (AlignmentY)GetValue(AlignmentYProperty); } set { SetValue(AlignmentYProperty, value); } }
     }
 
     public sealed partial class ImageBrush : TileBrush
@@ -166,7 +134,6 @@ namespace System.Windows.Media
         public double OffsetY { get; set; }
         void Fix() { if (!notIdentity) { m11 = 1; m22 = 1; notIdentity = true; } }
         public static Matrix Identity { get { return new Matrix(1, 0, 0, 1, 0, 0); } }
-        public bool IsIdentity { get { return M11 == 1 && M12 == 0 && M21 == 0 && M22 == 1 && OffsetX == 0 && OffsetY == 0; } }
         public Point Transform(Point p) { return new Point(p.X * M11 + p.Y * M21 + OffsetX, p.X * M12 + p.Y * M22 + OffsetY); }
     }
 
@@ -267,19 +234,6 @@ namespace System.Windows.Media
     {
         public static readonly DependencyProperty RectProperty = DependencyProperty.Register("Rect", typeof(Rect), typeof(RectangleGeometry), null);
         public Rect Rect { get { return (Rect)GetValue(RectProperty); } set { SetValue(RectProperty, value); } }
-        public double RadiusX { get; set; }
-        public double RadiusY { get; set; }
-    }
-    public sealed partial class EllipseGeometry : Geometry
-    {
-        public Point Center { get; set; }
-        public double RadiusX { get; set; }
-        public double RadiusY { get; set; }
-    }
-    public sealed partial class LineGeometry : Geometry
-    {
-        public Point StartPoint { get; set; }
-        public Point EndPoint { get; set; }
     }
     /// <summary>Path data kept as its mini-language text (no geometry is computed).</summary>
     public sealed partial class PathGeometry : Geometry
@@ -287,7 +241,6 @@ namespace System.Windows.Media
         public PathGeometry() { }
         internal PathGeometry(string data) { Data = data; }
         internal string Data;
-        public FillRule FillRule { get; set; }
         public override string ToString() { return Data; }
     }
     public sealed partial class GeometryGroup : Geometry
@@ -412,7 +365,6 @@ namespace System.Windows.Media.Media3D
         public double OffsetZ { get; set; }
         public double M44 { get; set; }
         public static Matrix3D Identity { get { return new Matrix3D(1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1); } }
-        public bool IsIdentity { get { return this == Identity; } }
 
         double[] A()
         {

@@ -42,8 +42,7 @@ namespace System.Windows
 
     public partial class SizeChangedEventArgs : RoutedEventArgs
     {
-        public SizeChangedEventArgs(Size previousSize, Size newSize) { PreviousSize = previousSize; NewSize = newSize; }
-        public Size PreviousSize { get; private set; }
+        public SizeChangedEventArgs(Size previousSize, Size newSize) { NewSize = newSize; }
         public Size NewSize { get; private set; }
     }
 
@@ -59,12 +58,9 @@ namespace System.Windows
         public static readonly RoutedEvent LostFocusEvent = new RoutedEvent("LostFocus", RoutingStrategy.Bubble);
         public static readonly RoutedEvent MouseLeftButtonDownEvent = new RoutedEvent("MouseLeftButtonDown", RoutingStrategy.Bubble);
         public static readonly RoutedEvent MouseLeftButtonUpEvent = new RoutedEvent("MouseLeftButtonUp", RoutingStrategy.Bubble);
-        public static readonly RoutedEvent MouseRightButtonDownEvent = new RoutedEvent("MouseRightButtonDown", RoutingStrategy.Bubble);
-        public static readonly RoutedEvent MouseRightButtonUpEvent = new RoutedEvent("MouseRightButtonUp", RoutingStrategy.Bubble);
         public static readonly RoutedEvent MouseMoveEvent = new RoutedEvent("MouseMove", RoutingStrategy.Bubble);
         public static readonly RoutedEvent MouseWheelEvent = new RoutedEvent("MouseWheel", RoutingStrategy.Bubble);
         public static readonly RoutedEvent TextInputEvent = new RoutedEvent("TextInput", RoutingStrategy.Bubble);
-        public static readonly RoutedEvent TextInputStartEvent = new RoutedEvent("TextInputStart", RoutingStrategy.Bubble);
         public static readonly RoutedEvent MouseEnterEvent = new RoutedEvent("MouseEnter", RoutingStrategy.Direct);
         public static readonly RoutedEvent MouseLeaveEvent = new RoutedEvent("MouseLeave", RoutingStrategy.Direct);
         public static readonly RoutedEvent LostMouseCaptureEvent = new RoutedEvent("LostMouseCapture", RoutingStrategy.Direct);
@@ -78,10 +74,6 @@ namespace System.Windows
         public static readonly DependencyProperty ProjectionProperty = DependencyProperty.Register("Projection", typeof(Projection), typeof(UIElement), null);
         public static readonly DependencyProperty RenderTransformProperty = DependencyProperty.Register("RenderTransform", typeof(Transform), typeof(UIElement), null);
         public static readonly DependencyProperty RenderTransformOriginProperty = DependencyProperty.Register("RenderTransformOrigin", typeof(Point), typeof(UIElement), null);
-        public static readonly DependencyProperty OpacityMaskProperty = DependencyProperty.Register("OpacityMask", typeof(Brush), typeof(UIElement), null);
-        public static readonly DependencyProperty UseLayoutRoundingProperty = DependencyProperty.Register("UseLayoutRounding", typeof(bool), typeof(UIElement), new PropertyMetadata(true));
-        public static readonly DependencyProperty AllowDropProperty = DependencyProperty.Register("AllowDrop", typeof(bool), typeof(UIElement), null);
-        public static readonly DependencyProperty CacheModeProperty = DependencyProperty.Register("CacheMode", typeof(CacheMode), typeof(UIElement), null);
 
         readonly Dictionary<RoutedEvent, List<HandlerEntry>> handlers = new Dictionary<RoutedEvent, List<HandlerEntry>>();
         internal readonly List<UIElement> VisualChildren = new List<UIElement>();
@@ -96,10 +88,6 @@ namespace System.Windows
         public Projection Projection { get { return (Projection)GetValue(ProjectionProperty); } set { SetValue(ProjectionProperty, value); } }
         public Transform RenderTransform { get { return (Transform)GetValue(RenderTransformProperty); } set { SetValue(RenderTransformProperty, value); } }
         public Point RenderTransformOrigin { get { return (Point)GetValue(RenderTransformOriginProperty); } set { SetValue(RenderTransformOriginProperty, value); } }
-        public Brush OpacityMask { get { return (Brush)GetValue(OpacityMaskProperty); } set { SetValue(OpacityMaskProperty, value); } }
-        public bool UseLayoutRounding { get { return (bool)GetValue(UseLayoutRoundingProperty); } set { SetValue(UseLayoutRoundingProperty, value); } }
-        public bool AllowDrop { get { return (bool)GetValue(AllowDropProperty); } set { SetValue(AllowDropProperty, value); } }
-        public CacheMode CacheMode { get { return (CacheMode)GetValue(CacheModeProperty); } set { SetValue(CacheModeProperty, value); } }
 
         // ---- layout, as told ----
         /// <summary>Stand-in: offset of this element inside its visual parent (set by Arrange; Canvas.Left/Top add to it).</summary>
@@ -249,14 +237,11 @@ namespace System.Windows
         public event RoutedEventHandler LostFocus { add { AddHandlerCore(LostFocusEvent, value, false); } remove { RemoveHandlerCore(LostFocusEvent, value); } }
         public event MouseButtonEventHandler MouseLeftButtonDown { add { AddHandlerCore(MouseLeftButtonDownEvent, value, false); } remove { RemoveHandlerCore(MouseLeftButtonDownEvent, value); } }
         public event MouseButtonEventHandler MouseLeftButtonUp { add { AddHandlerCore(MouseLeftButtonUpEvent, value, false); } remove { RemoveHandlerCore(MouseLeftButtonUpEvent, value); } }
-        public event MouseButtonEventHandler MouseRightButtonDown { add { AddHandlerCore(MouseRightButtonDownEvent, value, false); } remove { RemoveHandlerCore(MouseRightButtonDownEvent, value); } }
-        public event MouseButtonEventHandler MouseRightButtonUp { add { AddHandlerCore(MouseRightButtonUpEvent, value, false); } remove { RemoveHandlerCore(MouseRightButtonUpEvent, value); } }
         public event MouseEventHandler MouseMove { add { AddHandlerCore(MouseMoveEvent, value, false); } remove { RemoveHandlerCore(MouseMoveEvent, value); } }
         public event MouseEventHandler MouseEnter { add { AddHandlerCore(MouseEnterEvent, value, false); } remove { RemoveHandlerCore(MouseEnterEvent, value); } }
         public event MouseEventHandler MouseLeave { add { AddHandlerCore(MouseLeaveEvent, value, false); } remove { RemoveHandlerCore(MouseLeaveEvent, value); } }
         public event MouseWheelEventHandler MouseWheel { add { AddHandlerCore(MouseWheelEvent, value, false); } remove { RemoveHandlerCore(MouseWheelEvent, value); } }
         public event TextCompositionEventHandler TextInput { add { AddHandlerCore(TextInputEvent, value, false); } remove { RemoveHandlerCore(TextInputEvent, value); } }
-        public event TextCompositionEventHandler TextInputStart { add { AddHandlerCore(TextInputStartEvent, value, false); } remove { RemoveHandlerCore(TextInputStartEvent, value); } }
         public event MouseEventHandler LostMouseCapture { add { AddHandlerCore(LostMouseCaptureEvent, value, false); } remove { RemoveHandlerCore(LostMouseCaptureEvent, value); } }
 
         // ---- focus and capture ----
