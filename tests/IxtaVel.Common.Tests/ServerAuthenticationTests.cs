@@ -5,9 +5,10 @@ namespace IxtaVel.Common.Tests
 {
     /// <summary>Issue 6, job 5: the branches of second-level authentication the Svc tests leave (lock, expiry, token user).</summary>
     [Collection("Svc")]
-    public class ServerAuthenticationTests
+    public class ServerAuthenticationTests : IDisposable
     {
         readonly SvcServer server;
+        readonly string authStatus = ConfigManager.CONST_SECONDLEVEL_AUTH_STATUS;
 
         public ServerAuthenticationTests(SvcServer server)
         {
@@ -17,9 +18,9 @@ namespace IxtaVel.Common.Tests
             User.IsLoginLevel = User.IsTransLevel = false;
         }
 
-        static void LogIn(string userId, string userCode, string vendor)
+        public void Dispose()
         {
-            User.UserId = userId; User.GroupId = "HO"; User.UserCode = userCode; User.AuthVendorId = vendor;
+            ConfigManager.CONST_SECONDLEVEL_AUTH_STATUS = authStatus;
         }
 
         static string Authenticate(string code, out bool hideRegenerate)
@@ -44,12 +45,12 @@ namespace IxtaVel.Common.Tests
             try
             {
                 server.Host.Store.FindUser("ANIL", "HO").Locked = true;
-                LogIn("ANIL", "1001", "4");
+                Svc.LogIn("ANIL", "1001", "4");
                 Assert.Equal("HideGeneration", Authenticate("x", out hide));
                 Assert.True(hide);
 
                 server.Host.Store.FindUser("RAVI", "HO").Locked = true;
-                LogIn("RAVI", "1002", "1");
+                Svc.LogIn("RAVI", "1002", "1");
                 Assert.Equal("Your account is locked. Please contact your administrator.", Authenticate("4321", out hide));
                 Assert.False(hide);
             }
@@ -63,7 +64,7 @@ namespace IxtaVel.Common.Tests
         [Fact]
         public void ExpiredCipherGivesTheExpiryDateAndTimeInMessageA15()
         {
-            LogIn("ANIL", "1001", "4");
+            Svc.LogIn("ANIL", "1001", "4");
             string cipher = IssuedCipher();
             var issued = server.Host.Store.Ciphers["ANIL"];
             DateTime expires = issued.Expires;
@@ -83,7 +84,7 @@ namespace IxtaVel.Common.Tests
         [Fact]
         public void TokenUserGetsItsLevelsWithoutACipherAndAuthenticatesWithItsCode()
         {
-            LogIn("RAVI", "1002", "1");
+            Svc.LogIn("RAVI", "1002", "1");
             User.CipherRespMsg = "";
             var auth = new Authentication();
 

@@ -16,16 +16,10 @@ namespace IxtaVel.Common.Tests
             server.Point();
         }
 
-        static void LogIn(string userId, string userCode, string token, string txn, string vendor)
-        {
-            User.UserId = userId; User.GroupId = "HO"; User.UserCode = userCode;
-            User.OCToken = token; User.OCTransactionId = txn; User.SITemplateId = "5"; User.AuthVendorId = vendor;
-        }
-
         [Fact]
         public void SecondLevelAuthenticationSetsLevelsIssuesACipherAndChecksTheCode()
         {
-            LogIn("ANIL", "1001", "OCT-ANIL-1", "TX-1001", "4");
+            Svc.LogIn("ANIL", "1001", "4");
             User.IsLoginLevel = false; User.IsTransLevel = false; User.IsCipherEnabled = false; User.CipherRespMsg = "";
             var auth = new Authentication();
 
@@ -69,7 +63,7 @@ namespace IxtaVel.Common.Tests
         [Fact]
         public void PasswordSettingsAreSavedForTheSessionThenFoundSet()
         {
-            LogIn("RAVI", "1002", "OCT-RAVI-1", "TX-1002", "1");
+            Svc.LogIn("RAVI", "1002", "1");
             server.Host.Store.FindUser("RAVI", "HO").PasswordSettingsDone = false;
             var settings = new UserSettings();
             Svc.Run<bool>(done => settings.evtValidatePwdSettings += () => done(true), settings.CheckPasswordSettings);

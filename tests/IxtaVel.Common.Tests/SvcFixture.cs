@@ -21,8 +21,13 @@ namespace IxtaVel.Common.Tests
         public SvcServer()
         {
             Point();
-            ConfigManager.evLoadMenus += () => MenusSignalled = true;
-            LoadAppParamsResult = Svc.Run<bool>(done => ConfigManager.evLoadAppParams += r => done(r), ConfigManager.LoadAppParams);
+            ConfigManager.evLoadMenus += MenusIn;
+            LoadAppParamsResult = Svc.Run<bool, ConfigManager.LoadApplicationConfigurationHandler>(done => r => done(r), h => ConfigManager.evLoadAppParams += h, h => ConfigManager.evLoadAppParams -= h, ConfigManager.LoadAppParams);
+        }
+
+        void MenusIn()
+        {
+            MenusSignalled = true;
         }
 
         /// <summary>Points the client at this server (another test may have put a new Application in place).</summary>
@@ -38,7 +43,7 @@ namespace IxtaVel.Common.Tests
         public void LoadMenus(bool fullControl)
         {
             if (ResourceManager.currentCoulture != "en-US")
-                Svc.Run<bool>(done => ResourceManager.evtResourceDictionaryLoaded += r => done(r), () => ResourceManager.LoadResourceDictionary("en-US"));
+                Svc.Culture("en-US");
             Dispatcher.Main.RunUntil(() => MenusSignalled, TimeSpan.FromSeconds(10));
             User.FullControl = fullControl;
             User.ClientFacilityTemplate = null;
@@ -48,6 +53,7 @@ namespace IxtaVel.Common.Tests
 
         public void Dispose()
         {
+            ConfigManager.evLoadMenus -= MenusIn;
             Host.Dispose();
         }
     }
@@ -57,6 +63,40 @@ namespace IxtaVel.Common.Tests
 
     static class Svc
     {
+        /// <summary>The user the host page names after login (the seeded sessions: token OCT-user-1, transaction TX-code).</summary>
+        public static void LogIn(string userId, string userCode, string vendor)
+        {
+            User.UserId = userId; User.GroupId = "HO"; User.UserCode = userCode; User.AuthVendorId = vendor;
+            User.OCToken = "OCT-" + userId + "-1"; User.OCTransactionId = "TX-" + userCode; User.SITemplateId = "5";
+        }
+
+        /// <summary>Run for a static event: the handler made from the completion is added before the job and removed after.</summary>
+        public static T Run<T, THandler>(Func<Action<T>, THandler> handler, Action<THandler> add, Action<THandler> remove, Action start) where THandler : Delegate
+        {
+            THandler added = null;
+            try
+            {
+                return Run<T>(done => add(added = handler(done)), start);
+            }
+            finally
+            {
+                if (added != null)
+                    remove(added);
+            }
+        }
+
+        /// <summary>Loads the texts of a culture and waits for evtResourceDictionaryLoaded.</summary>
+        public static bool Culture(string culture)
+        {
+            return Run<bool, ResourceManager.LoadResourceDictionaryHandler>(done => r => done(r), h => ResourceManager.evtResourceDictionaryLoaded += h, h => ResourceManager.evtResourceDictionaryLoaded -= h, () => ResourceManager.LoadResourceDictionary(culture));
+        }
+
+        /// <summary>Runs a job that ends in MenuManager.MenuOpened; returns the menu id it gave.</summary>
+        public static string MenuOpened(Action start)
+        {
+            return Run<string, MenuManager.MenuOpenedHandler>(done => id => done(id), h => MenuManager.MenuOpened += h, h => MenuManager.MenuOpened -= h, start);
+        }
+
         /// <summary>
         /// Runs a job as the plug-in does, on the UI dispatcher: completions of the WCF client and the downloads are
         /// posted back to it. Subscribes, starts the job and pumps the dispatcher until the first completion.

@@ -32,9 +32,10 @@ namespace IxtaVel.Common.Tests
                 return log.ToArray();
         }
 
-        static string[] DayFile(string dir, string name)
+        /// <summary>The lines of the day's log file, the day taken when the test began writing.</summary>
+        static string[] DayFile(string dir, string name, DateTime day)
         {
-            string file = dir + "/" + name + DateTime.Now.ToString("yyyyMMdd") + ".csv";
+            string file = dir + "/" + name + day.ToString("yyyyMMdd") + ".csv";
             using (var isf = IsolatedStorageFile.GetUserStoreForApplication())
             {
                 if (!isf.FileExists(file))
@@ -51,6 +52,7 @@ namespace IxtaVel.Common.Tests
             // a timer flush empties what earlier tests left in the batch.
             LogManager.InitiateLogParams();
             Dispatcher.Main.FireTimers();
+            DateTime day = DateTime.Now;
             string tag = Guid.NewGuid().ToString("N");
             LogManager.WriteLog(tag + " off", "BestFive");
             for (int i = 1; i <= 4; i++)
@@ -60,13 +62,14 @@ namespace IxtaVel.Common.Tests
             Svc.OnUi(() => LogManager.WriteLog(tag + " 5", "MarketWatch"), () => Sent(server.Host.Store.InfoLogs).Count(e => e.Contains(tag)) == 5);
             string first = Sent(server.Host.Store.InfoLogs).First(e => e.Contains(tag));
             Assert.EndsWith(",ANIL,HO,OCT-ANIL-1," + tag + " 1,MarketWatch", first);
-            Assert.Equal(5, DayFile("InfoLogDir", "InfoLog").Count(l => l.Contains(tag)));
+            Assert.Equal(5, DayFile("InfoLogDir", "InfoLog", day).Count(l => l.Contains(tag)));
         }
 
         [Fact]
         public void ErrorLogsAreFlushedByTheTimerWithTheirStackTraceOnOneLine()
         {
             LogManager.InitiateLogParams();
+            DateTime day = DateTime.Now;
             string tag = Guid.NewGuid().ToString("N");
             Exception thrown;
             try { throw new InvalidOperationException(tag); }
@@ -80,16 +83,16 @@ namespace IxtaVel.Common.Tests
             Assert.Contains(",Page.cs,Fn" + tag + ",   at ", sent[0]);
             Assert.DoesNotContain("\n", sent[0]);
             Assert.EndsWith(",Page.cs,Text" + tag + ",plain, text", sent[1]);
-            Assert.Equal(2, DayFile("ErrorLogDir", "ErrorLog").Count(l => l.Contains(tag)));
+            Assert.Equal(2, DayFile("ErrorLogDir", "ErrorLog", day).Count(l => l.Contains(tag)));
         }
 
         [Fact]
         public void FailedServiceCallsWarnTwiceThenLogOff()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int closed = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            // A port held by a bound socket that never listens: every call to it is refused, and nothing else can take it.
+            using var held = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            held.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+            int closed = ((IPEndPoint)held.LocalEndPoint).Port;
             Application.Current.Host.Source = new Uri("http://127.0.0.1:" + closed + "/ClientBin/IxtaVel.xap");
             ConfigManager.ServiceFailuerCount = 0;
             OnlineResponse sent = null;

@@ -32,7 +32,7 @@ namespace IxtaVel.Common.Tests
             for (int load = 0; load < 2; load++)
             {
                 User.AllowedProductsList = new Dictionary<string, string> { { "1", "Trading" } };
-                Svc.Run<bool>(done => ProductXAPLoader.evtCompleteHandler += () => done(true), ProductXAPLoader.LoadProductXAP);
+                Svc.Run<bool, ProductXAPLoader.DownloadCompled>(done => () => done(true), h => ProductXAPLoader.evtCompleteHandler += h, h => ProductXAPLoader.evtCompleteHandler -= h, ProductXAPLoader.LoadProductXAP);
             }
             Assert.Equal(new[] { "1", "0", "6" }, User.AllowedProductsList.Keys);
             Assert.NotSame(ProductXAPLoader.GetAssembly("0"), ProductXAPLoader.GetAssembly("1"));
@@ -41,7 +41,7 @@ namespace IxtaVel.Common.Tests
             Assert.Equal("PGServiceManager.InvokeOperation 4711", Received("6").Last());
 
             server.LoadMenus(true);
-            string opened = Svc.Run<string>(done => MenuManager.MenuOpened += id => done(id), () => MenuManager.InvokeMenu("201", new object[0]));
+            string opened = Svc.MenuOpened(() => MenuManager.InvokeMenu("201", new object[0]));
             Assert.Equal("201", opened);
             Assert.Equal("TradingMenuManager.InvokeMenu 201", Received("1").Last());
             Assert.DoesNotContain("TradingMenuManager.InvokeMenu 201", Received("0"));

@@ -60,7 +60,7 @@ namespace IxtaVel.Common.Tests
         public void AlliedMenuOpensTheAlliedPageWithTheEncryptedUserId()
         {
             int before = HtmlPage.Window.Calls.Count;
-            string opened = Svc.Run<string>(done => MenuManager.MenuOpened += id => done(id), () => MenuManager.InvokeParentMenuInBrowser("262"));
+            string opened = Svc.MenuOpened(() => MenuManager.InvokeParentMenuInBrowser("262"));
 
             Assert.Equal("262", opened);
             var call = HtmlPage.Window.Calls.Skip(before).Single();
@@ -75,7 +75,7 @@ namespace IxtaVel.Common.Tests
         [Fact]
         public void CultureTextsLoadAndTranslateAndAnUnknownCultureKeepsThem()
         {
-            Assert.True(Svc.Run<bool>(done => ResourceManager.evtResourceDictionaryLoaded += r => done(r), () => ResourceManager.LoadResourceDictionary("hi-IN")));
+            Assert.True(Svc.Culture("hi-IN"));
             Assert.Equal("मार्केट वॉच", ResourceManager.GetCultureSpecificValues("Market Watch"));
             Assert.Equal("no such text", ResourceManager.GetCultureSpecificValues("no such text"));
             Assert.Null(ResourceManager.GetCultureSpecificValues(null));

@@ -66,8 +66,6 @@ namespace IxtaVel.Common.Tests
             return app.LoginWindow != null && app.LoginWindow.IsOpen && MenuManager.MenuList.Count > 0;
         }
 
-        static T N<T>(FrameworkElement root, string name) { return (T)root.FindName(name); }
-
         [Fact]
         public void StartPutsTheShellInPlaceLoadsEverythingAndAsksForTheCode()
         {
@@ -78,7 +76,7 @@ namespace IxtaVel.Common.Tests
                 Assert.Contains(UIManager.UIMainContainer, ((Grid)page.Content).Children);
                 Assert.IsType<MELBERENDockControl>(UIManager.UIMainContainer);
                 Assert.Equal("LanteTor Trading Terminal", ConfigManager.MAIN_PAGE_TITLE_SILVERLIGHT);
-                Assert.Equal(ConfigManager.dMsgMaster["OTP1"], N<Label>(app.LoginWindow, "lblOTPMsg").Content);
+                Assert.Equal(ConfigManager.dMsgMaster["OTP1"], UiControlTests.N<Label>(app.LoginWindow, "lblOTPMsg").Content);
                 Assert.NotNull(MenuManager.GetMenuEntity("1001"));
                 Assert.All(new[] { "0", "1", "6" }, p => Assert.NotNull(ProductXAPLoader.GetAssembly(p)));
                 Assert.False(app.IsAuthenticated);
@@ -96,17 +94,17 @@ namespace IxtaVel.Common.Tests
             try
             {
                 SecondLevelAuth login = app.LoginWindow;
-                UiControlTests.Click(N<Button>(login, "OKButton"));
-                Assert.Equal(ConfigManager.dMsgMaster["OTP5"], N<ValidationSummary>(login, "vsSecondLevelAuth").Errors.Single().Message);
+                UiControlTests.Click(UiControlTests.N<Button>(login, "OKButton"));
+                Assert.Equal(ConfigManager.dMsgMaster["OTP5"], UiControlTests.N<ValidationSummary>(login, "vsSecondLevelAuth").Errors.Single().Message);
                 Assert.True(login.IsOpen);
 
-                N<PasswordBox>(login, "txtOTP").Password = "9999";
-                Svc.OnUi(() => UiControlTests.Click(N<Button>(login, "OKButton")), () => login.IsOpen);
+                UiControlTests.N<PasswordBox>(login, "txtOTP").Password = "9999";
+                Svc.OnUi(() => UiControlTests.Click(UiControlTests.N<Button>(login, "OKButton")), () => login.IsOpen);
                 Assert.False(app.IsAuthenticated);
-                Assert.Equal(Visibility.Visible, N<StackPanel>(login, "stkVsSummary").Visibility);
+                Assert.Equal(Visibility.Visible, UiControlTests.N<StackPanel>(login, "stkVsSummary").Visibility);
 
-                N<PasswordBox>(login, "txtOTP").Password = " 4321 ";
-                Svc.OnUi(() => UiControlTests.Click(N<Button>(login, "OKButton")), () => app.IsAuthenticated);
+                UiControlTests.N<PasswordBox>(login, "txtOTP").Password = " 4321 ";
+                Svc.OnUi(() => UiControlTests.Click(UiControlTests.N<Button>(login, "OKButton")), () => app.IsAuthenticated);
                 Assert.Equal(MessageBoxResult.OK, login.DialogResult);
                 Assert.Equal("4321", app.OTPToken);
             }
@@ -119,26 +117,26 @@ namespace IxtaVel.Common.Tests
             try
             {
                 SecondLevelAuth login = app.LoginWindow;
-                Assert.Equal(Visibility.Visible, N<Label>(login, "lblCipherMsg").Visibility);
-                Assert.False(string.IsNullOrEmpty((string)N<Label>(login, "lblCipherMsg").Content));
+                Assert.Equal(Visibility.Visible, UiControlTests.N<Label>(login, "lblCipherMsg").Visibility);
+                Assert.False(string.IsNullOrEmpty((string)UiControlTests.N<Label>(login, "lblCipherMsg").Content));
 
-                Button regenerate = N<Button>(login, "btnRegenCipher");
+                Button regenerate = UiControlTests.N<Button>(login, "btnRegenCipher");
                 Svc.OnUi(() => UiControlTests.Click(regenerate), () => !regenerate.IsEnabled);
                 Assert.StartsWith(ConfigManager.GENERATE_CIPHER_CAPTION + " in ", (string)regenerate.Content);
                 string before = (string)regenerate.Content;
                 Dispatcher.Main.FireTimers();
                 Assert.NotEqual(before, (string)regenerate.Content);
 
-                UiControlTests.Click(N<HyperlinkButton>(login, "hylbtnCipherDisc"));
+                UiControlTests.Click(UiControlTests.N<HyperlinkButton>(login, "hylbtnCipherDisc"));
                 ScriptCall terms = HtmlPage.Window.Calls.Last();
                 Assert.Equal("InvokeCipherDisclaimer", terms.Function);
                 Assert.EndsWith("/Files/Cipher Terms And Conditions.htm", (string)terms.Arguments[0]);
 
                 app.IsRunningOutOfBrowser = true;
-                UiControlTests.Click(N<HyperlinkButton>(login, "hylbtnCipherDisc"));
+                UiControlTests.Click(UiControlTests.N<HyperlinkButton>(login, "hylbtnCipherDisc"));
                 var window = VisualTreeHelper.GetOpenPopups().Select(p => p.Child).OfType<LanteTorAllied>().Last();
                 Assert.Equal("Terms and Conditons", window.Header);
-                Assert.Equal(new Uri((string)terms.Arguments[0]), N<WebBrowser>(window, "AlliedContainer").Source);
+                Assert.Equal(new Uri((string)terms.Arguments[0]), UiControlTests.N<WebBrowser>(window, "AlliedContainer").Source);
             }
             finally
             {

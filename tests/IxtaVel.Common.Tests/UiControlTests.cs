@@ -206,12 +206,20 @@ namespace IxtaVel.Common.Tests
             Assert.Equal(true, toBool.Convert(new object(), typeof(bool), "SelectedItem", null));
             Assert.Equal(false, toBool.Convert(null, typeof(bool), "SelectedItem", null));
 
+            Dictionary<string, string> texts = ResourceManager.ResourceDictionary;
             ResourceManager.ResourceDictionary = new Dictionary<string, string> { { "BUY", "Acheter" } };
-            var text = new MultiLingualConverter();
-            Assert.Equal("Acheter", text.Convert(null, typeof(string), "BUY", null));
-            Assert.Equal("SELL", text.Convert(null, typeof(string), "SELL", null));
-            text.IsBinding = true;
-            Assert.Equal("Acheter", text.Convert("BUY", typeof(string), "ignored", null));
+            try
+            {
+                var text = new MultiLingualConverter();
+                Assert.Equal("Acheter", text.Convert(null, typeof(string), "BUY", null));
+                Assert.Equal("SELL", text.Convert(null, typeof(string), "SELL", null));
+                text.IsBinding = true;
+                Assert.Equal("Acheter", text.Convert("BUY", typeof(string), "ignored", null));
+            }
+            finally
+            {
+                ResourceManager.ResourceDictionary = texts;
+            }
 
             var visibility = new BoolToVisibilityConverter();
             Assert.Equal(Visibility.Visible, visibility.Convert(true, typeof(Visibility), null, null));
