@@ -14,8 +14,7 @@ namespace C1.Silverlight.DataGrid
     public enum DataGridUnitType
     {
         Auto,
-        Pixel,
-        Star
+        Pixel
     }
 
     public partial struct DataGridLength
@@ -33,8 +32,6 @@ namespace C1.Silverlight.DataGrid
         public double Value { get; private set; }
         public DataGridUnitType UnitType { get; private set; }
         public bool IsAbsolute { get { return UnitType == DataGridUnitType.Pixel; } }
-        public bool IsAuto { get { return UnitType == DataGridUnitType.Auto; } }
-        public bool IsStar { get { return UnitType == DataGridUnitType.Star; } }
     }
 
     public partial class DataGridColumn

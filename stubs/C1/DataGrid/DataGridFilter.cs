@@ -11,11 +11,7 @@ namespace C1.Silverlight.DataGrid
     public enum DataGridFilterOperation
     {
         Equal,
-        NotEqual,
-        Contains,
-        BeginsWith,
-        BeginsWithOrdinal,
-        EndsWith
+        BeginsWithOrdinal
     }
 
     public enum DataGridFilterType
@@ -27,8 +23,7 @@ namespace C1.Silverlight.DataGrid
 
     public enum DataGridFilterCombination
     {
-        And,
-        Or
+        And
     }
 
     public partial class DataGridFilterInfo
@@ -60,7 +55,7 @@ namespace C1.Silverlight.DataGrid
     {
         /// <summary>
         /// A predicate over items of type T that keeps an item when the filters of the columns
-        /// hold for it (all of them for And, any for Or); null when no column has a filter.
+        /// all hold for it (the one combination, And); null when no column has a filter.
         /// An IncludeValues filter holds when the value matches one of its list; the filters of
         /// one column must all hold.
         /// </summary>
@@ -74,7 +69,7 @@ namespace C1.Silverlight.DataGrid
                 if (!(item is T))
                     return false;
                 Func<DataGridColumnValue<DataGridFilterState>, bool> holds = c => c.Value.FilterInfo.All(f => Matches(CellText(c.Column, item), f));
-                return combination == DataGridFilterCombination.And ? active.All(holds) : active.Any(holds);
+                return active.All(holds);
             };
         }
 
@@ -96,11 +91,7 @@ namespace C1.Silverlight.DataGrid
         {
             switch (operation)
             {
-                case DataGridFilterOperation.NotEqual: return !string.Equals(text, value);
-                case DataGridFilterOperation.Contains: return text.IndexOf(value, StringComparison.CurrentCultureIgnoreCase) >= 0;
-                case DataGridFilterOperation.BeginsWith: return text.StartsWith(value, StringComparison.CurrentCultureIgnoreCase);
                 case DataGridFilterOperation.BeginsWithOrdinal: return text.StartsWith(value, StringComparison.Ordinal);
-                case DataGridFilterOperation.EndsWith: return text.EndsWith(value, StringComparison.CurrentCultureIgnoreCase);
                 default: return string.Equals(text, value);
             }
         }

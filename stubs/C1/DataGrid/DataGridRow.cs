@@ -10,10 +10,7 @@ namespace C1.Silverlight.DataGrid
     public enum DataGridRowType
     {
         Item,
-        Group,
-        Top,
-        Bottom,
-        New
+        Group
     }
 
     public partial class DataGridRow
