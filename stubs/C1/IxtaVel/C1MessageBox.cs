@@ -31,7 +31,8 @@ namespace C1.Silverlight
         /// <summary>Style of the window of every box shown.</summary>
         public static Style WindowStyle { get; set; }
 
-        /// <summary>Stand-in: the window of the last box shown.</summary>
+        /// <summary>Stand-in: records the window of the last box shown, as the browser stand-in records the script
+        /// calls made to it (HtmlPage.Window.Calls), so that its text can be read and an answer given.</summary>
         public static C1Window LastWindow { get; private set; }
 
         public static void Show(string message) { Show(message, null, C1MessageBoxButton.OK, C1MessageBoxIcon.None, null); }
