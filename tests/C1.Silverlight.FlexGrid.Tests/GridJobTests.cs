@@ -16,20 +16,11 @@ using Xunit;
 
 namespace C1.Silverlight.FlexGrid.Tests
 {
-    public class Item
+    /// <summary>The process-wide input state each grid test starts from and leaves behind: invariant culture, no
+    /// modifiers, no mouse capture, focus on no grid.</summary>
+    public abstract class GridTestState : IDisposable
     {
-        public string Cat { get; set; }
-        public string Name { get; set; }
-        public int Qty { get; set; }
-        public int Priority { get; set; }
-        public DateTime Date { get; set; }
-    }
-
-    /// <summary>The grid's jobs, driven as a host would: keys at the focused element, mouse at the element under
-    /// the point. Geometry: row header 30 wide, header row 24 high, columns 80 wide, rows 24 high.</summary>
-    public class GridJobTests : IDisposable
-    {
-        public GridJobTests()
+        protected GridTestState()
         {
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         }
@@ -41,6 +32,21 @@ namespace C1.Silverlight.FlexGrid.Tests
             // focus leaves this test's grid for an element in no tree
             new Border().Focus();
         }
+    }
+
+    public class Item
+    {
+        public string Cat { get; set; }
+        public string Name { get; set; }
+        public int Qty { get; set; }
+        public int Priority { get; set; }
+        public DateTime Date { get; set; }
+    }
+
+    /// <summary>The grid's jobs, driven as a host would: keys at the focused element, mouse at the element under
+    /// the point. Geometry: row header 30 wide, header row 24 high, columns 80 wide, rows 24 high.</summary>
+    public class GridJobTests : GridTestState
+    {
 
         internal static C1FlexGrid NewGrid(IEnumerable<Item> items, params string[] columns)
         {

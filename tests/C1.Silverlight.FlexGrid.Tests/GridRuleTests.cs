@@ -20,20 +20,8 @@ namespace C1.Silverlight.FlexGrid.Tests
 
     /// <summary>Rules the jobs rest on: a click in the editor keeps the edit, row commits on row change and their veto,
     /// row cancel through the view, Tab at the end, and cancelled sorting or column drags.</summary>
-    public class GridRuleTests : System.IDisposable
+    public class GridRuleTests : GridTestState
     {
-        public GridRuleTests()
-        {
-            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-        }
-        public void Dispose()
-        {
-            Keyboard.Modifiers = ModifierKeys.None;
-            if (UIElement.MouseCaptured != null)
-                UIElement.MouseCaptured.ReleaseMouseCapture();
-            // focus leaves this test's grid for an element in no tree
-            new Border().Focus();
-        }
 
         static C1FlexGrid NewGrid(params string[] names)
         {
