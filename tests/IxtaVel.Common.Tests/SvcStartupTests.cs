@@ -17,8 +17,7 @@ namespace IxtaVel.Common.Tests
         {
             this.server = server;
             server.Point();
-            User.UserId = "ANIL"; User.GroupId = "HO"; User.UserCode = "1001";
-            User.OCToken = "OCT-ANIL-1"; User.OCTransactionId = "TX-1001"; User.SITemplateId = "5";
+            Svc.LogIn("ANIL", "1001", "4");
         }
 
         [Fact]
