@@ -175,7 +175,18 @@ namespace System.Windows.Controls
             containers.Insert(index, container);
             var el = container as UIElement;
             if (el != null) panel.Children.Insert(Math.Min(index, panel.Children.Count), el);
+            // an item put straight in Items is a logical child of this control, the panel only hosts it
+            var fe = container as FrameworkElement;
+            if (fe != null && ReferenceEquals(container, item)) fe.SetLogicalParent(this);
             PrepareContainerForItemOverride(container, item);
+        }
+
+        void RemoveFromHost(DependencyObject container)
+        {
+            var el = container as UIElement;
+            if (el != null && host != null) host.Children.Remove(el);
+            var fe = container as FrameworkElement;
+            if (fe != null && fe.Parent == this) fe.SetLogicalParent(null);
         }
 
         void RemoveContainer(int index, object item)
@@ -184,8 +195,7 @@ namespace System.Windows.Controls
             var container = containers[index];
             ClearContainerForItemOverride(container, item);
             containers.RemoveAt(index);
-            var el = container as UIElement;
-            if (el != null && host != null) host.Children.Remove(el);
+            RemoveFromHost(container);
         }
 
         void RemoveAllContainers()
@@ -197,8 +207,7 @@ namespace System.Windows.Controls
                 object item = c is ContentControl && !(items.Contains(c)) ? ((ContentControl)c).Content : c;
                 ClearContainerForItemOverride(c, item);
                 containers.RemoveAt(i);
-                var el = c as UIElement;
-                if (el != null && host != null) host.Children.Remove(el);
+                RemoveFromHost(c);
             }
         }
 

@@ -79,24 +79,3 @@ namespace System.Windows.Controls.Primitives
         }
     }
 }
-
-namespace System.Windows.Controls
-{
-    public partial class ItemsControl
-    {
-        /// <summary>Stand-in: makes this control the logical parent (FrameworkElement.Parent) of an item put in its
-        /// Items, as the runtime does for the component library's dock panes and tabs.</summary>
-        protected void AdoptItem(DependencyObject item)
-        {
-            var element = item as FrameworkElement;
-            if (element != null) element.SetLogicalParent(this);
-        }
-
-        /// <summary>Stand-in: drops this control as the logical parent of an item leaving its Items.</summary>
-        protected void ReleaseItem(DependencyObject item)
-        {
-            var element = item as FrameworkElement;
-            if (element != null && element.Parent == this) element.SetLogicalParent(null);
-        }
-    }
-}

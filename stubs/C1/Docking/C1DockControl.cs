@@ -11,17 +11,5 @@ namespace C1.Silverlight.Docking
         {
             return new C1DockTabControl();
         }
-
-        protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
-        {
-            base.PrepareContainerForItemOverride(element, item);
-            AdoptItem(element);
-        }
-
-        protected override void ClearContainerForItemOverride(DependencyObject element, object item)
-        {
-            base.ClearContainerForItemOverride(element, item);
-            ReleaseItem(element);
-        }
     }
 }

@@ -52,18 +52,6 @@ namespace C1.Silverlight.Docking
             }
         }
 
-        protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
-        {
-            base.PrepareContainerForItemOverride(element, item);
-            AdoptItem(element);
-        }
-
-        protected override void ClearContainerForItemOverride(DependencyObject element, object item)
-        {
-            base.ClearContainerForItemOverride(element, item);
-            ReleaseItem(element);
-        }
-
         /// <summary>Opens a sliding pane over the others.</summary>
         public void SlideOpen()
         {
