@@ -1083,6 +1083,11 @@ namespace C1.Silverlight.Extended
 					expanded.IsExpanded = true;
 				}
 			}
+
+			// A departing item still tracked as open is forgotten, so the next container prepared
+			// is forced open.
+			if (ReferenceEquals(_expanded, element))
+				_expanded = null;
 		}
 
 		#region Visual states changing

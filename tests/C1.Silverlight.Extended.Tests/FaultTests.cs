@@ -42,6 +42,19 @@ namespace C1.Silverlight.Extended.Tests
         }
 
         [Fact]
+        public void Accordion_WithoutCollapseAll_OpensANewItemAfterClear()
+        {
+            var accordion = new C1Accordion { AllowCollapseAll = false };
+            accordion.Items.Add("A");
+            accordion.Items.Add("B");
+            accordion.Items.Clear();
+            accordion.Items.Add("C");
+            accordion.Items.Add("D");
+            Assert.True(Container(accordion, 0).IsExpanded);
+            Assert.Equal("C", accordion.ExpandedItem);
+        }
+
+        [Fact]
         public void Expander_RejectsTemplateWithoutButtonAndIgnoresClicksWhenNotExpandable()
         {
             Assert.Throws<InvalidOperationException>(() => new C1Expander { Template = Template(() => new Grid()) }.ApplyTemplate());
