@@ -121,6 +121,9 @@ namespace C1.Silverlight.Extended.Tests
 
             [DisplayFormat(DataFormatString = "Q")]
             public decimal Odd { get; set; }
+
+            [PropertyBinding("Inner.Label")]
+            public string Label { get; set; }
         }
 
         [Fact]
@@ -145,6 +148,17 @@ namespace C1.Silverlight.Extended.Tests
             var odd = new NumericEditor();
             odd.Attach(Prop(o, "Odd"));
             Assert.Equal("F2", odd.Format);
+        }
+
+        [Fact]
+        public void PropertyBinding_EditorWritesTypedTextToTheBoundPath()
+        {
+            var o = new Annotated { Inner = new Annotated { Label = "in" } };
+            var text = new StringEditor();
+            text.Attach(Prop(o, "Label"));
+            Assert.Equal("in", text.Text);
+            text.Text = "typed";
+            Assert.Equal("typed", o.Inner.Label);
         }
 
         [Fact]

@@ -11,7 +11,8 @@ namespace C1.Silverlight.Extended.PropertyGrid
         /// <summary>
         /// Uses the property's own PropertyBinding when it has one (its source defaulting to the
         /// selected object); otherwise binds to SelectedObject.MemberName (a dotted path is
-        /// followed), two-way unless the property is read-only. The value is applied at once.
+        /// followed). Either way two-way unless the property is read-only. The value is applied
+        /// at once.
         /// </summary>
         public static BindingExpressionBase BindEditor(this FrameworkElement editor, DependencyProperty property, PropertyAttribute attribute, IValueConverter converter)
         {
@@ -23,7 +24,7 @@ namespace C1.Silverlight.Extended.PropertyGrid
                 {
                     Path = given.Path,
                     Source = given.Source ?? attribute.SelectedObject,
-                    Mode = given.Mode,
+                    Mode = attribute.ReadOnly ? BindingMode.OneWay : BindingMode.TwoWay,
                     Converter = given.Converter ?? converter
                 };
             }
