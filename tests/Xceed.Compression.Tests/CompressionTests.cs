@@ -154,6 +154,18 @@ namespace Xceed.Compression.Tests
     }
 
     [Fact]
+    public void Ppmd_ReportsBytesPastTheStream_InTheCallThatGaveThem()
+    {
+      // The first call gives the stream and 10 bytes past it, the second 290 more: the first ends the stream, as with LZMA.
+      byte[] data = Text( 20000 );
+      byte[] packed = CompressAll( PpmdCompressor( 1, 8, ModelRestorationMethod.Restart ), data, 20000 );
+      byte[] input = packed.Concat( new byte[ 300 ] ).ToArray();
+
+      Assert.Equal( data, DecompressAll( PpmdDecompressor( 1, 8, ModelRestorationMethod.Restart ), input, packed.Length + 10, out int remaining ) );
+      Assert.Equal( 10, remaining );
+    }
+
+    [Fact]
     public void Ppmd_ZipHeaderHelpers_WriteAndReadTheOptionsOfALevel()
     {
       ManagedPPMdCompressor.ComputePPMdOptions( CompressionLevel.Normal, out int mb, out byte order, out ModelRestorationMethod method );

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using SharpCompress.Compressors.PPMd;
 
 namespace Xceed.Compression.PPMd
@@ -10,10 +11,6 @@ namespace Xceed.Compression.PPMd
   /// </summary>
   internal class Model : IDisposable
   {
-    // While more input may follow, this many bytes stay unread, as the decoder cannot wait for input
-    // and one symbol reads far fewer.
-    private const int InputMargin = 256;
-
     public Model( int allocatorSize )
     {
       m_allocatorSize = allocatorSize;
@@ -84,29 +81,48 @@ namespace Xceed.Compression.PPMd
     public void Decode( Stream target, Stream source, ref bool endOfData )
     {
       this.TakeInput( source );
+      m_input.EndOfData = endOfData;
 
-      byte[] symbol = new byte[ 1 ];
-      while( endOfData || m_input.Available > InputMargin )
+      // The decoder cannot wait for input, so it runs on its own thread, which each call lets run
+      // until it has used all the input: the end marker is decoded by the call that gave it.
+      m_target = target;
+      if( m_worker == null )
       {
-        if( m_decoder.Read( symbol, 0, 1 ) == 0 )
-        {
-          // End marker: the bytes of this call's source that were not used go back to it.
-          long unused = Math.Min( m_input.Available, m_takenFromSource );
-          if( unused > 0 )
-          {
-            source.Position -= unused;
-          }
-
-          m_decoder = null;
-          m_input = null;
-          m_source = null;
-          m_state = ModelState.DecodeNewRun;
-          endOfData = true;
-          return;
-        }
-
-        target.WriteByte( symbol[ 0 ] );
+        m_worker = new Thread( new ThreadStart( DecodeThread ) );
+        m_worker.Name = "PPMdDecompress";
+        m_worker.IsBackground = true;
+        m_worker.Start();
       }
+      else
+      {
+        m_input.Given.Release();
+      }
+
+      m_input.Used.Wait();
+      m_target = null;
+      if( !m_ended )
+        return;
+
+      // The run has ended. At its end marker the bytes of this call's source that were not used go
+      // back to it.
+      Exception error = m_error;
+      long unused = Math.Min( m_input.Available, m_takenFromSource );
+      if( error == null && unused > 0 )
+      {
+        source.Position -= unused;
+      }
+
+      m_decoder = null;
+      m_input = null;
+      m_source = null;
+      m_worker = null;
+      m_error = null;
+      m_ended = false;
+      m_state = ModelState.DecodeNewRun;
+      if( error != null )
+        throw error;
+
+      endOfData = true;
     }
 
     public void Dispose()
@@ -114,9 +130,17 @@ namespace Xceed.Compression.PPMd
       // An unfinished encoder is dropped, not disposed, which would write an end marker.
       m_encoder = null;
       m_output = null;
+      // A decoder thread waiting for input finds the data ended and stops.
+      if( m_worker != null )
+      {
+        m_input.EndOfData = true;
+        m_input.Given.Release();
+      }
+
       m_decoder = null;
       m_input = null;
       m_source = null;
+      m_worker = null;
     }
 
     private PpmdProperties CreateProperties()
@@ -137,6 +161,30 @@ namespace Xceed.Compression.PPMd
       m_takenFromSource += m_input.Append( source );
     }
 
+    private void DecodeThread()
+    {
+      PpmdStream decoder = m_decoder;
+      InputQueue input = m_input;
+      try
+      {
+        byte[] symbol = new byte[ 1 ];
+        while( decoder.Read( symbol, 0, 1 ) != 0 )
+        {
+          m_target.WriteByte( symbol[ 0 ] );
+        }
+      }
+      catch( Exception ex )
+      {
+        // Handed to the calling thread, which throws it.
+        m_error = ex;
+      }
+      finally
+      {
+        m_ended = true;
+        input.Used.Release();
+      }
+    }
+
     private int m_allocatorSize;
     private int m_modelOrder;
     private ModelRestorationMethod m_method;
@@ -148,6 +196,10 @@ namespace Xceed.Compression.PPMd
     private InputQueue m_input;
     private Stream m_source;
     private long m_takenFromSource;
+    private Thread m_worker;
+    private Stream m_target;
+    private Exception m_error;
+    private bool m_ended;
 
     #region OutputStream Class
 
@@ -189,11 +241,15 @@ namespace Xceed.Compression.PPMd
     #region InputQueue Class
 
     /// <summary>
-    /// Holds the compressed input not yet used by the decoder; reading past it means the data ended
-    /// before its end marker.
+    /// Holds the compressed input not yet used by the decoder; reading past it waits for the next
+    /// call's input or, when the caller has no more, means the data ended before its end marker.
     /// </summary>
     private class InputQueue : Stream
     {
+      public bool EndOfData;
+      public readonly SemaphoreSlim Given = new SemaphoreSlim( 0 );
+      public readonly SemaphoreSlim Used = new SemaphoreSlim( 0 );
+
       public int Available
       {
         get
@@ -238,8 +294,8 @@ namespace Xceed.Compression.PPMd
 
       public override int Read( byte[] buffer, int offset, int count )
       {
-        if( count > 0 && this.Available == 0 )
-          throw new EndOfStreamException( "The PPMd data ends before its end marker." );
+        if( count > 0 )
+          this.WaitForInput();
 
         int read = Math.Min( count, this.Available );
         System.Buffer.BlockCopy( m_buffer, m_start, buffer, offset, read );
@@ -249,15 +305,26 @@ namespace Xceed.Compression.PPMd
 
       public override int ReadByte()
       {
-        if( this.Available == 0 )
-          throw new EndOfStreamException( "The PPMd data ends before its end marker." );
-
+        this.WaitForInput();
         return m_buffer[ m_start++ ];
       }
 
       public override long Seek( long offset, SeekOrigin origin ) { throw new NotSupportedException(); }
       public override void SetLength( long value ) { throw new NotSupportedException(); }
       public override void Write( byte[] buffer, int offset, int count ) { throw new NotSupportedException(); }
+
+      private void WaitForInput()
+      {
+        while( this.Available == 0 )
+        {
+          if( this.EndOfData )
+            throw new EndOfStreamException( "The PPMd data ends before its end marker." );
+
+          // All input is used: the call returns, and the next one gives more.
+          this.Used.Release();
+          this.Given.Wait();
+        }
+      }
 
       private byte[] m_buffer = new byte[ 8192 ];
       private int m_start;
