@@ -2,7 +2,8 @@
 // back-end stand-in's XAP address, e.g. http://127.0.0.1:8080/ClientBin/IxtaVel.xap), the host page's init params
 // from IXTAVEL_INITPARAMS (key=value pairs joined by ';'); it creates App, raises Startup and runs the dispatcher,
 // printing what the application did. Where the application waits for its user, it acts as one: the code from
-// IXTAVEL_OTP goes into the authentication dialog, then the first docked menu is opened. It stops on its own.
+// IXTAVEL_OTP goes into the authentication dialog, then the first docked menu is opened and where its screen was docked
+// is printed. It stops on its own.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -72,6 +73,13 @@ namespace IxtaVel.Host
                 Console.WriteLine("As the user: menu {0} \"{1}\" chosen", menu.MenuId, menu.MenuHeader);
                 MenuManager.InvokeMenu(menu.MenuId, null);
                 Dispatcher.Main.DoEvents();
+                // A menu that allows several windows gets its own id, "<id>@<ticks>".
+                UIEntity screen = UIManager.UIEntityList.FirstOrDefault(u => u.MenuId.Split('@')[0] == menu.MenuId);
+                if (screen == null)
+                    Console.WriteLine("No screen was made for menu {0}", menu.MenuId);
+                else
+                    Console.WriteLine("Screen {0} ({1}) docked in pane {2} ({3}), tab \"{4}\"", screen.MenuId, screen.UIControl.Content.GetType().Name,
+                        screen.UIContainer.Name, screen.UIContainer.DockMode, ((MELBERENDockTabItem)screen.UIControl).Header);
             }
             Console.WriteLine("Menus opened: {0}", string.Join(", ", app.OpenMenuIds));
             app.RaiseExit();

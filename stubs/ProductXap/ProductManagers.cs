@@ -1,9 +1,11 @@
 // Stand-in for the product modules IxtaVel.Common downloads as IxtaVel.xap, TradingXAP.xap and PG.xap
 // (ProductXAPLoader, LoadXap) and calls by reflection: <ns>.<P>MenuManager.InvokeMenu(string, object[], Menu) from
 // MenuManager.InvokeProductMenu and <ns>.<P>ServiceManager.InvokeOperation(string, object[]) from
-// ServiceManager.InvokeOperation. The products are other programs; each manager here only writes the id it got.
+// ServiceManager.InvokeOperation. The products are other programs; each manager here writes the id it got, and a menu
+// manager does the product's part of a menu, plainly: its screen, a plain FTUserControl, goes in through UIManager.
 using System;
 using System.Collections.Generic;
+using IxtaVel.Common;
 
 namespace IxtaVel
 {
@@ -12,20 +14,31 @@ namespace IxtaVel
     {
         public static readonly List<string> Received = new List<string>();
 
-        internal static bool Write(string manager, string method, string id, object[] param)
+        internal static void Write(string manager, string method, string id, object[] param)
         {
             string line = manager + "." + method + " " + id;
             lock (Received)
                 Received.Add(line);
             Console.WriteLine("{0} ({1} parameters)", line, param == null ? 0 : param.Length);
-            // No window is made here, so nothing asks the caller to focus one.
-            return false;
+        }
+
+        /// <summary>Writes the id, then makes the menu's screen: UIManager.AddUIEntity gives its docked tab item or its
+        /// modal window, whose content is a plain FTUserControl; true asks MenuManager to focus it.</summary>
+        internal static bool Open(string manager, string id, object[] param, Menu menu)
+        {
+            Write(manager, "InvokeMenu", id, param);
+            UIEntity entity = UIManager.AddUIEntity(menu);
+            if (entity == null)
+                return false;
+            if (entity.UIControl.Content == null)
+                entity.UIControl.Content = new FTUserControl();
+            return true;
         }
     }
 
     public static class IxtaVelMenuManager
     {
-        public static bool InvokeMenu(string sMenuId, object[] param, object objMenu) { return ProductCalls.Write("IxtaVelMenuManager", "InvokeMenu", sMenuId, param); }
+        public static bool InvokeMenu(string sMenuId, object[] param, Menu objMenu) { return ProductCalls.Open("IxtaVelMenuManager", sMenuId, param, objMenu); }
     }
 
     public static class IxtaVelServiceManager
@@ -38,7 +51,7 @@ namespace IxtaVel.Trading
 {
     public static class TradingMenuManager
     {
-        public static bool InvokeMenu(string sMenuId, object[] param, object objMenu) { return ProductCalls.Write("TradingMenuManager", "InvokeMenu", sMenuId, param); }
+        public static bool InvokeMenu(string sMenuId, object[] param, Menu objMenu) { return ProductCalls.Open("TradingMenuManager", sMenuId, param, objMenu); }
     }
 
     public static class TradingServiceManager
@@ -51,7 +64,7 @@ namespace IxtaVel.PG
 {
     public static class PGMenuManager
     {
-        public static bool InvokeMenu(string sMenuId, object[] param, object objMenu) { return ProductCalls.Write("PGMenuManager", "InvokeMenu", sMenuId, param); }
+        public static bool InvokeMenu(string sMenuId, object[] param, Menu objMenu) { return ProductCalls.Open("PGMenuManager", sMenuId, param, objMenu); }
     }
 
     public static class PGServiceManager

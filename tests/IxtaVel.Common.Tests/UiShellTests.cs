@@ -28,45 +28,61 @@ namespace IxtaVel.Common.Tests
             return new Menu() { MenuId = id, MenuHeader = "Screen " + id, UIContainerId = container, IsModal = modal, MenuWidth = 300, MenuHeight = 200, IsVisible = true };
         }
 
+        /// <summary>Chooses the menu as the user does: MenuManager.InvokeMenu, whose product menu manager makes the screen.</summary>
         static UIEntity Open(Menu menu)
         {
-            UIEntity entity = UIManager.AddUIEntity(menu);
-            if (!menu.IsModal && entity.UIControl.Content == null)
-                entity.UIControl.Content = new FTUserControl();
-            return entity;
-        }
-
-        /// <summary>Opens the screen and invokes its menu through MenuManager, which raises MenuOpened (the stand-in product
-        /// menu manager makes no window).</summary>
-        static UIEntity Invoke(Menu menu)
-        {
-            UIEntity entity = Open(menu);
             MenuManager.InvokeMenu(menu.MenuId, null, menu);
-            return entity;
+            return UIManager.GetUIEntity(menu.MenuId);
         }
 
         [Fact]
-        public void ScreensOpenOnceTakeFocusInOrderAndCloseIntoTheNext()
+        public void ChosenMenuDocksItsScreenInItsPaneOnceAndAModalOneShowsItsWindow()
         {
             try
             {
-                UIEntity watch = Invoke(Screen("201", "Left"));
-                Assert.Same(watch, Open(Screen("201", "Left")));
-                UIEntity book = Invoke(Screen("204", "Right"));
-                Assert.Equal(new[] { "201", "204" }, app.OpenMenuIds);
-                UIEntity prefs = Open(Screen("240", "", true));
-                Assert.IsType<C1Window>(prefs.UIControl);
-                Assert.Equal(new[] { watch, book, prefs }, UIManager.UIEntityList);
-                Assert.Equal(2, UIManager.UIMainContainer.Items.Count);
+                MenuManager.InvokeMenu("206", null);
+                UIEntity stock = UIManager.GetUIEntity("206");
+                var tab = (MELBERENDockTabItem)stock.UIControl;
+                Assert.Same(UIManager.GetUIContainer("103"), stock.UIContainer);
+                Assert.Contains(stock.UIContainer, UIManager.UIMainContainer.Items);
+                Assert.Same(tab, Assert.Single(stock.UIContainer.Items));
+                Assert.Equal("Stock Watch", tab.Header);
+                Assert.IsType<FTUserControl>(tab.Content);
+                MenuManager.InvokeMenu("206", null);
+                Assert.Same(stock, Assert.Single(UIManager.UIEntityList));
 
-                UIManager.ManageFocus(book);
-                UIManager.SetFocus();
-                Assert.Equal(new[] { book, watch, prefs }, UIManager.UIEntityList);
+                MenuManager.InvokeMenu("240", null);
+                var window = Assert.IsType<C1Window>(UIManager.GetUIEntity("240").UIControl);
+                Assert.True(window.IsOpen);
+                Assert.Equal("Payment Gateway", window.Header);
+                Assert.IsType<FTUserControl>(window.Content);
+            }
+            finally
+            {
+                UiAppTests.Stop(app);
+            }
+        }
+
+        [Fact]
+        public void ScreensTakeFocusInOrderAndCloseIntoTheNext()
+        {
+            try
+            {
+                UIEntity watch = Open(Screen("201", "Left"));
+                UIEntity book = Open(Screen("204", "Right"));
+                Assert.Equal(new[] { "201", "204" }, app.OpenMenuIds);
+                Assert.Equal(new[] { book, watch }, UIManager.UIEntityList);
+                Assert.Equal(2, UIManager.UIMainContainer.Items.Count);
                 Assert.Same(book.UIControl.Content, FocusManager.GetFocusedElement());
 
-                UIManager.RemoveUIEntity((MELBERENDockTabItem)book.UIControl);
-                Assert.Equal(new[] { "201" }, app.OpenMenuIds);
+                UIManager.ManageFocus(watch);
+                UIManager.SetFocus();
+                Assert.Equal(new[] { watch, book }, UIManager.UIEntityList);
                 Assert.Same(watch.UIControl.Content, FocusManager.GetFocusedElement());
+
+                UIManager.RemoveUIEntity((MELBERENDockTabItem)watch.UIControl);
+                Assert.Equal(new[] { "204" }, app.OpenMenuIds);
+                Assert.Same(book.UIControl.Content, FocusManager.GetFocusedElement());
 
                 UIManager.UIMainContainer.RaiseUnloaded();
                 Assert.Empty(UIManager.UIEntityList);
