@@ -220,9 +220,9 @@ namespace LanteTorServer
             {
                 int wait = Store.Seed.CipherCoolingSeconds - (int)(DateTime.Now - c.Issued).TotalSeconds;
                 if (wait > 0)
-                    return Reply(false, "3|" + wait + "|" + c.Generations + "|Please wait " + wait + " seconds before generating a new cipher.|3");
+                    return Reply(true, "3|" + wait + "|" + c.Generations + "|Please wait " + wait + " seconds before generating a new cipher.|3");
                 if (c.Generations >= max)
-                    return Reply(false, "3|0|" + c.Generations + "|The most ciphers allowed have been generated.|5");
+                    return Reply(true, "3|0|" + c.Generations + "|The most ciphers allowed have been generated.|5");
             }
             c = new IssuedCipher
             {

@@ -40,7 +40,7 @@ namespace IxtaVel.Common.Tests
             var cooling = Svc.Run<int>(done => auth.evtGetCipherCoolingPeriodCompleted += (on, s) => done(on ? s : -1), auth.GetCipherCoolingPeriod);
             Assert.InRange(cooling, 1, 60);
             Svc.Run<bool>(done => auth.evtGenerateCipherCompleted += () => done(true), auth.GenerateNewCipher);
-            Assert.Equal("", User.CipherRespMsg);
+            Assert.StartsWith("3|", User.CipherRespMsg);
         }
 
         [Fact]

@@ -121,7 +121,8 @@ namespace IxtaVel.Common.Tests
                 Assert.False(string.IsNullOrEmpty((string)UiControlTests.N<Label>(login, "lblCipherMsg").Content));
 
                 Button regenerate = UiControlTests.N<Button>(login, "btnRegenCipher");
-                Svc.OnUi(() => UiControlTests.Click(regenerate), () => !regenerate.IsEnabled);
+                Svc.Settle(() => UiControlTests.Click(regenerate));
+                Assert.StartsWith("Please wait ", (string)UiControlTests.N<Label>(login, "lblCipherMsg").Content);
                 Assert.StartsWith(ConfigManager.GENERATE_CIPHER_CAPTION + " in ", (string)regenerate.Content);
                 string before = (string)regenerate.Content;
                 Dispatcher.Main.FireTimers();
