@@ -50,9 +50,9 @@ namespace IxtaVel.Common
                 // alters MenuList.
                 Menu objMenu =objMen==null? new Menu(GetMenuEntity(sMenuId)):objMen as Menu;
 
-                // MenuId is read before any null check, so an id not in MenuList fails here and
-                // lands in the catch below.
-                if(lstMenuTobeExcluded.Contains(objMenu.MenuId.ToString()))
+                // The id asked for is checked too: an excluded id is never in MenuList, so its
+                // copy has an empty MenuId.
+                if(lstMenuTobeExcluded.Contains(sMenuId) || lstMenuTobeExcluded.Contains(objMenu.MenuId.ToString()))
                     return;
 
                 // Only the header of this copy changes, so the master entry keeps its server

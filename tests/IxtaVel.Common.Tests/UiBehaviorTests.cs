@@ -22,6 +22,8 @@ namespace IxtaVel.Common.Tests
         {
             new IxtaVel.App();
             Keyboard.Modifiers = ModifierKeys.None;
+            // No menu is excluded until a test loads the menus (another test's load may have left some).
+            MenuManager.lstMenuTobeExcluded = new List<string>();
         }
 
         static KeyEventArgs KeyDown(UIElement element, Key key)
@@ -75,6 +77,38 @@ namespace IxtaVel.Common.Tests
             {
                 MenuManager.MenuOpened -= onOpened;
                 User.SelectedHotkeyTemplate = null;
+            }
+        }
+
+        [Fact]
+        public void AMenuExcludedAtLoadOpensNeitherByItsHotkeyNorByItsId()
+        {
+            var opened = new List<string>();
+            MenuManager.MenuOpenedHandler onOpened = id => opened.Add(id);
+            string sor = ConfigManager.CONST_SOR_ALLOWED, backOffice = ConfigManager.LICENSING_BACKOFFICE_STATUS;
+            MenuManager.MenuOpened += onOpened;
+            try
+            {
+                ConfigManager.CONST_SOR_ALLOWED = ConfigManager.LICENSING_BACKOFFICE_STATUS = "OFF";
+                User.FullControl = true;
+                MenuManager.LoadMenus();
+                var form = new Grid();
+                Interaction.GetBehaviors(form).Add(new KeyBehavior());
+                User.IsConsoleInLockedState = false;
+                User.SystemHotkeyTemplate = new Dictionary<string, string> { { "F5,Control", "246" } };
+                User.SelectedHotkeyTemplate = null;
+
+                // SOR off hides 246 (its hotkey goes through HandleSOR), the refused back-office licence 231.
+                Keyboard.Modifiers = ModifierKeys.Control;
+                KeyDown(form, Key.F5);
+                MenuManager.InvokeMenu("231", null);
+                Assert.Empty(opened);
+            }
+            finally
+            {
+                MenuManager.MenuOpened -= onOpened;
+                ConfigManager.CONST_SOR_ALLOWED = sor;
+                ConfigManager.LICENSING_BACKOFFICE_STATUS = backOffice;
             }
         }
 
