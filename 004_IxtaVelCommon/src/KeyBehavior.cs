@@ -417,6 +417,7 @@ namespace IxtaVel.Common
                     case "243":
                     case "294":
                         MenuManager.InvokeParentMenuInBrowser(retVal);
+                        ClearElements();
                         break;
                     case "247":
                         HandleMultiLegOrderEntry(retVal, "BUY", sender);

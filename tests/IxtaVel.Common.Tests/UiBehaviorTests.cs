@@ -81,6 +81,32 @@ namespace IxtaVel.Common.Tests
         }
 
         [Fact]
+        public void AnAlliedPageHotkeyInAScreenInsideAPaneOpensThePageOnce()
+        {
+            var opened = new List<string>();
+            MenuManager.MenuOpenedHandler onOpened = id => opened.Add(id);
+            MenuManager.MenuOpened += onOpened;
+            try
+            {
+                // The screen has its own KeyBehavior and the pane it sits in another.
+                var screen = new Grid();
+                Interaction.GetBehaviors(screen).Add(new KeyBehavior());
+                new MELBERENDockTabControl().Items.Add(new MELBERENDockTabItem() { Content = screen });
+                User.IsConsoleInLockedState = false;
+                User.SystemHotkeyTemplate = new Dictionary<string, string> { { "F4,Control", "242" } };
+                User.SelectedHotkeyTemplate = null;
+
+                Keyboard.Modifiers = ModifierKeys.Control;
+                Assert.True(KeyDown(screen, Key.F4).Handled);
+                Assert.Equal(new[] { "242" }, opened);
+            }
+            finally
+            {
+                MenuManager.MenuOpened -= onOpened;
+            }
+        }
+
+        [Fact]
         public void AMenuExcludedAtLoadOpensNeitherByItsHotkeyNorByItsId()
         {
             var opened = new List<string>();
