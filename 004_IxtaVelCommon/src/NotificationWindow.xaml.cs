@@ -72,6 +72,8 @@ namespace IxtaVel.Common
 
         private void CancelButton_Click(object sender, RoutedEventArgs e)
         {
+            if (winCloseTimer.IsEnabled)
+                winCloseTimer.Stop();
             this.DialogResult = MessageBoxResult.Cancel;
         }
 

@@ -105,6 +105,18 @@ namespace IxtaVel.Common.Tests
         }
 
         [Fact]
+        public void NotificationWindowCancelledBeforeItsTimeIsNotClosedAgain()
+        {
+            var window = new NotificationWindow("Alert");
+            int closings = 0;
+            window.Closing += (s, e) => closings++;
+            window.DisplayNotofication(Anchor.Center, null, Anchor.Center, false, 2, "Order placed");
+            Click(N<Button>(window, "CancelButton"));
+            Dispatcher.Main.FireTimers();
+            Assert.Equal(1, closings);
+        }
+
+        [Fact]
         public void ValidationWindowListsTheTargetsErrorsAndHidesOnEscapeAndOk()
         {
             var vm = new OrderViewModel();
