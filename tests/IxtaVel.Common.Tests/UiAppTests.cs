@@ -66,6 +66,13 @@ namespace IxtaVel.Common.Tests
             return app.LoginWindow != null && app.LoginWindow.IsOpen && MenuManager.MenuList.Count > 0;
         }
 
+        /// <summary>Whether the common product (the stand-in IxtaVelServiceManager) was last asked to log the user out.</summary>
+        static bool LoggedOut()
+        {
+            var calls = (List<string>)ProductXAPLoader.GetAssembly("0").GetType("IxtaVel.ProductCalls").GetField("Received").GetValue(null);
+            return calls.LastOrDefault() == "IxtaVelServiceManager.InvokeOperation 104";
+        }
+
         [Fact]
         public void StartPutsTheShellInPlaceLoadsEverythingAndAsksForTheCode()
         {
@@ -137,6 +144,67 @@ namespace IxtaVel.Common.Tests
                 var window = VisualTreeHelper.GetOpenPopups().Select(p => p.Child).OfType<LanteTorAllied>().Last();
                 Assert.Equal("Terms and Conditons", window.Header);
                 Assert.Equal(new Uri((string)terms.Arguments[0]), UiControlTests.N<WebBrowser>(window, "AlliedContainer").Source);
+            }
+            finally
+            {
+                Stop(app);
+            }
+        }
+
+        [Fact]
+        public void CancelOnTheLoginEndsTheSession()
+        {
+            var app = Start(server, Params("RAVI", "1002"), LoginUp);
+            try
+            {
+                UiControlTests.Click(UiControlTests.N<Button>(app.LoginWindow, "CancelButton"));
+                Assert.False(app.LoginWindow.IsOpen);
+                Assert.False(app.IsAuthenticated);
+                Assert.True(LoggedOut());
+            }
+            finally
+            {
+                Stop(app);
+            }
+        }
+
+        [Fact]
+        public void ALockedCipherUserIsOfferedNoOtherTryAndTheSessionEnds()
+        {
+            var app = Start(server, Params("ANIL", "1001"), LoginUp);
+            server.Host.Store.FindUser("ANIL", "HO").Locked = true;
+            try
+            {
+                SecondLevelAuth login = app.LoginWindow;
+                UiControlTests.N<PasswordBox>(login, "txtOTP").Password = "1234";
+                Svc.OnUi(() => UiControlTests.Click(UiControlTests.N<Button>(login, "OKButton")), () => login.IsOpen || LoggedOut());
+                Assert.False(login.IsOpen);
+                Assert.False(app.IsAuthenticated);
+                Assert.True(LoggedOut());
+            }
+            finally
+            {
+                server.Host.Store.FindUser("ANIL", "HO").Locked = false;
+                Stop(app);
+            }
+        }
+
+        [Fact]
+        public void AMenuChosenTwiceIsCountedOpenOnceUntilItsScreenCloses()
+        {
+            var app = Start(server, Params("RAVI", "1002"), LoginUp);
+            try
+            {
+                UIEntity screen = null;
+                // The second choice only refocuses the docked screen the first one opened.
+                for (int i = 0; i < 2; i++)
+                {
+                    screen = UIManager.AddUIEntity(MenuManager.GetMenuEntity("205"));
+                    MenuManager.InvokeMenu("205", null);
+                }
+                Assert.Equal(new[] { "205" }, app.OpenMenuIds);
+                UIManager.RemoveUIEntity((MELBERENDockTabItem)screen.UIControl);
+                Assert.Empty(app.OpenMenuIds);
             }
             finally
             {
