@@ -237,6 +237,8 @@ namespace IxtaVel
                 }
                 LoginWindow.IsGenerateCipherEnabled = !bHideRegenerate;
                 LoginWindow.DisplayValidation(strAuthMsg);
+                // Shown again with no result yet, so closing it ends the session as Cancel does.
+                LoginWindow.DialogResult = MessageBoxResult.None;
                 LoginWindow.ShowModal();
             }
             catch (Exception ex)

@@ -167,6 +167,22 @@ namespace IxtaVel.Common.Tests
             {
                 Stop(app);
             }
+
+            // Shown again after a wrong code and shut with its own close: no code is sent again.
+            app = Start(server, Params("RAVI", "1002"), LoginUp);
+            try
+            {
+                SecondLevelAuth login = app.LoginWindow;
+                UiControlTests.N<PasswordBox>(login, "txtOTP").Password = "9999";
+                Svc.OnUi(() => UiControlTests.Click(UiControlTests.N<Button>(login, "OKButton")), () => login.IsOpen);
+                Svc.Settle(() => login.Close());
+                Assert.False(app.IsAuthenticated);
+                Assert.True(LoggedOut());
+            }
+            finally
+            {
+                Stop(app);
+            }
         }
 
         [Fact]
