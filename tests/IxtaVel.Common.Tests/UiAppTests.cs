@@ -212,14 +212,11 @@ namespace IxtaVel.Common.Tests
             var app = Start(server, Params("RAVI", "1002"), LoginUp);
             try
             {
-                UIEntity screen = null;
                 // The second choice only refocuses the docked screen the first one opened.
-                for (int i = 0; i < 2; i++)
-                {
-                    screen = UIManager.AddUIEntity(MenuManager.GetMenuEntity("205"));
-                    MenuManager.InvokeMenu("205", null);
-                }
+                MenuManager.InvokeMenu("205", null);
+                MenuManager.InvokeMenu("205", null);
                 Assert.Equal(new[] { "205" }, app.OpenMenuIds);
+                UIEntity screen = UIManager.UIEntityList.Single(u => u.MenuId == "205");
                 UIManager.RemoveUIEntity((MELBERENDockTabItem)screen.UIControl);
                 Assert.Empty(app.OpenMenuIds);
             }
