@@ -68,7 +68,7 @@ namespace Xceed.Compression.PPMd
         m_input = new InputQueue();
       }
 
-      this.TakeInput( source );
+      m_input.Append( source );
 
       // The decoder reads its first 4 bytes when it is made; with fewer the run waits for input.
       if( m_input.Available >= 4 )
@@ -80,7 +80,7 @@ namespace Xceed.Compression.PPMd
 
     public void Decode( Stream target, Stream source, ref bool endOfData )
     {
-      this.TakeInput( source );
+      m_input.Append( source );
       m_input.EndOfData = endOfData;
 
       // The decoder cannot wait for input, so it runs on its own thread, which each call lets run
@@ -103,18 +103,16 @@ namespace Xceed.Compression.PPMd
       if( !m_ended )
         return;
 
-      // The run has ended. At its end marker the bytes of this call's source that were not used go
-      // back to it.
+      // The run has ended. At its end marker the bytes not used go back to this call's source: the
+      // decoder used all the input of earlier calls before they returned.
       Exception error = m_error;
-      long unused = Math.Min( m_input.Available, m_takenFromSource );
-      if( error == null && unused > 0 )
+      if( error == null && m_input.Available > 0 )
       {
-        source.Position -= unused;
+        source.Position -= m_input.Available;
       }
 
       m_decoder = null;
       m_input = null;
-      m_source = null;
       m_worker = null;
       m_error = null;
       m_ended = false;
@@ -139,7 +137,6 @@ namespace Xceed.Compression.PPMd
 
       m_decoder = null;
       m_input = null;
-      m_source = null;
       m_worker = null;
     }
 
@@ -148,17 +145,6 @@ namespace Xceed.Compression.PPMd
       // The two ZIP header bytes; each PpmdProperties allocates the model's memory.
       int size = m_allocatorSize - 1;
       return new PpmdProperties( new byte[] { (byte)( ( size << 4 ) | ( m_modelOrder - 1 ) ), (byte)( ( (int)m_method << 4 ) | ( size >> 4 ) ) } );
-    }
-
-    private void TakeInput( Stream source )
-    {
-      if( source != m_source )
-      {
-        m_source = source;
-        m_takenFromSource = 0;
-      }
-
-      m_takenFromSource += m_input.Append( source );
     }
 
     private void DecodeThread()
@@ -194,8 +180,6 @@ namespace Xceed.Compression.PPMd
     private OutputStream m_output;
     private PpmdStream m_decoder;
     private InputQueue m_input;
-    private Stream m_source;
-    private long m_takenFromSource;
     private Thread m_worker;
     private Stream m_target;
     private Exception m_error;
@@ -258,9 +242,8 @@ namespace Xceed.Compression.PPMd
         }
       }
 
-      public int Append( Stream source )
+      public void Append( Stream source )
       {
-        int taken = 0;
         int read;
         do
         {
@@ -275,11 +258,8 @@ namespace Xceed.Compression.PPMd
 
           read = source.Read( m_buffer, m_end, m_buffer.Length - m_end );
           m_end += read;
-          taken += read;
         }
         while( read > 0 );
-
-        return taken;
       }
 
       public override bool CanRead { get { return true; } }
