@@ -156,7 +156,9 @@ namespace IxtaVel.Common.Tests
                 UiControlTests.Click(Part(single.UIContainer, "Close"));
                 Assert.Empty(UIManager.UIEntityList);
 
-                UIEntity orderEntry = Open(Screen("1001", "OE"));
+                // Market Watch as the user chooses it, from the back-end's own menu entry.
+                MenuManager.InvokeMenu("1001", null);
+                UIEntity orderEntry = UIManager.GetUIEntity("1001");
                 Open(Screen("205", "Bottom"));
                 UiControlTests.Click(Part(orderEntry.UIContainer, "Close"));
                 Assert.Equal(DockMode.Hidden, orderEntry.UIContainer.DockMode);
