@@ -215,6 +215,7 @@ namespace C1.Silverlight.Extended
 			{
 				_reflectionBrush.ClearValue(C1VisualImageSource.SourceProperty);
 			}
+			_content = null;
 		}
 
 		private void OnAfterApplyTemplate()
