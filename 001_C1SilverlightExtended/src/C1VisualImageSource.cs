@@ -125,7 +125,7 @@ namespace C1.Silverlight.Extended
 		void ElementLayoutUpdated(object sender, EventArgs e)
 		{
 			// Layout changes mark the image stale only while AutoUpdate is on.
-			_dirty = AutoUpdate;
+			_dirty |= AutoUpdate;
 		}
 
 		void StartRendering()
