@@ -74,7 +74,7 @@ namespace C1.Silverlight.Extended.PropertyGrid
         }
 
         /// <summary>
-        /// The order matters. The annotated minimum is applied first and then overridden with 0 for
+        /// The order matters. The annotated minimum is applied first and then raised to 0 when negative for
         /// unsigned integral types, so a uint property annotated with minimum -5 ends up with
         /// minimum 0. NaN means "not annotated" and leaves the box's current limits in place.
         /// </summary>
@@ -86,7 +86,7 @@ namespace C1.Silverlight.Extended.PropertyGrid
             {
                 this.Minimum = _selectedProperty.MinimumValue;
             }
-            if (_selectedProperty.PropertyInfo.PropertyType.GetNonNullableType().IsNumericIntegralUnsigned())
+            if (_selectedProperty.PropertyInfo.PropertyType.GetNonNullableType().IsNumericIntegralUnsigned() && this.Minimum < 0)
             {
                 this.Minimum = 0;
             }
