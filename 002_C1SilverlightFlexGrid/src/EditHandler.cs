@@ -604,7 +604,10 @@ namespace C1.Silverlight.FlexGrid
 			// moving within a row, don't commit unless the current editor has focus (when ok editing within the editor)
 			else if (_editor != null)
 			{
-				FinishEditing(false);
+				if (!FinishEditing(false))
+				{
+					e.Cancel = true;
+				}
 			}
 		}
 		void _editor_KeyDown(object sender, KeyEventArgs e)
