@@ -802,7 +802,7 @@ namespace C1.Silverlight.FlexGrid
 
                 // drag target is row header
                 case CellType.RowHeader:
-                    _grid.ScrollIntoView(-1, ht.Row);
+                    _grid.ScrollIntoView(ht.Row, -1);
 
                     int rowSrc = (int)_rcInsert.GetValue(Grid.RowProperty);
                     int rowDst = GetValidDestination(panel.Rows, rowSrc, ht.Row);
