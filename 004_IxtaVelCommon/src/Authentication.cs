@@ -147,6 +147,8 @@ namespace IxtaVel.Common
             catch (Exception ex)
             {
                 LogManager.WriteErrorLog("Authentication.cs", "objClient_AuthenticateUserCompleted", ex);
+                if (e.Error != null && evtAuthenticationCompleteEvent != null)
+                    evtAuthenticationCompleteEvent(e.Error.Message, false);
             }
         }
 
@@ -358,7 +360,7 @@ namespace IxtaVel.Common
             try
             {
                 bool bAuthStatus = false;
-                if (e.Result != null && e.Result.ResponseStatus && e.Result.ResponseString != string.Empty)
+                if (e.Error == null && e.Result != null && e.Result.ResponseStatus && e.Result.ResponseString != string.Empty)
                 {
                     // The status is checked for the level stored on User. It stays false when the
                     // call failed or returned nothing, and the event is still raised.
@@ -404,7 +406,7 @@ namespace IxtaVel.Common
             try
             {
                 bool bAuthStatus = false;
-                if (e.Result != null && e.Result.ResponseStatus && e.Result.ResponseString != string.Empty)
+                if (e.Error == null && e.Result != null && e.Result.ResponseStatus && e.Result.ResponseString != string.Empty)
                 {
                     bAuthStatus = CheckSeconLevelAuthStatus(User.IsLoginLevel);
                     User.CipherRespMsg = e.Result.ResponseString;
@@ -445,7 +447,7 @@ namespace IxtaVel.Common
         void objClient_GetCipherCoolingPeriodCompleted(object sender, GetCipherCoolingPeriodCompletedEventArgs e)
         {
 
-            if (e.Result != null)
+            if (e.Error == null && e.Result != null && e.Result.ResponseString != null && e.Result.ResponseString.Split('|').Length > 2)
             {
                 // Field 1 is the waiting time, with empty read as 0, and field 2 an integer where
                 // any nonzero value turns the timer on. For example "x|120|1" gives (true, 120).
@@ -459,7 +461,7 @@ namespace IxtaVel.Common
             }
             else
             {
-                // A null result reports no timer and a zero waiting time.
+                // A failed, null or short result reports no timer and a zero waiting time.
                 if (evtGetCipherCoolingPeriodCompleted != null)
                     evtGetCipherCoolingPeriodCompleted(false, 0);
             }
