@@ -26,9 +26,15 @@ namespace IxtaVel.Common
 
         void objWCFClient_CheckSessionCompleted(object sender, LanteTorWCF.CheckSessionCompletedEventArgs e)
         {
-            // Codes 109 and 112 on a failed reply go to CommonMethods.ValidateSession and
-            // evChkSession is not raised; every other reply, even a failed one, raises it with
-            // true.
+            // A call that fails raises evChkSession with false. Codes 109 and 112 on a failed
+            // reply go to CommonMethods.ValidateSession and evChkSession is not raised; every
+            // other reply, even a failed one, raises it with true.
+            if (e.Error != null)
+            {
+                if (evChkSession != null)
+                    evChkSession(false);
+                return;
+            }
             if (!e.Result.ResponseStatus && (e.Result.ResponseCode == 109 || e.Result.ResponseCode == 112))
             {
                 CommonMethods.ValidateSession(e.Result);
