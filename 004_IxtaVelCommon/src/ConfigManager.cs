@@ -433,11 +433,12 @@ namespace IxtaVel.Common
                         objInfoLogManager.ReplaceInfoLogInIsolatedStorage(documentTop);
                     }
                 }
-                StartUpLoad();
             }
             catch (Exception ex)
             {
+                LogManager.WriteErrorLog("ConfigManager.cs", "c_DownloadStringCompleted", ex);
             }
+            StartUpLoad();
         }
         private static void StartUpLoad()
         {
@@ -499,6 +500,7 @@ namespace IxtaVel.Common
             catch (Exception ex)
             {
                 LogManager.WriteErrorLog("ConfigManager.cs", "client_LoadApplicationConfigurationCompleted", ex);
+                AsyncCallCompleted(false);
             }
         }
         public static bool PopulateProductsConfigParams()
@@ -538,6 +540,7 @@ namespace IxtaVel.Common
             catch (Exception ex)
             {
                 LogManager.WriteErrorLog("ConfigManager.cs", "client_LoadMessageMasterCompleted", ex);
+                AsyncCallCompleted(false);
             }
 
         }
