@@ -1167,7 +1167,7 @@ namespace IxtaVel.Common
         /// an empty CRLF line. HTTP needs that blank line to mark the end of the headers, so do not
         /// trim it.
         /// </summary>
-        public const string C_S_PACKET_HEADER = "Get http://";
+        public const string C_S_PACKET_HEADER = "GET http://";
         public const string C_S_PACKET_TRAILER_PART1 = " HTTP/1.1\r\nAccept: */*\r\nAccept-Language: en-us\r\nAccept-Encoding: gzip, deflate\r\nUser-Agent: Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1; .NET CLR 1.0.3705)\r\nHost: ";
         public const string C_S_PACKET_TRAILER_PART2 = "\r\nConnection: Keep-Alive\r\n\r\n";
 
