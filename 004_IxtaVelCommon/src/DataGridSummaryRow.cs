@@ -236,13 +236,13 @@ namespace IxtaVel.Common
         }
 
         /// <summary>
-        /// Every cell reuses under one key even though template columns get a StackPanel and others
-        /// a TextBlock; BindCellContent casts by column type, so a reused element of the other kind
-        /// would fail that cast.
+        /// Template columns get a StackPanel and others a TextBlock, so each kind reuses under its
+        /// own key; BindCellContent casts by column type, and a reused element always matches that
+        /// cast.
         /// </summary>
         protected override object GetCellContentRecyclingKey(DataGridColumn column)
         {
-            return typeof(TextBlock);
+            return column is DataGridTemplateColumn ? typeof(StackPanel) : typeof(TextBlock);
         }
 
         /// <summary>
