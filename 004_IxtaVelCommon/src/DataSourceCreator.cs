@@ -160,10 +160,12 @@ namespace IxtaVel.Common
                     if (dict.Contains(entry.Key))
                     {
                         pi = objectType.GetProperty(Convert.ToString(entry.Key));
+                        // A null or a value already of the property's type is set as it is;
                         // ChangeType throws when a later row holds a value that cannot convert to
-                        // the type taken from the first row; a null first value gives an object
+                        // the type taken from the first row. A null first value gives an object
                         // property.
-                        pi.SetValue(item, Convert.ChangeType(dict[entry.Key], pi.PropertyType, null), null);
+                        object value = dict[entry.Key];
+                        pi.SetValue(item, value == null || pi.PropertyType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, pi.PropertyType, null), null);
                     }
                 }
 
