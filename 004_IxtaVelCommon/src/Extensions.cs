@@ -107,6 +107,7 @@ namespace IxtaVel.Common
                     {
                         break;
                     }
+                    foundChild = null;
                 }
             }
 
