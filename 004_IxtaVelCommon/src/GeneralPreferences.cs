@@ -625,10 +625,17 @@ namespace IxtaVel.Common
 
             // The session is checked before the null and status test. A failed or missing result
             // reports false to listeners.
-            CommonMethods.ValidateSession(e.Result);
-            if (e.Result != null && e.Result.ResponseStatus)
+            try
             {
-                bIsSuccess = true;
+                CommonMethods.ValidateSession(e.Result);
+                if (e.Result != null && e.Result.ResponseStatus)
+                {
+                    bIsSuccess = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("UserSettings.cs", "objClient_SaveUserGeneralPreferencesCompleted", ex.ToString());
             }
 
             if (evtSavedGeneralPreferences != null)
@@ -876,10 +883,20 @@ namespace IxtaVel.Common
                         UserPreference.General.PreferredExchange = Convert.ToString(gdr["sSORPreferredExchange"]);
 
                         UserPreference.General.PopUpAlertOption = Convert.ToString(gdr["sPopUpAlertOption"]);
+                        if (UserPreference.General.PopUpAlertOption != string.Empty)
+                            UserPreference.General.SelectedPopUpAlertOption = CommonMethods.GetChildListFromDictionary(CommonMethods.GetPopUpAlertOptions(), UserPreference.General.PopUpAlertOption, "#");
 
                         UserPreference.General.PreferredExchange = Convert.ToString(gdr["sSORPreferredExchange"]);
 
                         UserPreference.General.DefaultHotkeyTemplateName = Convert.ToString(gdr["sDefaultHotkeyTemplateName"]);
+
+                        UserPreference.General.DefaultTabNameForSummaryPane = Convert.ToString(gdr["sDefaultTabForSummaryPane"]);
+
+                        UserPreference.General.DefaultPeriodicityExpiryId = Convert.ToInt64(gdr["sDefaultPeriodicity"]);
+                        UserPreference.General.DefaultPeriodicity = (User.DefaultPeriodicityList != null && User.DefaultPeriodicityList.ContainsKey(UserPreference.General.DefaultPeriodicityExpiryId)) ? User.DefaultPeriodicityList[UserPreference.General.DefaultPeriodicityExpiryId] : "Select";
+
+                        UserPreference.General.OnlineMsgMode = Convert.ToInt32(gdr["nOnlineMsgMode"]);
+                        UserPreference.General.SelectedOnlineMsgMode = UserPreference.General.OnlineMsgModes.FirstOrDefault(x => x.Key.Contains(UserPreference.General.OnlineMsgMode));
 
                         // The indicator template list is read from isolated storage on this worker
                         // thread the first time it is used.
