@@ -36,9 +36,9 @@ namespace IxtaVel.Common
                     if (slds.Tables.Count >= 3 && slds.Tables["2"] != null && slds.Tables["2"].Rows.Count > 0)
                     {
                         actualName = string.Empty;
-                        // AssignedColumns is matched with Contains, not split, so a column id that
-                        // is a substring of another assigned id is also shown. For example, id
-                        // "Qty" is visible if "NetQty" is assigned.
+                        // AssignedColumns is split on '|' and matched by whole id, so a column id
+                        // is shown only when it is itself assigned. For example, id
+                        // "Qty" is not visible if only "NetQty" is assigned.
                         assignedColumns = ((Dictionary<string, object>)((SLDataTable)slds.Tables["2"]).Rows["0"])["AssignedColumns"].ToString();
                         dataCol = new GridDataColumn();
                         dataCol.ID = columnID;
@@ -63,7 +63,7 @@ namespace IxtaVel.Common
                         }
                         dataCol.ActualName = actualName;
                         dataCol.ModifiedName = CommonMethods.RemoveSpecialChars(actualName);
-                        if (assignedColumns.Contains(columnID))
+                        if (assignedColumns.Split('|').Contains(columnID))
                         {
                             dataCol.Visible = Visibility.Visible;
                         }
