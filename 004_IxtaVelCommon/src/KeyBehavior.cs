@@ -99,8 +99,8 @@ namespace IxtaVel.Common
                         if (Keyboard.Modifiers == ModifierKeys.None)
                             HandleEscapeKey(sender);
                         break;
-                    // Tab, S, F6 and F7 are never treated as hotkeys on key-down; S, F6 and F7 can
-                    // still reach HandleMenu on key-up.
+                    // Tab, S, F6 and F7 are never treated as hotkeys on key-down; they reach
+                    // HandleMenu on key-up, and no other key does.
                     case Key.Tab:
                     case Key.S:
                     case Key.F6:
@@ -168,7 +168,7 @@ namespace IxtaVel.Common
                     case Key.NumPad9:
                         break;
                     default:
-                        if (!IsExcluded(sender as DependencyObject, e.Key))
+                        if ((e.Key == Key.Tab || e.Key == Key.S || e.Key == Key.F6 || e.Key == Key.F7) && !IsExcluded(sender as DependencyObject, e.Key))
                         {
                             HandleMenu(e.Key, sender);
                         }
