@@ -38,8 +38,8 @@ namespace IxtaVel.Common
 
         private void AssociatedObject_Unloaded(object sender, RoutedEventArgs e)
         {
-            // Calls the base OnDetaching only, so the handlers added in this class stay subscribed
-            // after the list unloads.
+            // Removes the mouse-down handler, which Loaded adds again when the list loads.
+            AssociatedObject.RemoveHandler(ListBox.MouseLeftButtonDownEvent, new MouseButtonEventHandler(AssociatedObject_MouseLeftButtonDown));
             base.OnDetaching();
         }
 
@@ -271,7 +271,7 @@ namespace IxtaVel.Common
                         PropertyInfo itemProperty = itemType.GetProperty(AssociatedObject.DisplayMemberPath);
                         if (itemProperty != null)
                             dragItem.ListBoxItem.Content = 
-                                itemProperty.GetValue(lbi.DataContext, null).ToString();
+                                Convert.ToString(itemProperty.GetValue(lbi.DataContext, null));
                     }
                 }
                 else
