@@ -22,6 +22,7 @@ namespace IxtaVel.Common
         List<Assembly> _assemblies;
         List<string> _xapFiles;
         List<string> _assemblyNames;
+        int _loadedXapCount;
         private delegate void DownloadCompleted();
         private DownloadCompleted DownloadComplete;
 
@@ -100,6 +101,7 @@ namespace IxtaVel.Common
                 // Load the assembly parts
                 foreach (string part in partsToLoad)
                     _processStreamResource(stream, part, "application/binary");
+                _loadedXapCount++;
             }
             else
             {
@@ -156,9 +158,8 @@ namespace IxtaVel.Common
             switch (type)
             {
                 case "xap":
-                    // Counts loaded main assemblies, so a XAP holding no assembly with its own
-                    // name never finishes this stage.
-                    return _assemblies.Count == _xapFiles.Count;
+                    // Counts processed XAP packages, whatever assemblies each one carries.
+                    return _loadedXapCount == _xapFiles.Count;
                 case "zip":
                     return _externalParts.Count == _loadedExternalParts.Count;
                 default:
