@@ -40,9 +40,17 @@ namespace IxtaVel.Common
         {
             if (selectedItems == null)
                 return;
+            if (MultiListBox != null && selectedItems != MultiListBox.SelectedItems)
+            {
+                foreach (object obj in MultiListBox.SelectedItems.Cast<object>().ToList())
+                {
+                    if (!selectedItems.Contains(obj))
+                        MultiListBox.SelectedItems.Remove(obj);
+                }
+            }
             foreach (object obj in selectedItems)
             {
-                // Only adds; items missing from the new list stay checked in the inner list.
+                // Items missing from the new list were unchecked above; new ones are checked here.
                 if (!MultiListBox.SelectedItems.Contains(obj))
                     MultiListBox.SelectedItems.Add(obj);
             }
