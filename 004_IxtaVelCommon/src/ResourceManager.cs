@@ -59,6 +59,12 @@ namespace IxtaVel.Common
         #region Private Methods
         private static void client_LoadCultureMasterCompleted(object sender, IxtaVel.Common.LanteTorWCF.LoadCultureMasterCompletedEventArgs e)
         {
+            if (e.Error != null || e.Cancelled)
+            {
+                if (evtResourceDictionaryLoaded != null)
+                    evtResourceDictionaryLoaded(false);
+                return;
+            }
             // A null reply leaves the old dictionary in place and raises no event, so listeners
             // get no failure signal.
             if (e.Result != null && e.Result.ResponseDictionary != null)
