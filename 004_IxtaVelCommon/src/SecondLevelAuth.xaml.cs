@@ -312,7 +312,7 @@ namespace IxtaVel.Common
 
                 if (strMsgArray.Length > 5 && strMsgArray[0] == "0" && strMsgArray[5] == "3")
                     strMsg = strMsgArray[1];
-                else if (strMsgArray.Length > 3 && strMsgArray[0] == "3" && strMsgArray[4] == "3")
+                else if (strMsgArray.Length > 4 && strMsgArray[0] == "3" && strMsgArray[4] == "3")
                     strMsg = strMsgArray[3];
                 else if (strMsgArray.Length == 2)
                 {
