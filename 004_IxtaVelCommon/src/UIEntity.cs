@@ -33,8 +33,8 @@ namespace IxtaVel.Common
         {
             try
             {
-                // Compares the exact type name, so subclasses of C1Window take the docked branch.
-                if (_UIControl.GetType().Name == "C1Window")
+                // Any C1Window, including its subclasses, is shown modally.
+                if (_UIControl is C1.Silverlight.C1Window)
                 {
                     C1.Silverlight.C1Window cw = _UIControl as C1.Silverlight.C1Window;
                     cw.ShowModal();
