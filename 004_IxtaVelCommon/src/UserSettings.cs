@@ -308,7 +308,7 @@ namespace IxtaVel.Common
                 {
                     // Anchored pattern: the local part and each domain label must start and end
                     // with a letter or digit, and the final label is 2 to 9 letters.
-                    Regex r = new Regex(@"^([0-9a-zA-Z]([-.\w]*[0-9a-zA-Z])*@" + @"([0-9a-zA-Z][-\w]*[0-9a-zA-Z]\.)+[a-zA-Z]{2,9})$");
+                    Regex r = new Regex(@"^([0-9a-zA-Z]([-.\w]*[0-9a-zA-Z])?@" + @"([0-9a-zA-Z][-\w]*[0-9a-zA-Z]\.)+[a-zA-Z]{2,9})$");
                     if (!r.IsMatch(Email))
                         AddError("Email", ConfigManager.dMsgMaster["WAMF24"]);
                 }
@@ -508,7 +508,7 @@ namespace IxtaVel.Common
         private void objClient_ValidateCipherForUserCompleted(object sender, ValidateCipherForUserCompletedEventArgs e)
         {
             // Only ResponseMsg is updated; ResponseStatus keeps whatever the previous call left.
-            if (e.Result != null)
+            if (e.Error == null && !e.Cancelled && e.Result != null)
                 ResponseMsg = e.Result.ResponseString;
             else
                 ResponseMsg = "Error occurred";
@@ -549,7 +549,7 @@ namespace IxtaVel.Common
 
         private void objClient_ResetPaswordCompleted(object sender, ResetPaswordCompletedEventArgs e)
         {
-            if (e.Result != null)
+            if (e.Error == null && !e.Cancelled && e.Result != null)
                 ResponseMsg = e.Result.ResponseString;
             else
                 ResponseMsg = "Error occurred";
@@ -578,9 +578,8 @@ namespace IxtaVel.Common
         }
         void objClient_GenerateNewCipherCompleted(object sender, GenerateNewCipherCompletedEventArgs e)
         {
-            // Reads e.Result without a null or error check; a failed call throws on the completion
-            // thread and the event does not fire.
-            ResponseStatus = e.Result.ResponseStatus;
+            // A failed, cancelled or empty call counts as unsuccessful, and the event still fires.
+            ResponseStatus = e.Error == null && !e.Cancelled && e.Result != null && e.Result.ResponseStatus;
             if (ResponseStatus)
                 ResponseMsg = ConfigManager.dMsgMaster["11009"];
             else
@@ -613,7 +612,7 @@ namespace IxtaVel.Common
         {
             // Same pattern as cipher regeneration: the success text comes from the message table,
             // and failure gets a fixed string.
-            ResponseStatus = e.Result.ResponseStatus;
+            ResponseStatus = e.Error == null && !e.Cancelled && e.Result != null && e.Result.ResponseStatus;
             if (ResponseStatus)
                 ResponseMsg = ConfigManager.dMsgMaster["11008"];
             else
