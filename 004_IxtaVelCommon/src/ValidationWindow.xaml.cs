@@ -84,6 +84,8 @@ namespace IxtaVel.Common
         public void CleanUp()
         {
             vsSummary.Target = null;
+            if (winCloseTimer != null)
+                winCloseTimer.Stop();
             winCloseTimer = null;
         }
 
