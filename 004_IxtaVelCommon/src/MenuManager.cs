@@ -511,8 +511,8 @@ namespace IxtaVel.Common
         static void Client_ReturnEncryptedUserIdCompleted(object sender, IxtaVel.Common.LanteTorWCF.ReturnEncryptedUserIdCompletedEventArgs e)
         {
             // The response is read as "encryptedId|menuId|logic"; at least three parts are needed,
-            // or indexing throws.
-            if (e.Result.ResponseString.Length > 0)
+            // or indexing throws. A failed call opens nothing.
+            if (e.Error == null && e.Result.ResponseString.Length > 0)
             {
                 strEncryptTedUserId = e.Result.ResponseString.Split('|')[0];
                 string sParentMenuId = e.Result.ResponseString.Split('|')[1];
