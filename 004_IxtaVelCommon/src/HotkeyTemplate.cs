@@ -549,7 +549,7 @@ namespace IxtaVel.Common
                     User.SelectedHotkeyTemplate = new Dictionary<string, string>(_selectedTemplate.Value);
                 }
                 if (HotkeyTemplateSaved != null)
-                    HotkeyTemplateSaved(e.Result.ResponseStatus);
+                    HotkeyTemplateSaved(e.Error == null && e.Result.ResponseStatus);
             }
             catch (Exception ex)
             {
