@@ -46,6 +46,10 @@ namespace IxtaVel.Common.Tests
             Assert.Equal(new[] { Visibility.Visible, Visibility.Visible, Visibility.Collapsed }, table.lstGridDataColumns.Select(c => c.Visible));
             Assert.Equal("5", table.lstGridDataRows[0]["OrderQty"]);
             Assert.Equal(new[] { 3, 2, 1 }, GridDataTable.GenerateGridDataTables(Orders()).Select(t => t.lstGridDataRows.Count));
+            // A column is shown only when its own id is assigned, not when it is part of another id.
+            SLDataSet template = Orders();
+            template.Tables["2"] = Table(new[] { "AssignedColumns" }, new object[] { "sExchange|nQty" });
+            Assert.Equal(Visibility.Collapsed, GridDataTable.GenerateGridDataSet(template).lstGridDataColumns[0].Visible);
 
             List<object> items = DataSourceCreator.ToDataSource(table.lstGridDataRows).Cast<object>().ToList();
             Assert.Equal(3, items.Count);
@@ -60,6 +64,9 @@ namespace IxtaVel.Common.Tests
             Assert.Same(items[0].GetType(), DataSourceCreator.ToDataSource(table.lstGridDataRows).Cast<object>().First().GetType());
 
             Assert.Empty(DataSourceCreator.ToDataSource(new List<GridDataRow>()));
+            // A later row may hold a null where the first held a number.
+            var withNull = DataSourceCreator.ToDataSource(new[] { new Dictionary<string, object> { { "nQty", 5 } }, new Dictionary<string, object> { { "nQty", null } } }).Cast<object>().Last();
+            Assert.Equal(0, withNull.GetType().GetProperty("nQty").GetValue(withNull));
             Assert.Throws<ArgumentException>(() => DataSourceCreator.ToDataSource(new[] { new Dictionary<string, object> { { "Order Qty", 1 } } }));
         }
 

@@ -1,4 +1,6 @@
 using System;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Windows;
 using System.Windows.Threading;
@@ -83,6 +85,15 @@ namespace IxtaVel.Common.Tests
                 if (added != null)
                     remove(added);
             }
+        }
+
+        /// <summary>Points the client at a loopback port that nothing listens on, so every call fails.</summary>
+        public static void PointNowhere()
+        {
+            var closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            closed.Stop();
+            Application.Current.Host.Source = new Uri("http://127.0.0.1:" + ((IPEndPoint)closed.LocalEndpoint).Port + "/ClientBin/IxtaVel.xap");
         }
 
         /// <summary>Loads the texts of a culture and waits for evtResourceDictionaryLoaded.</summary>

@@ -29,6 +29,7 @@ namespace IxtaVel.Common.Tests
             Assert.Equal("Pending", UserPreference.General.DefaultOBOption);
             Assert.True(UserPreference.General.IsAutoLock);
             Assert.Equal(20, UserPreference.General.AutoLockTime);
+            Assert.Equal("Balloon", UserPreference.General.SelectedOnlineMsgMode.Value);
 
             var restored = new GeneralPreferences();
             Svc.Run<bool>(done => restored.evtRestoreUserGenPreferences += () => done(true), restored.RestoreUserGeneralPreferences);

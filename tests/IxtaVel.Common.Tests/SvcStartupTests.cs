@@ -24,6 +24,10 @@ namespace IxtaVel.Common.Tests
         public void LoadAppParamsStoresInfoLogAndFillsConfigurationMessagesAndMenus()
         {
             Assert.True(server.LoadAppParamsResult);
+            // With the back end out of reach the load ends, reporting failure.
+            Svc.PointNowhere();
+            Assert.False(Svc.Run<bool, ConfigManager.LoadApplicationConfigurationHandler>(done => r => done(r), h => ConfigManager.evLoadAppParams += h, h => ConfigManager.evLoadAppParams -= h, ConfigManager.LoadAppParams));
+            server.Point();
             Assert.Equal("127.0.0.1", ConfigManager.ODIN_MANAGER_IP);
             // A value the back end sends AES-encoded comes out plain.
             Assert.Equal("LanteTor Trading Terminal", ConfigManager.MAIN_PAGE_TITLE_SILVERLIGHT);

@@ -110,6 +110,12 @@ namespace IxtaVel.Common.Tests
                 Assert.False(app.IsAuthenticated);
                 Assert.Equal(Visibility.Visible, UiControlTests.N<StackPanel>(login, "stkVsSummary").Visibility);
 
+                // With the back end out of reach the code is asked for again.
+                Svc.PointNowhere();
+                Svc.OnUi(() => UiControlTests.Click(UiControlTests.N<Button>(login, "OKButton")), () => login.IsOpen);
+                Assert.False(app.IsAuthenticated);
+                server.Point();
+
                 UiControlTests.N<PasswordBox>(login, "txtOTP").Password = " 4321 ";
                 Svc.OnUi(() => UiControlTests.Click(UiControlTests.N<Button>(login, "OKButton")), () => app.IsAuthenticated);
                 Assert.Equal(MessageBoxResult.OK, login.DialogResult);

@@ -51,7 +51,8 @@ namespace IxtaVel.Common.Tests
                 User.SelectedHotkeyTemplate = null;
 
                 Keyboard.Modifiers = ModifierKeys.Control;
-                Assert.True(KeyDown(form, Key.F2).Handled);
+                // A press goes down and up, and opens the menu once.
+                Assert.True(Keyboard.Press(Key.F2, form).Handled);
                 Assert.False(KeyDown(form, Key.F12).Handled);
                 KeyDown(form, Key.F4);
                 var allied = System.Windows.Browser.HtmlPage.Window.Calls.Last();
