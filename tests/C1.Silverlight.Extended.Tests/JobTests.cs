@@ -231,6 +231,15 @@ namespace C1.Silverlight.Extended.Tests
             Assert.Equal(10, ((PlaneProjection)panel.Projection).RotationY);
             Assert.NotEqual(tilted, effect.Matrix);
 
+            var mirror = (ImageBrush)((Grid)((Grid)panel.Children[0]).Children[0]).Background;
+            var host = GridOf(reflector);
+            host.RaiseLoaded();
+            host.Children.Remove(reflector);
+            Assert.Null(C1VisualImageSource.GetSource(mirror));
+            host.Children.Add(reflector);
+            reflector.UpdateLayout();
+            Assert.Same(content, C1VisualImageSource.GetSource(mirror)?.Element);
+
             reflector.ShowReflection = false;
             Assert.Equal(Visibility.Collapsed, panel.Visibility);
 

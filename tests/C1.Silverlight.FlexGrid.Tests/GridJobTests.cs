@@ -177,7 +177,7 @@ namespace C1.Silverlight.FlexGrid.Tests
         }
 
         [Fact]
-        public void Mouse_SelectsSortsResizesAndMovesColumns()
+        public void Mouse_SelectsSortsResizesAndMovesColumnsAndRows()
         {
             var grid = NewGrid(Items("A:c", "B:a", "C:b"));
             Click(grid, 30 + 120, 24 + 30);
@@ -197,6 +197,16 @@ namespace C1.Silverlight.FlexGrid.Tests
 
             Drag(grid, 30 + 40, 12, 30 + 100 + 80 + 60, 12);
             Assert.Equal("Name,Qty,Cat", string.Join(",", grid.Columns.Select(c => c.BoundPropertyName)));
+
+            // rows drag only in an unbound grid; the target row scrolls into the 48-high cell area
+            grid = new C1FlexGrid { Height = 24 + 48, AllowDragging = AllowDragging.Rows };
+            grid.Columns.Add(new Column());
+            for (int i = 0; i < 4; i++)
+                grid.Rows.Add(new Row());
+            Mouse(grid, UIElement.MouseLeftButtonDownEvent, 15, 24 + 12);
+            Mouse(grid, UIElement.MouseMoveEvent, 15, 24 + 17);
+            Mouse(grid, UIElement.MouseMoveEvent, 15, 24 + 60);
+            Assert.InRange(grid.Cells.GetCellRect(2, 0).Y, 0, 48 - 24);
         }
 
         [Fact]

@@ -19,7 +19,7 @@ namespace C1.Silverlight.FlexGrid.Tests
     }
 
     /// <summary>Rules the jobs rest on: a click in the editor keeps the edit, row commits on row change and their veto,
-    /// row cancel through the view, Tab at the end, and cancelled sorting or column drags.</summary>
+    /// a refused value within a row, row cancel through the view, Tab at the end, and cancelled sorting or column drags.</summary>
     public class GridRuleTests : GridTestState
     {
 
@@ -60,6 +60,17 @@ namespace C1.Silverlight.FlexGrid.Tests
             Keyboard.Press(Key.Up);
             Assert.Equal(new CellRange(2, 1), grid.Selection);
             Assert.Same(items[2], ((IEditableCollectionView)grid.CollectionView).CurrentEditItem);
+        }
+
+        [Fact]
+        public void ValueTheBindingRefuses_KeepsTheEditorAndTheCellOnAClickInTheRow()
+        {
+            var grid = NewGrid("a");
+            grid.Select(0, 2);
+            Edit(grid, "x");
+            Click(grid, 30 + 120, 24 + 10);
+            Assert.Equal(new CellRange(0, 2), grid.Selection);
+            Assert.Equal("x", ((TextBox)grid.ActiveEditor).Text);
         }
 
         [Fact]
