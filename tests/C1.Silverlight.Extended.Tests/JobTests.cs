@@ -17,7 +17,7 @@ using static C1.Silverlight.Extended.Tests.Ui;
 
 namespace C1.Silverlight.Extended.Tests
 {
-    /// <summary>One test per job of issue 3, each through the control as a caller uses it.</summary>
+    /// <summary>One test per job, each through the control as a caller uses it.</summary>
     public class JobTests
     {
         internal static Style ExpanderStyle()
@@ -33,7 +33,7 @@ namespace C1.Silverlight.Extended.Tests
         }
 
         [Fact]
-        public void Job1_AccordionKeepsOneItemOpenAndStacksItems()
+        public void AccordionKeepsOneItemOpenAndStacksItems()
         {
             var accordion = new C1Accordion();
             foreach (var name in new[] { "A", "B", "C" })
@@ -64,7 +64,7 @@ namespace C1.Silverlight.Extended.Tests
         }
 
         [Fact]
-        public void Job2_ExpanderButtonExpandsAndChangingCanCancel()
+        public void ExpanderButtonExpandsAndChangingCanCancel()
         {
             var expander = new C1Expander { Template = ExpanderStyle().Setters.OfType<Setter>().First().Value as ControlTemplate };
             expander.ApplyTemplate();
@@ -90,7 +90,7 @@ namespace C1.Silverlight.Extended.Tests
         }
 
         [Fact]
-        public void Job3_HexColorTextAndColorConvertBothWays()
+        public void HexColorTextAndColorConvertBothWays()
         {
             var box = new C1HexColorBox();
             box.OnApplyTemplate();
@@ -122,7 +122,7 @@ namespace C1.Silverlight.Extended.Tests
         }
 
         [Fact]
-        public void Job4_BasicColorPickerOffersColorsAndPicksByMouseAndKeys()
+        public void BasicColorPickerOffersColorsAndPicksByMouseAndKeys()
         {
             var part = ColorPickerPart();
             var palette = ColorPalette.GetColorPalette(Office2007ColorTheme.Office);
@@ -155,7 +155,7 @@ namespace C1.Silverlight.Extended.Tests
         }
 
         [Fact]
-        public void Job5_SpectrumPickerMapsColorToHueAlphaAndPadAndBack()
+        public void SpectrumPickerMapsColorToHueAlphaAndPadAndBack()
         {
             var gradient = new LinearGradientBrush();
             gradient.GradientStops.Add(new GradientStop());
@@ -186,7 +186,7 @@ namespace C1.Silverlight.Extended.Tests
         }
 
         [Fact]
-        public void Job6_ColorSliderTrackClickMovesValueThere()
+        public void ColorSliderTrackClickMovesValueThere()
         {
             var slider = new C1ColorSlider { Maximum = 1 };
             slider.Template = Template(() => GridOf(new Border().Named("TopTrack"), new Thumb().Named("VerticalThumb")));
@@ -206,7 +206,7 @@ namespace C1.Silverlight.Extended.Tests
         }
 
         [Fact]
-        public void Job7_ReflectionFollowsElementAndSettings()
+        public void ReflectionFollowsElementAndSettings()
         {
             var content = new Border();
             var reflector = Reflector(content);
@@ -255,7 +255,7 @@ namespace C1.Silverlight.Extended.Tests
         }
 
         [Fact]
-        public void Job8_BookHalfSpanDocksAndDoublesTheDockedAxis()
+        public void BookHalfSpanDocksAndDoublesTheDockedAxis()
         {
             var content = new MeasuredElement();
             var span = new C1BookHalfSpan { Content = content };
@@ -299,7 +299,7 @@ namespace C1.Silverlight.Extended.Tests
         internal static PropertyAttribute Prop(object o, string name) { return new PropertyAttribute(o, o.GetType().GetProperty(name)); }
 
         [Fact]
-        public void Job9_EditorsSupportAttachEditAndDetach()
+        public void EditorsSupportAttachEditAndDetach()
         {
             var sample = new Sample { Tone = Shade.Dark, Level = 2, Name = "n", Palette = ColorPalette.GetColorPalette(Office2007ColorTheme.Civic) };
             var changed = new List<string>();
@@ -364,7 +364,7 @@ namespace C1.Silverlight.Extended.Tests
         }
 
         [Fact]
-        public void Job10_CreatingTheControlsWritesTheLicenceNotice()
+        public void CreatingTheControlsWritesTheLicenceNotice()
         {
             var output = new StringWriter();
             var saved = Console.Out;

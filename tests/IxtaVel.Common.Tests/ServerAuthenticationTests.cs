@@ -3,7 +3,7 @@ using Xunit;
 
 namespace IxtaVel.Common.Tests
 {
-    /// <summary>Issue 6, job 5: the branches of second-level authentication the Svc tests leave (lock, expiry, token user).</summary>
+    /// <summary>The branches of second-level authentication the Svc tests leave (lock, expiry, token user).</summary>
     [Collection("Svc")]
     public class ServerAuthenticationTests : IDisposable
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace IxtaVel.Common.Tests
 {
-    /// <summary>Issue 6, job 10: LoadXap's extension-part stage and its error path (the Svc test covers the loader).</summary>
+    /// <summary>LoadXap's extension-part stage and its error path (the Svc test covers the loader).</summary>
     [Collection("Svc")]
     public class ServerProductTests
     {

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace IxtaVel.Common.Tests
 {
-    /// <summary>Issue 6, jobs 5 and 6: second-level authentication and the account settings.</summary>
+    /// <summary>Second-level authentication and the account settings.</summary>
     [Collection("Svc")]
     public class SvcAccountTests
     {

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace IxtaVel.Common.Tests
 {
-    /// <summary>Issue 6, jobs 11 and 12: grid tables and runtime data sources; user segments, permissions, conversions, work items.</summary>
+    /// <summary>Grid tables and runtime data sources; user segments, permissions, conversions, work items.</summary>
     [Collection("Svc")]
     public class SvcDataTests
     {

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace IxtaVel.Common.Tests
 {
-    /// <summary>Issue 6, job 9: info and error logs go to isolated storage and to the server per InfoLog.xml (mode 3, batches of 5).</summary>
+    /// <summary>Info and error logs go to isolated storage and to the server per InfoLog.xml (mode 3, batches of 5).</summary>
     [Collection("Svc")]
     public class SvcLogTests
     {

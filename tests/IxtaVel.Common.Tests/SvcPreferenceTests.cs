@@ -4,7 +4,7 @@ using Xunit;
 
 namespace IxtaVel.Common.Tests
 {
-    /// <summary>Issue 6, jobs 7 and 8: general preferences and hotkey templates.</summary>
+    /// <summary>General preferences and hotkey templates.</summary>
     [Collection("Svc")]
     public class SvcPreferenceTests
     {

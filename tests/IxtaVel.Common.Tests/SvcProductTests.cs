@@ -6,7 +6,7 @@ using Xunit;
 
 namespace IxtaVel.Common.Tests
 {
-    /// <summary>Issue 6, job 10 and the product half of job 2: product XAPs load, menus and operations reach them.</summary>
+    /// <summary>Product XAPs load, and menus and operations reach them.</summary>
     [Collection("Svc")]
     public class SvcProductTests
     {

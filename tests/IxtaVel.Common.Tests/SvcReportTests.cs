@@ -8,7 +8,7 @@ using Xunit;
 
 namespace IxtaVel.Common.Tests
 {
-    /// <summary>Issue 6, job 13: report filters on a data grid and the Excel export of a report grid.</summary>
+    /// <summary>Report filters on a data grid and the Excel export of a report grid.</summary>
     [Collection("Svc")]
     public class SvcReportTests
     {

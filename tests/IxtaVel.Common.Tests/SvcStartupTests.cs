@@ -7,7 +7,7 @@ using Xunit;
 
 namespace IxtaVel.Common.Tests
 {
-    /// <summary>Issue 6, jobs 1-4: start-up load, menus, culture texts, session check.</summary>
+    /// <summary>Start-up load, menus, culture texts, session check.</summary>
     [Collection("Svc")]
     public class SvcStartupTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace IxtaVel.Common.Tests
 {
-    /// <summary>Issue 7, jobs 1-2: the running App, started as the plug-in starts it, against the back-end stand-in.</summary>
+    /// <summary>The running App, started as the plug-in starts it, against the back-end stand-in.</summary>
     [Collection("Svc")]
     public class UiAppTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace IxtaVel.Common.Tests
 {
-    /// <summary>Issue 7, jobs 3-4: screens opened into the running App's dock shell, and the shell's panes.</summary>
+    /// <summary>Screens opened into the running App's dock shell, and the shell's panes.</summary>
     [Collection("Svc")]
     public class UiShellTests
     {
