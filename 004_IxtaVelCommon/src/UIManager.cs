@@ -28,7 +28,6 @@ namespace IxtaVel.Common
 
         public static UIEntity AddUIEntity(Menu objMenu)
         {
-            // Step 2: Add UI Entity
             UIEntity uiEntity = null;
             try
             {
