@@ -1,6 +1,6 @@
 // Stands in for the component library's grid core (not available here): rows from the items source through a collection
 // view, the four panels, selection, scrolling, editing and the events the handlers raise. It starts the handlers of
-// 002_C1SilverlightFlexGrid; no rendering (sizes and positions in pixels drive hit testing).
+// C1.Silverlight.FlexGrid; no rendering (sizes and positions in pixels drive hit testing).
 using System;
 using System.Collections;
 using System.Collections.Generic;
