@@ -60,7 +60,7 @@ namespace C1.Silverlight.FlexGrid
             //
             _tmScroll = new Util.Timer();
             _tmScroll.Tick += _tmScroll_Tick;
-            _tmScroll.Interval = TimeSpan.FromMilliseconds(100);
+            _tmScroll.Interval = TimeSpan.FromMilliseconds(SCROLL_DELAY);
         }
 
         #region Mouse event handlers
