@@ -81,7 +81,7 @@ namespace Xceed.Compression
         modelOrder = c_minModelOrder;
         return;
       }
-      else if( (int)level > 9 ) // Maximum
+      else if( (int)level > (int)CompressionLevel.Highest ) // Maximum
       {
         level = CompressionLevel.Highest;
       }
