@@ -143,7 +143,7 @@ namespace C1.Silverlight.FlexGrid
             GridPanel panelHit = null;
 
             // this call updates the layout as needed so that IndexOf calls in Initialize don't fail
-            var address = pt;
+            var hostPoint = pt;
             // Layout and transform failures are swallowed; hit testing then falls back to the
             // untransformed point.
             try
@@ -151,13 +151,13 @@ namespace C1.Silverlight.FlexGrid
                 grid.UpdateLayout();
                 // FindElementsInHostCoordinates expects root-visual coordinates, so the grid point
                 // is converted first.
-                address = grid.TransformToVisual(Application.Current.RootVisual).Transform(pt);
+                hostPoint = grid.TransformToVisual(Application.Current.RootVisual).Transform(pt);
             }
             catch
             {
             }
 
-            var hitTestResList = VisualTreeHelper.FindElementsInHostCoordinates(address, grid);
+            var hitTestResList = VisualTreeHelper.FindElementsInHostCoordinates(hostPoint, grid);
             foreach (var o in hitTestResList)
             {
                 // The first GridPanel in the hit list wins; any other elements in the list are
