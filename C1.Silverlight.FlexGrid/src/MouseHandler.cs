@@ -646,8 +646,8 @@ namespace C1.Silverlight.FlexGrid
         Point GetMouseDelta(MouseEventArgs e)
         {
             Point ptOld = _htDown.Point;
-            Point ptOrg = C1.Util.Util.GetPosition(e, _htDown.Panel);
-            return new Point(ptOrg.X - ptOld.X, ptOrg.Y - ptOld.Y);
+            Point ptNew = C1.Util.Util.GetPosition(e, _htDown.Panel);
+            return new Point(ptNew.X - ptOld.X, ptNew.Y - ptOld.Y);
         }
 
         // get the rows/columns we're resizing (or CellRange.Empty)
