@@ -864,7 +864,7 @@ namespace C1.Silverlight.Extended
 			// Visual states are first applied without transitions on Loaded, so no animation plays
 			// at startup. Later enable or disable changes are animated.
 			this.DefaultStyleKey = typeof(C1Accordion);
-			this.Loaded += (param0, param1) => { this.ChangeVisualStateCommon(false); };
+			this.Loaded += (s, e) => { this.ChangeVisualStateCommon(false); };
 			this.IsEnabledChanged += (s, a) => { this.ChangeVisualStateCommon(true); };
 			MouseEnter += C1Control_MouseEnter;
 			MouseLeave += C1Control_MouseLeave;
