@@ -932,12 +932,12 @@ namespace C1.Silverlight.Extended
 				if (ExpandDirection == ExpandDirection.Down || ExpandDirection == ExpandDirection.Up)
 				{
 					host.RowDefinitions.Add(new RowDefinition() { Height = length });
-					((UIElement)host.Children[i]).SetValue(Grid.RowProperty, i);
+					host.Children[i].SetValue(Grid.RowProperty, i);
 				}
 				else
 				{
 					host.ColumnDefinitions.Add(new ColumnDefinition() { Width = length });
-					((UIElement)host.Children[i]).SetValue(Grid.ColumnProperty, i);
+					host.Children[i].SetValue(Grid.ColumnProperty, i);
 				}
 			}
 		}
