@@ -648,10 +648,10 @@ namespace C1.Silverlight.Extended
 
         private static void OnShowRecentColorsPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            C1BasicColorPickerPart inputNote = d as C1BasicColorPickerPart;
+            C1BasicColorPickerPart colorPicker = d as C1BasicColorPickerPart;
             bool oldValue = (bool)e.OldValue;
 
-            inputNote.OnShowRecentColorsChanged(oldValue);
+            colorPicker.OnShowRecentColorsChanged(oldValue);
         }
         #endregion ShowRecentColors Property
 
