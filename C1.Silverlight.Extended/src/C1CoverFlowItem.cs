@@ -139,8 +139,8 @@ namespace C1.Silverlight.Extended
 			var ctl = d as C1CoverFlowItem;
 			// Only the old value is passed on; the handler reads the current value from the
 			// property itself.
-			var p = (bool)e.OldValue;
-			ctl.OnAutoUpdateReflectionChanged(p);
+			var oldValue = (bool)e.OldValue;
+			ctl.OnAutoUpdateReflectionChanged(oldValue);
 		}
 
 		/// <summary>
