@@ -156,8 +156,8 @@ namespace C1.Silverlight.Extended
 						// x is saturation times width and y is inverted brightness, the inverse of
 						// SetLumSatFromPoint.
 						var left = _hslColor.Saturation * _elementPad.ActualWidth;
-						var luminance = GetBrightness(_hslColor.Saturation, _hslColor.Luminance);
-						var top = _elementPad.ActualHeight - _elementPad.ActualHeight * luminance;
+						var brightness = GetBrightness(_hslColor.Saturation, _hslColor.Luminance);
+						var top = _elementPad.ActualHeight - _elementPad.ActualHeight * brightness;
 						Canvas.SetLeft(_elementIndicator, left);
 						Canvas.SetTop(_elementIndicator, top);
 					}
