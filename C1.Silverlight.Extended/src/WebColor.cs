@@ -61,11 +61,11 @@ namespace C1.Silverlight.Extended
 			// Non-hex digits throw while parsing; the catch returns the default color.
 			try
 			{
-				int aa = int.Parse(a, System.Globalization.NumberStyles.HexNumber, CultureInfo.InvariantCulture);
-				int ai = int.Parse(r, System.Globalization.NumberStyles.HexNumber, CultureInfo.InvariantCulture);
-				int ei = int.Parse(g, System.Globalization.NumberStyles.HexNumber, CultureInfo.InvariantCulture);
-				int wi = int.Parse(b, System.Globalization.NumberStyles.HexNumber, CultureInfo.InvariantCulture);
-				col = Color.FromArgb(byte.Parse(aa.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture), byte.Parse(ai.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture), byte.Parse(ei.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture), byte.Parse(wi.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture));
+				int alphaValue = int.Parse(a, System.Globalization.NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+				int redValue = int.Parse(r, System.Globalization.NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+				int greenValue = int.Parse(g, System.Globalization.NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+				int blueValue = int.Parse(b, System.Globalization.NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+				col = Color.FromArgb(byte.Parse(alphaValue.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture), byte.Parse(redValue.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture), byte.Parse(greenValue.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture), byte.Parse(blueValue.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture));
 			}
 			catch
 			{
