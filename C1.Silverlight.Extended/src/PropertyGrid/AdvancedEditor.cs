@@ -179,7 +179,7 @@ namespace C1.Silverlight.Extended.PropertyGrid
 		/// </summary>
 		public object Editor
 		{
-			get { return (object)GetValue(EditorProperty); }
+			get { return GetValue(EditorProperty); }
 			set { SetValue(EditorProperty, value); }
 		}
 
