@@ -93,9 +93,9 @@ namespace C1.Silverlight.Extended.PropertyGrid
             this.Items.Clear();
             // One palette per Office2007ColorTheme value, in the order the enum values are
             // returned.
-            foreach (Office2007ColorTheme themeName in Extensions.GetEnumValues<Office2007ColorTheme>(typeof(Office2007ColorTheme)))
+            foreach (Office2007ColorTheme theme in Extensions.GetEnumValues<Office2007ColorTheme>(typeof(Office2007ColorTheme)))
             {
-                var colorPalette = ColorPalette.GetColorPalette(themeName);
+                var colorPalette = ColorPalette.GetColorPalette(theme);
                 this.Items.Add(colorPalette);
             }
         }
