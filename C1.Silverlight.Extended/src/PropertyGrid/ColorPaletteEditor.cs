@@ -140,14 +140,14 @@ namespace C1.Silverlight.Extended.PropertyGrid
     /// </summary>
     internal class ColorPaletteConverter : IValueConverter
     {
-        private Type _enumType;
+        private Type _propertyType;
         private ColorPaletteEditor _colorPaletteEditor;
 
         public ColorPaletteConverter(ColorPaletteEditor colorPaletteEditor)
         {
             // Reads the editor's _selectedProperty, so the editor must already be attached when
             // this converter is built.
-            this._enumType = colorPaletteEditor._selectedProperty.PropertyInfo.PropertyType.GetNonNullableType();
+            this._propertyType = colorPaletteEditor._selectedProperty.PropertyInfo.PropertyType.GetNonNullableType();
             _colorPaletteEditor = colorPaletteEditor;
         }
 
