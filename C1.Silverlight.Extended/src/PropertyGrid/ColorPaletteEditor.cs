@@ -93,9 +93,9 @@ namespace C1.Silverlight.Extended.PropertyGrid
             this.Items.Clear();
             // One palette per Office2007ColorTheme value, in the order the enum values are
             // returned.
-            foreach (Office2007ColorTheme themeName in Extensions.GetEnumValues<Office2007ColorTheme>(typeof(Office2007ColorTheme)))
+            foreach (Office2007ColorTheme theme in Extensions.GetEnumValues<Office2007ColorTheme>(typeof(Office2007ColorTheme)))
             {
-                var colorPalette = ColorPalette.GetColorPalette(themeName);
+                var colorPalette = ColorPalette.GetColorPalette(theme);
                 this.Items.Add(colorPalette);
             }
         }
@@ -140,14 +140,14 @@ namespace C1.Silverlight.Extended.PropertyGrid
     /// </summary>
     internal class ColorPaletteConverter : IValueConverter
     {
-        private Type _enumType;
+        private Type _propertyType;
         private ColorPaletteEditor _colorPaletteEditor;
 
         public ColorPaletteConverter(ColorPaletteEditor colorPaletteEditor)
         {
             // Reads the editor's _selectedProperty, so the editor must already be attached when
             // this converter is built.
-            this._enumType = colorPaletteEditor._selectedProperty.PropertyInfo.PropertyType.GetNonNullableType();
+            this._propertyType = colorPaletteEditor._selectedProperty.PropertyInfo.PropertyType.GetNonNullableType();
             _colorPaletteEditor = colorPaletteEditor;
         }
 
