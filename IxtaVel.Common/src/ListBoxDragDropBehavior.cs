@@ -51,7 +51,7 @@ namespace IxtaVel.Common
         {
             // at this stage the padding will have been calculated
             Panel panel = (AssociatedObject.Parent as Panel);
-            GeneralTransform toTarget = AssociatedObject.TransformToVisual(panel as UIElement);
+            GeneralTransform toTarget = AssociatedObject.TransformToVisual(panel);
             // Top and bottom edges in Panel coordinates limit the vertical drag and set where auto
             // scrolling starts.
             _ListBoxTop = toTarget.Transform(new Point(0d, 0d));
