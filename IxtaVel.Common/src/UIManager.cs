@@ -725,9 +725,8 @@ namespace IxtaVel.Common
 
                 //Do filter if the menu is to be hidden and hence  remove from the output list
 
-                foreach (var uiFactoryObject in lstUI)
+                foreach (var uiObj in lstUI)
                 {
-                    UIFactoryObject uiObj = uiFactoryObject as UIFactoryObject;
                     // Screens 1001 and 1002 are left out of the saved layout when hidden; every
                     // other screen is kept as is.
                     if ((!uiObj.MenuItem.IsVisible) && (uiObj.MenuItem.MenuId == "1001" || uiObj.MenuItem.MenuId == "1002"))
