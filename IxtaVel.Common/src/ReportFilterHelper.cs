@@ -121,7 +121,7 @@ namespace IxtaVel.Common
                 }
                 else
                 {
-                    IEnumerable<string> filteredValues = lstValues.Cast<string>().Where(item => text.Contains(item));
+                    IEnumerable<string> filteredValues = lstValues.Where(item => text.Contains(item));
                     data.AddRange(filteredValues);
                 }
                 return data;
