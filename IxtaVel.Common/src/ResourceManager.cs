@@ -69,7 +69,6 @@ namespace IxtaVel.Common
             // get no failure signal.
             if (e.Result != null && e.Result.ResponseDictionary != null)
             {
-                ResourceDictionary = new Dictionary<string, string>();
                 ResourceDictionary = e.Result.ResponseDictionary;
                 if (evtResourceDictionaryLoaded != null)
                     evtResourceDictionaryLoaded(true);
