@@ -26,8 +26,7 @@ namespace IxtaVel.Common
       string strurl;
       strurl = Application.Current.Host.Source.AbsoluteUri;
       strurl = strurl.Substring(0, strurl.IndexOf("/ClientBin")) +"/WCF/LanteTorWCF.svc";
-      System.Uri url = new System.Uri(strurl);
-      return url;
+      return new System.Uri(strurl);
       #endregion
     }
   }
