@@ -29,8 +29,7 @@ namespace IxtaVel.Common
             {
                 if (parameter != null && parameter is string)
                 {
-                    String strVal = parameter.ToString();
-                    return ResourceManager.GetCultureSpecificValues(strVal); 
+                    return ResourceManager.GetCultureSpecificValues(parameter.ToString()); 
                 }
                 else
                     return parameter;
