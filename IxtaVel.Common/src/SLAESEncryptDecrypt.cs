@@ -28,8 +28,7 @@ namespace IxtaVel.Common
                             cs.Write(binput, 0, binput.Length);
                             cs.Flush();
                             cs.Close();
-                            var output2 = ms.ToArray();
-                            output = Convert.ToBase64String(output2);
+                            output = Convert.ToBase64String(ms.ToArray());
                         }
                     }
                 }
