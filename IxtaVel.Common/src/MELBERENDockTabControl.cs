@@ -51,8 +51,7 @@ namespace IxtaVel.Common
                 this.Margin = new Thickness(1, 0, 0, 0);
                 this.GotFocus += new RoutedEventHandler(MELBERENDockTabControl_GotFocus);
                 this.LostFocus += new RoutedEventHandler(MELBERENDockTabControl_LostFocus);
-                // Despite the handler's name, it is attached to MouseLeftButtonDown.
-                this.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(MELBERENDockTabControl_MouseLeftButtonUp);
+                this.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(MELBERENDockTabControl_MouseLeftButtonDown);
 
                 KeyBehavior keyBehave = new KeyBehavior();
                 Interaction.GetBehaviors(this).Add(keyBehave);
@@ -67,7 +66,7 @@ namespace IxtaVel.Common
 
         #region Window Events
 
-        private void MELBERENDockTabControl_MouseLeftButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        private void MELBERENDockTabControl_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             UIManager.ManageFocus((MELBERENDockTabItem)this.SelectedItem);
             UIManager.SetFocus();
