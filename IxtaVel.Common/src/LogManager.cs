@@ -417,7 +417,7 @@ namespace IxtaVel.Common
                             if (ConfigManager.ServiceFailuerCount >= 3)
                             {
                                 OnlineResponse objOnlineResponse = new OnlineResponse();
-                                objOnlineResponse.MsgCode = "109";
+                                objOnlineResponse.MsgCode = Constants.C_S_MSGCODE_LOGOFF_RESPONSE;
                                 DispatcherHelper.CheckBeginInvokeOnUI(() => GalaSoft.MvvmLight.Messaging.Messenger.Default.Send<OnlineResponse>(objOnlineResponse));
                             }
                         }));
