@@ -404,7 +404,7 @@ namespace IxtaVel.Common
                     string[] strMsgArray = User.CipherRespMsg.Split(Convert.ToChar("|"));
                     // A fifth field of "5" keeps the button disabled after the countdown ends.
                     if (strMsgArray.Length >= 5)
-                        if (strMsgArray[4] == "5") //Disabling regenerate button after Max count exceeds
+                        if (strMsgArray[4] == Constants.C_S_ECIPHER_MAX_ATTEMPT_ERROR) //Disabling regenerate button after Max count exceeds
                             btnRegenCipher.IsEnabled = false;
                 }
 
