@@ -25,12 +25,12 @@ namespace IxtaVel.Common
             if (slds != null)
             {
                 GridDataTable gridDataTable = new GridDataTable();
-                foreach (SLDataColumn day in slds.Tables["0"].Columns.Values)
+                foreach (SLDataColumn column in slds.Tables["0"].Columns.Values)
                 {
                     string assignedColumns = "";
                     string actualName = "";
                     GridDataColumn dataCol = new GridDataColumn();
-                    string columnID = day.ColumnName.ToString();
+                    string columnID = column.ColumnName.ToString();
                     // The template branch applies only when a third table exists and has a row.
                     // Otherwise every column keeps its default visibility.
                     if (slds.Tables.Count >= 3 && slds.Tables["2"] != null && slds.Tables["2"].Rows.Count > 0)
