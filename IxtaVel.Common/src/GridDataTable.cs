@@ -39,7 +39,7 @@ namespace IxtaVel.Common
                         // AssignedColumns is split on '|' and matched by whole id, so a column id
                         // is shown only when it is itself assigned. For example, id
                         // "Qty" is not visible if only "NetQty" is assigned.
-                        assignedColumns = ((Dictionary<string, object>)((SLDataTable)slds.Tables["2"]).Rows["0"])["AssignedColumns"].ToString();
+                        assignedColumns = ((Dictionary<string, object>)slds.Tables["2"].Rows["0"])["AssignedColumns"].ToString();
                         dataCol = new GridDataColumn();
                         dataCol.ID = columnID;
                         dataCol.Filterable = true;
@@ -130,7 +130,7 @@ namespace IxtaVel.Common
             if (slds.Tables.Count >= 3 && slds.Tables["2"] != null && slds.Tables["2"].Rows.Count > 0)
             {
                 string actualName = string.Empty;
-                string assignedColumns = ((Dictionary<string, object>)((SLDataTable)slds.Tables["2"]).Rows["0"])["AssignedColumns"].ToString();
+                string assignedColumns = ((Dictionary<string, object>)slds.Tables["2"].Rows["0"])["AssignedColumns"].ToString();
                 IEnumerable<SLDataRow> colDescXRef;
                 GridDataColumn dataCol;
                 foreach (string item in assignedColumns.Split('|'))
