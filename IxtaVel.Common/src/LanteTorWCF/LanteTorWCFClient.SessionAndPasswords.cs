@@ -22,10 +22,10 @@ namespace IxtaVel.Common.LanteTorWCF {
         /// request string, or the cast fails when the call starts.
         /// </summary>
         private System.IAsyncResult OnBeginSendForgotpwdRequest(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            string a = ((string)(inValues[0]));
+            string strRequest = ((string)(inValues[0]));
             // Goes through the explicit interface member so the call reaches the channel's Begin
             // method. A plain instance call would not bind to it.
-            return ((LanteTorWCF)(this)).BeginSendForgotpwdRequest(a, callback, asyncState);
+            return ((LanteTorWCF)(this)).BeginSendForgotpwdRequest(strRequest, callback, asyncState);
         }
         
         /// <summary>
@@ -97,10 +97,10 @@ namespace IxtaVel.Common.LanteTorWCF {
         /// error, because all three are strings.
         /// </summary>
         private System.IAsyncResult OnBeginSavePasswordSettings(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            string a = ((string)(inValues[0]));
-            string b = ((string)(inValues[1]));
-            string c = ((string)(inValues[2]));
-            return ((LanteTorWCF)(this)).BeginSavePasswordSettings(a, b, c, callback, asyncState);
+            string strRequest = ((string)(inValues[0]));
+            string strOCToken = ((string)(inValues[1]));
+            string strOCTransactionId = ((string)(inValues[2]));
+            return ((LanteTorWCF)(this)).BeginSavePasswordSettings(strRequest, strOCToken, strOCTransactionId, callback, asyncState);
         }
         
         /// <summary>
@@ -164,10 +164,10 @@ namespace IxtaVel.Common.LanteTorWCF {
         /// three are strings, so a misordering compiles and runs with wrong data.
         /// </summary>
         private System.IAsyncResult OnBeginCheckPasswordSettings(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            string a = ((string)(inValues[0]));
-            string b = ((string)(inValues[1]));
-            string c = ((string)(inValues[2]));
-            return ((LanteTorWCF)(this)).BeginCheckPasswordSettings(a, b, c, callback, asyncState);
+            string strRequest = ((string)(inValues[0]));
+            string strOCToken = ((string)(inValues[1]));
+            string strOCTransactionId = ((string)(inValues[2]));
+            return ((LanteTorWCF)(this)).BeginCheckPasswordSettings(strRequest, strOCToken, strOCTransactionId, callback, asyncState);
         }
         
         /// <summary>
@@ -288,10 +288,10 @@ namespace IxtaVel.Common.LanteTorWCF {
         /// differs from the password methods, where the request string comes first.
         /// </summary>
         private System.IAsyncResult OnBeginCheckSession(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            string a = ((string)(inValues[0]));
-            string b = ((string)(inValues[1]));
-            string c = ((string)(inValues[2]));
-            return ((LanteTorWCF)(this)).BeginCheckSession(a, b, c, callback, asyncState);
+            string strOCToken = ((string)(inValues[0]));
+            string strOCTransactionId = ((string)(inValues[1]));
+            string strSITemplate = ((string)(inValues[2]));
+            return ((LanteTorWCF)(this)).BeginCheckSession(strOCToken, strOCTransactionId, strSITemplate, callback, asyncState);
         }
         
         /// <summary>
@@ -353,8 +353,8 @@ namespace IxtaVel.Common.LanteTorWCF {
         }
         
         private System.IAsyncResult OnBeginGetFeed(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            string a = ((string)(inValues[0]));
-            return ((LanteTorWCF)(this)).BeginGetFeed(a, callback, asyncState);
+            string uri = ((string)(inValues[0]));
+            return ((LanteTorWCF)(this)).BeginGetFeed(uri, callback, asyncState);
         }
         
         /// <summary>
@@ -410,8 +410,8 @@ namespace IxtaVel.Common.LanteTorWCF {
         /// Index 0 must be the request string that ValidateUserAsync placed there.
         /// </summary>
         private System.IAsyncResult OnBeginValidateUser(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            string a = ((string)(inValues[0]));
-            return ((LanteTorWCF)(this)).BeginValidateUser(a, callback, asyncState);
+            string strRequest = ((string)(inValues[0]));
+            return ((LanteTorWCF)(this)).BeginValidateUser(strRequest, callback, asyncState);
         }
         
         /// <summary>
@@ -466,8 +466,8 @@ namespace IxtaVel.Common.LanteTorWCF {
         /// Index 0 holds the user id from GetGroupIdAsync.
         /// </summary>
         private System.IAsyncResult OnBeginGetGroupId(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            string a = ((string)(inValues[0]));
-            return ((LanteTorWCF)(this)).BeginGetGroupId(a, callback, asyncState);
+            string strUserId = ((string)(inValues[0]));
+            return ((LanteTorWCF)(this)).BeginGetGroupId(strUserId, callback, asyncState);
         }
         
         /// <summary>
@@ -522,8 +522,8 @@ namespace IxtaVel.Common.LanteTorWCF {
         /// Index 0 holds the request string from SetAuthenticationStatusAsync.
         /// </summary>
         private System.IAsyncResult OnBeginSetAuthenticationStatus(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            string a = ((string)(inValues[0]));
-            return ((LanteTorWCF)(this)).BeginSetAuthenticationStatus(a, callback, asyncState);
+            string strRequest = ((string)(inValues[0]));
+            return ((LanteTorWCF)(this)).BeginSetAuthenticationStatus(strRequest, callback, asyncState);
         }
         
         /// <summary>
@@ -579,8 +579,8 @@ namespace IxtaVel.Common.LanteTorWCF {
         /// Index 0 holds the request string from AuthenticateUserAsync.
         /// </summary>
         private System.IAsyncResult OnBeginAuthenticateUser(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            string a = ((string)(inValues[0]));
-            return ((LanteTorWCF)(this)).BeginAuthenticateUser(a, callback, asyncState);
+            string strRequest = ((string)(inValues[0]));
+            return ((LanteTorWCF)(this)).BeginAuthenticateUser(strRequest, callback, asyncState);
         }
         
         /// <summary>
@@ -635,8 +635,8 @@ namespace IxtaVel.Common.LanteTorWCF {
         /// Index 0 holds the request string from SynchronizeTokenAsync.
         /// </summary>
         private System.IAsyncResult OnBeginSynchronizeToken(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            string a = ((string)(inValues[0]));
-            return ((LanteTorWCF)(this)).BeginSynchronizeToken(a, callback, asyncState);
+            string strRequest = ((string)(inValues[0]));
+            return ((LanteTorWCF)(this)).BeginSynchronizeToken(strRequest, callback, asyncState);
         }
         
         /// <summary>
