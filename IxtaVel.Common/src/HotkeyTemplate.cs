@@ -711,17 +711,17 @@ namespace IxtaVel.Common
             // example, "F5,Control,Shift" gives the key "F5" and the modifiers [Control, Shift].
             // Without a comma, the whole string is the key and the modifiers are null.
             int nIdx = _selectedHotkey.IndexOf(',');
-            string modifiers;
+            string sKey;
             List<string> lstModifiers = null;
             if (nIdx > 0)
             {
-                modifiers = _selectedHotkey.Substring(0, nIdx);
+                sKey = _selectedHotkey.Substring(0, nIdx);
                 string sHotkey = _selectedHotkey.Substring(nIdx + 1, _selectedHotkey.Length - (nIdx + 1));
                 lstModifiers = sHotkey.Split(',').ToList();
             }
             else
-                modifiers = _selectedHotkey;
-            SelectedKey = string.IsNullOrEmpty(modifiers )? string.Empty : modifiers;
+                sKey = _selectedHotkey;
+            SelectedKey = string.IsNullOrEmpty(sKey )? string.Empty : sKey;
             // The old list is cleared before it is replaced. The same list is stored as the old
             // modifiers so a later modify can find the combination.
             if (SelectedModifiers != null)
