@@ -716,8 +716,8 @@ namespace IxtaVel.Common
             if (nIdx > 0)
             {
                 sKey = _selectedHotkey.Substring(0, nIdx);
-                string sHotkey = _selectedHotkey.Substring(nIdx + 1, _selectedHotkey.Length - (nIdx + 1));
-                lstModifiers = sHotkey.Split(',').ToList();
+                string sModifiers = _selectedHotkey.Substring(nIdx + 1, _selectedHotkey.Length - (nIdx + 1));
+                lstModifiers = sModifiers.Split(',').ToList();
             }
             else
                 sKey = _selectedHotkey;
