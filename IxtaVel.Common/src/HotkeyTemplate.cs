@@ -797,9 +797,9 @@ namespace IxtaVel.Common
             {
                 if (_oldSelectedModifiers != null && _oldSelectedModifiers.Count() == _selectedModifiers.Count)
                 {
-                    foreach (string srr in _selectedModifiers)
+                    foreach (string sModifier in _selectedModifiers)
                     {
-                        if ((_oldSelectedModifiers.BinarySearch(srr)) >= 0)
+                        if ((_oldSelectedModifiers.BinarySearch(sModifier)) >= 0)
                         {
                             AddError("SelectedKey", ConfigManager.dMsgMaster["NNSL303"]);
                             bIsNewKey = true;
