@@ -645,11 +645,11 @@ namespace IxtaVel.Common
             {
                 // The request is a "|"-separated list of tag=value pairs. The numeric tags are
                 // written as they stand.
-                strbldr.Append(5015 + "=" + User.SITemplateId + "|");
-                strbldr.Append(4 + "=" + User.OCToken + "|");
+                strbldr.Append(Constants.C_V_TAG_SI_TEMPLATEID + "=" + User.SITemplateId + "|");
+                strbldr.Append(Constants.C_V_TAG_SESSIONID + "=" + User.OCToken + "|");
                 strbldr.Append("mode=" + cMode);
                 strbldr.Append("|");
-                strbldr.Append(397 + "=" + strUserCode);
+                strbldr.Append(Constants.C_V_TAG_USERCODE + "=" + strUserCode);
                 strbldr.Append("|");
                 strbldr.Append("TemplateName=" + strTemplateName);
                 strbldr.Append("|");
