@@ -562,33 +562,33 @@ namespace IxtaVel.Common
                 // Takes the first code of the selected mode's array. A mode must be selected, or
                 // Key is null and this line throws.
                 OnlineMsgMode = Convert.ToInt32(SelectedOnlineMsgMode.Key[0]);
-                sb.Append(5015 + "=" + User.SITemplateId);
+                sb.Append(Constants.C_V_TAG_SI_TEMPLATEID + "=" + User.SITemplateId);
                 sb.Append("|");
-                sb.Append(397 + "=" + User.UserCode);
+                sb.Append(Constants.C_V_TAG_USERCODE + "=" + User.UserCode);
                 sb.Append("|");
-                sb.Append(4 + "=" + User.OCToken);
+                sb.Append(Constants.C_V_TAG_SESSIONID + "=" + User.OCToken);
                 sb.Append("|");
-                sb.Append(5040 + "=" + DefaultOBOption);
+                sb.Append(Constants.C_V_TAG_SETTINGS_DEFAULTOBOPTN + "=" + DefaultOBOption);
                 sb.Append("|");
-                sb.Append(5041 + "=" + PopUpAlertOption);
+                sb.Append(Constants.C_V_TAG_SETTINGS_POPUPALERTOPN + "=" + PopUpAlertOption);
                 sb.Append("|");
-                sb.Append(5042 + "=" + CloseOEOnSubmit);
+                sb.Append(Constants.C_V_TAG_SETTINGS_CLOSEOEONSUBMIT + "=" + CloseOEOnSubmit);
                 sb.Append("|");
-                sb.Append(5043 + "=" + ShowClock);
+                sb.Append(Constants.C_V_TAG_SETTINGS_SHOWCLOCK + "=" + ShowClock);
                 sb.Append("|");
-                sb.Append(5075 + "=" + UseThousandSep);
+                sb.Append(Constants.C_V_TAG_SETTINGS_USETHOUSANDSEP + "=" + UseThousandSep);
                 sb.Append("|");
-                sb.Append(5044 + "=" + IsAutoLock);
+                sb.Append(Constants.C_V_TAG_SETTINGS_ISAUTOLOCK + "=" + IsAutoLock);
                 sb.Append("|");
-                sb.Append(5045 + "=" + AutoLockTime);
+                sb.Append(Constants.C_V_TAG_SETTINGS_AUTOLOCKTIME + "=" + AutoLockTime);
                 sb.Append("|");
-                sb.Append(5073 + "=" + IntraHistoricDays);
+                sb.Append(Constants.C_V_TAG_SETTINGS_INTRAHISTORICDAYS + "=" + IntraHistoricDays);
                 sb.Append("|");
-                sb.Append(5080 + "=" + ChkIndexScrip);
+                sb.Append(Constants.C_V_TAG_SETTINGS_FW_CHKINDEXSCRIP + "=" + ChkIndexScrip);
                 sb.Append("|");
-                sb.Append(5079 + "=" + InterestRate);
+                sb.Append(Constants.C_V_TAG_SETTINGS_FW_INTERESTRATE + "=" + InterestRate);
                 sb.Append("|");
-                sb.Append(5081 + "=" + Dividend);
+                sb.Append(Constants.C_V_TAG_SETTINGS_FW_DIVIDEND + "=" + Dividend);
                 sb.Append("|");
                 // The flags take priority over the stored string. When neither flag is set, the
                 // existing value is sent unchanged.
@@ -596,18 +596,18 @@ namespace IxtaVel.Common
                     PreferredExchange = "NSE";
                 else if (IsBSEPreferred)
                     PreferredExchange = "BSE";
-                sb.Append(428 + "=" + PreferredExchange);
+                sb.Append(Constants.C_V_TAG_PREFERREDEXCHANGE + "=" + PreferredExchange);
                 sb.Append("|");
-                sb.Append(5052 + "=" + DefaultHotkeyTemplateName);
+                sb.Append(Constants.C_V_TAG_SETTINGS_DEFAULTHOTKEYTMPLT + "=" + DefaultHotkeyTemplateName);
                 sb.Append("|");
-                sb.Append(5074 + "=" + DefaultTabNameForSummaryPane);
+                sb.Append(Constants.C_V_TAG_SETTINGS_DEFAULTTABNAMEFORSUMMARYPANE + "=" + DefaultTabNameForSummaryPane);
                 sb.Append("|");
-                sb.Append(5078 + "=" + DefaultPeriodicityExpiryId);
+                sb.Append(Constants.C_V_TAG_SETTINGS_DEFAULTPERIODICITY + "=" + DefaultPeriodicityExpiryId);
                 sb.Append("|");
                 // "(blank)" is only a display placeholder and is stored as an empty value.
-                sb.Append(5077 + "=" + ((DefaultIndicatorTemplate == "(blank)") ? string.Empty : DefaultIndicatorTemplate));
+                sb.Append(Constants.C_V_TAG_SETTINGS_DEFAULTINDICATORTEMPLATE + "=" + ((DefaultIndicatorTemplate == "(blank)") ? string.Empty : DefaultIndicatorTemplate));
                 sb.Append("|");
-                sb.Append(5076 + "=" + OnlineMsgMode.ToString());
+                sb.Append(Constants.C_V_TAG_SETTINGS_ONLINEMSGMODE + "=" + OnlineMsgMode.ToString());
 
                 WCFClient objClient = new WCFClient();
                 objClient.SaveUserGeneralPreferencesCompleted += new EventHandler<SaveUserGeneralPreferencesCompletedEventArgs>(objClient_SaveUserGeneralPreferencesCompleted);
@@ -649,11 +649,11 @@ namespace IxtaVel.Common
             {
 
                 // The restore request carries only the identifying tags, and no settings.
-                sb.Append(5015 + "=" + User.SITemplateId);
+                sb.Append(Constants.C_V_TAG_SI_TEMPLATEID + "=" + User.SITemplateId);
                 sb.Append("|");
-                sb.Append(397 + "=" + User.UserCode);
+                sb.Append(Constants.C_V_TAG_USERCODE + "=" + User.UserCode);
                 sb.Append("|");
-                sb.Append(4 + "=" + User.OCToken);
+                sb.Append(Constants.C_V_TAG_SESSIONID + "=" + User.OCToken);
 
                 WCFClient objClient = new WCFClient();
                 objClient.RestoreUserGeneralPreferencesCompleted += new EventHandler<RestoreUserGeneralPreferencesCompletedEventArgs>(objClient_RestoreUserGeneralPreferencesCompleted);
@@ -798,11 +798,11 @@ namespace IxtaVel.Common
                 WCFClient objClient = new WCFClient();
                 StringBuilder sb = new StringBuilder();
 
-                sb.Append(397 + "=" + User.UserCode + "|");
+                sb.Append(Constants.C_V_TAG_USERCODE + "=" + User.UserCode + "|");
 
-                sb.Append(5015 + "=" + User.SITemplateId + "|");
+                sb.Append(Constants.C_V_TAG_SI_TEMPLATEID + "=" + User.SITemplateId + "|");
 
-                sb.Append(4 + "=" + User.OCToken);
+                sb.Append(Constants.C_V_TAG_SESSIONID + "=" + User.OCToken);
 
                 objClient.GetUserPreferencesCompleted += new EventHandler<GetUserPreferencesCompletedEventArgs>(objClient_GetUserPreferencesCompleted);
                 objClient.GetUserPreferencesAsync(sb.ToString(), User.OCTransactionId);
