@@ -45,11 +45,11 @@ namespace IxtaVel.Common
                 // The request is key/EQUAL/value pairs joined by PIPE. Booleans append as "True"
                 // or "False", so with user "U1", group "G1", code "123456" and the defaults it
                 // reads 67=U1|396=G1|5031=123456|5032=True|5091=False.
-                sbKey.Append(67).Append(ConstantUtil.EQUAL).Append(UserId).Append(ConstantUtil.PIPE);
-                sbKey.Append(396).Append(ConstantUtil.EQUAL).Append(GroupId).Append(ConstantUtil.PIPE);
-                sbKey.Append(5031).Append(ConstantUtil.EQUAL).Append(strOTP).Append(ConstantUtil.PIPE);
-                sbKey.Append(5032).Append(ConstantUtil.EQUAL).Append(isLoginLevel).Append(ConstantUtil.PIPE);
-                sbKey.Append(5091).Append(ConstantUtil.EQUAL).Append(bCreateSSOLoginSession);
+                sbKey.Append(Constants.C_V_TAG_USERID).Append(ConstantUtil.EQUAL).Append(UserId).Append(ConstantUtil.PIPE);
+                sbKey.Append(Constants.C_V_TAG_GROUPID).Append(ConstantUtil.EQUAL).Append(GroupId).Append(ConstantUtil.PIPE);
+                sbKey.Append(Constants.C_V_TAG_2FA_TOKEN).Append(ConstantUtil.EQUAL).Append(strOTP).Append(ConstantUtil.PIPE);
+                sbKey.Append(Constants.C_V_TAG_2FA_IsLoginLevel).Append(ConstantUtil.EQUAL).Append(isLoginLevel).Append(ConstantUtil.PIPE);
+                sbKey.Append(Constants.C_V_TAG_2FA_CREATE_SSO_LOGIN_SESSION).Append(ConstantUtil.EQUAL).Append(bCreateSSOLoginSession);
 
                 // Each call uses its own WCFClient, and the handler is attached before the call
                 // starts so the completion is handled.
@@ -159,8 +159,8 @@ namespace IxtaVel.Common
 
             try
             {
-                sbKey.Append(67).Append(ConstantUtil.EQUAL).Append(User.UserId).Append(ConstantUtil.PIPE);
-                sbKey.Append(396).Append(ConstantUtil.EQUAL).Append(User.GroupId).Append(ConstantUtil.PIPE);
+                sbKey.Append(Constants.C_V_TAG_USERID).Append(ConstantUtil.EQUAL).Append(User.UserId).Append(ConstantUtil.PIPE);
+                sbKey.Append(Constants.C_V_TAG_GROUPID).Append(ConstantUtil.EQUAL).Append(User.GroupId).Append(ConstantUtil.PIPE);
                 sbKey.Append(400).Append(ConstantUtil.EQUAL).Append("1");
 
                 // The generated completed event has no slot for the SSO flag, so this lambda
@@ -340,8 +340,8 @@ namespace IxtaVel.Common
 
             try
             {
-                sbKey.Append(67).Append(ConstantUtil.EQUAL).Append(User.UserId).Append(ConstantUtil.PIPE);
-                sbKey.Append(396).Append(ConstantUtil.EQUAL).Append(User.GroupId).Append(ConstantUtil.PIPE);
+                sbKey.Append(Constants.C_V_TAG_USERID).Append(ConstantUtil.EQUAL).Append(User.UserId).Append(ConstantUtil.PIPE);
+                sbKey.Append(Constants.C_V_TAG_GROUPID).Append(ConstantUtil.EQUAL).Append(User.GroupId).Append(ConstantUtil.PIPE);
                 // On the vendor "4" path, CipherValidity is taken from field 8 of the status
                 // response.
                 sbKey.Append(5034).Append(ConstantUtil.EQUAL).Append(User.CipherValidity);
@@ -388,8 +388,8 @@ namespace IxtaVel.Common
 
             try
             {
-                sbKey.Append(67).Append(ConstantUtil.EQUAL).Append(User.UserId).Append(ConstantUtil.PIPE);
-                sbKey.Append(396).Append(ConstantUtil.EQUAL).Append(User.GroupId).Append(ConstantUtil.PIPE);
+                sbKey.Append(Constants.C_V_TAG_USERID).Append(ConstantUtil.EQUAL).Append(User.UserId).Append(ConstantUtil.PIPE);
+                sbKey.Append(Constants.C_V_TAG_GROUPID).Append(ConstantUtil.EQUAL).Append(User.GroupId).Append(ConstantUtil.PIPE);
                 sbKey.Append(5034).Append(ConstantUtil.EQUAL).Append(User.CipherValidity);
 
                 objClient.GenerateNewCipherCompleted += new EventHandler<GenerateNewCipherCompletedEventArgs>(objClient_GenerateNewCipherCompleted);
