@@ -294,7 +294,7 @@ namespace IxtaVel.Common
             // The summary for this column is asked for a value over every row of the parent
             // collection; each IComputeGroup skips group rows and summary rows itself, so totals
             // never include themselves.
-            object value = Summaries[column].Compute(this.ParentCollection, (DataGridBoundColumn)bColumn);
+            object value = Summaries[column].Compute(this.ParentCollection, bColumn);
 
             // A DisplayHeading returns its title text rather than a number, so it is left out of
             // sign colouring; Convert.ToInt64 would throw on a non-numeric string.
