@@ -29,7 +29,7 @@ namespace IxtaVel.Common
         /// </summary>
         public object SelectedObject
         {
-            get { return (object)GetValue(ObjectProperty); }
+            get { return GetValue(ObjectProperty); }
             set { SetValue(ObjectProperty, value); }
         }
 
@@ -671,7 +671,7 @@ namespace IxtaVel.Common
                 // Swallows all errors from opening an arbitrary template id, so an unknown or
                 // failing id does not break key handling. ClearElements is then skipped and the
                 // key stays unhandled.
-                MenuManager.InvokeMenu(sMenuId, (object[])parameterObject);
+                MenuManager.InvokeMenu(sMenuId, parameterObject);
                 ClearElements();
             }
             catch
