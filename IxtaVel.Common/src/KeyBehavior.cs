@@ -278,10 +278,10 @@ namespace IxtaVel.Common
 
         private void HandleMenu(Key key, Object sender = null)
         {
-            string retVal = this.GetMenuId(key);
-            if (!string.IsNullOrEmpty(retVal))
+            string sMenuId = this.GetMenuId(key);
+            if (!string.IsNullOrEmpty(sMenuId))
             {
-                switch (retVal)
+                switch (sMenuId)
                 {
                     // Operations 112 to 115 are order-entry hotkeys: buy and sell, each with menu
                     // id 1001 or 1002. They open only for users with FullControl; otherwise the
@@ -416,17 +416,17 @@ namespace IxtaVel.Common
                     case "242":
                     case "243":
                     case "294":
-                        MenuManager.InvokeParentMenuInBrowser(retVal);
+                        MenuManager.InvokeParentMenuInBrowser(sMenuId);
                         ClearElements();
                         break;
                     case "247":
-                        HandleMultiLegOrderEntry(retVal, "BUY", sender);
+                        HandleMultiLegOrderEntry(sMenuId, "BUY", sender);
                         break;
                     default:
                         // Any other id found in a template opens through the menu manager with no
                         // parameters.
-                        if (!string.IsNullOrEmpty(retVal))
-                            HandleDefaultMenu(retVal);
+                        if (!string.IsNullOrEmpty(sMenuId))
+                            HandleDefaultMenu(sMenuId);
                         break;
                 }
             }
