@@ -567,8 +567,7 @@ namespace IxtaVel.Common
             DateTime start = DateTime.Parse(strStartDate);
             double Dseconds = Convert.ToDouble(seconds);
             start.AddSeconds(Dseconds);
-            string gg = start.AddSeconds(Dseconds).ToString(strFormat);
-            return gg.Trim();
+            return start.AddSeconds(Dseconds).ToString(strFormat).Trim();
         }
 
         /// <summary>
