@@ -1307,19 +1307,19 @@ namespace IxtaVel.Common
             // First throws.
             var worksheetElements = document.Descendants("{urn:schemas-microsoft-com:office:spreadsheet}Worksheet").Where(element =>
             element.Attribute("{urn:schemas-microsoft-com:office:spreadsheet}Name").Value == "Sheet1");
-            var element1 = worksheetElements.Select(element => element.Element("{urn:schemas-microsoft-com:office:spreadsheet}Table")).First();
+            var tableElement = worksheetElements.Select(element => element.Element("{urn:schemas-microsoft-com:office:spreadsheet}Table")).First();
 
             List<DataGridColumn> columns = c1DGReports.Columns.OrderBy(column => column.DisplayIndex).ToList();
 
             // ExpandedColumnCount counts every grid column, including excluded and hidden ones. So
             // it can be larger than the number of cells actually written per row.
-            element1.SetAttributeValue("{urn:schemas-microsoft-com:office:spreadsheet}ExpandedColumnCount", columns.Count);
+            tableElement.SetAttributeValue("{urn:schemas-microsoft-com:office:spreadsheet}ExpandedColumnCount", columns.Count);
             //we have to add for the header row as well.
-            element1.SetAttributeValue("{urn:schemas-microsoft-com:office:spreadsheet}ExpandedRowCount", c1DGReports.Rows.Count + (generateColumnTitles ? 1 : 0));
+            tableElement.SetAttributeValue("{urn:schemas-microsoft-com:office:spreadsheet}ExpandedRowCount", c1DGReports.Rows.Count + (generateColumnTitles ? 1 : 0));
 
             if (c1DGReports.RowHeight.IsAbsolute && setRowHeight)
             {
-                element1.SetAttributeValue("{urn:schemas-microsoft-com:office:spreadsheet}DefaultRowHeight", c1DGReports.RowHeight.Value);
+                tableElement.SetAttributeValue("{urn:schemas-microsoft-com:office:spreadsheet}DefaultRowHeight", c1DGReports.RowHeight.Value);
             }
 
             // Index -1 stands for the header row, so it is emitted only when generateColumnTitles
@@ -1355,7 +1355,7 @@ namespace IxtaVel.Common
 
                             // Column elements are added to the Table only while the header row is
                             // processed. Without titles, no Column definitions are written.
-                            element1.Add(outcolumn);
+                            tableElement.Add(outcolumn);
 
                             XElement outcell = new XElement("{urn:schemas-microsoft-com:office:spreadsheet}Cell");
 
@@ -1453,7 +1453,7 @@ namespace IxtaVel.Common
                         }
                     }
                 }
-                element1.Add(outrow);
+                tableElement.Add(outrow);
             }
             return document;
         }
