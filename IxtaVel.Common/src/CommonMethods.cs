@@ -1294,10 +1294,10 @@ namespace IxtaVel.Common
                 "ParticipantID", "OrderBookMktSegmentID","OrderFrom", "OrderBookTime", "MaxGrossExposure","MaxNetExposure","MaxNetSaleExposure","MaxTurnOver","MaxIM",
                 "_110012", "_900931", "_989","_988","_10","_47","_48","_399","_424","_60","_900900","_992"}; //_900900 for undo cancelllingcolumn.
             Assembly thisExe = System.Reflection.Assembly.GetExecutingAssembly();
-            string[] file = thisExe.GetManifestResourceNames();
+            string[] resourceNames = thisExe.GetManifestResourceNames();
             // Uses the first embedded resource whose name contains this suffix. First throws if
             // the template is not embedded.
-            var resource = file.First(resourceName => resourceName.Contains(".Resources.ExcelTemplate.xml"));
+            var resource = resourceNames.First(resourceName => resourceName.Contains(".Resources.ExcelTemplate.xml"));
 
             Stream r = thisExe.GetManifestResourceStream(resource);
 
