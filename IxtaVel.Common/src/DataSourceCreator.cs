@@ -255,11 +255,7 @@ namespace IxtaVel.Common
         // Creates the type of the object from.
         public static object CreateObjectFromType(Type type)
         {
-            object item = null;
-
-            item = Activator.CreateInstance(type);
-
-            return item;
+            return Activator.CreateInstance(type);
         }
 
     }
