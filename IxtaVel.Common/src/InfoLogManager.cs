@@ -142,7 +142,6 @@ namespace IxtaVel.Common
             try
             {
                 string strvartemp = "1$2$3";
-                lstDays = new List<string>();
                 // The '$'-separated string yields the choices "1", "2" and "3"; Day starts as "1".
                 lstDays = strvartemp.Split('$').ToList();
                 DayList = lstDays;
