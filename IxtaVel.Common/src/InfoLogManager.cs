@@ -141,9 +141,9 @@ namespace IxtaVel.Common
         {
             try
             {
-                string strvartemp = "1$2$3";
+                string strDayChoices = "1$2$3";
                 // The '$'-separated string yields the choices "1", "2" and "3"; Day starts as "1".
-                lstDays = strvartemp.Split('$').ToList();
+                lstDays = strDayChoices.Split('$').ToList();
                 DayList = lstDays;
             }
             catch (Exception)
