@@ -165,9 +165,9 @@ namespace IxtaVel.Common
 
                 if (slds.Tables.Count > 0 && slds.Tables["0"] != null)
                 {
-                    foreach (var cname in slds.Tables["0"].Columns.Values)
+                    foreach (var column in slds.Tables["0"].Columns.Values)
                     {
-                        string columnID = cname.ColumnName.ToString();
+                        string columnID = column.ColumnName.ToString();
 
                         GridDataColumn dataCol = new GridDataColumn();
                         dataCol.ID = columnID;
@@ -224,9 +224,9 @@ namespace IxtaVel.Common
                     dt = new GridDataTable();
                     tblData = kvp.Value;
 
-                    foreach (var cname in tblData.Columns.Values)
+                    foreach (var column in tblData.Columns.Values)
                     {
-                        string columnID = cname.ColumnName.ToString();
+                        string columnID = column.ColumnName.ToString();
 
                         GridDataColumn dataCol = new GridDataColumn();
                         dataCol.ID = columnID;
