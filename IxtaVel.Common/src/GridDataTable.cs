@@ -25,12 +25,12 @@ namespace IxtaVel.Common
             if (slds != null)
             {
                 GridDataTable gridDataTable = new GridDataTable();
-                foreach (SLDataColumn day in slds.Tables["0"].Columns.Values)
+                foreach (SLDataColumn column in slds.Tables["0"].Columns.Values)
                 {
                     string assignedColumns = "";
                     string actualName = "";
                     GridDataColumn dataCol = new GridDataColumn();
-                    string columnID = day.ColumnName.ToString();
+                    string columnID = column.ColumnName.ToString();
                     // The template branch applies only when a third table exists and has a row.
                     // Otherwise every column keeps its default visibility.
                     if (slds.Tables.Count >= 3 && slds.Tables["2"] != null && slds.Tables["2"].Rows.Count > 0)
@@ -39,7 +39,7 @@ namespace IxtaVel.Common
                         // AssignedColumns is split on '|' and matched by whole id, so a column id
                         // is shown only when it is itself assigned. For example, id
                         // "Qty" is not visible if only "NetQty" is assigned.
-                        assignedColumns = ((Dictionary<string, object>)((SLDataTable)slds.Tables["2"]).Rows["0"])["AssignedColumns"].ToString();
+                        assignedColumns = ((Dictionary<string, object>)slds.Tables["2"].Rows["0"])["AssignedColumns"].ToString();
                         dataCol = new GridDataColumn();
                         dataCol.ID = columnID;
                         dataCol.Filterable = true;
@@ -130,7 +130,7 @@ namespace IxtaVel.Common
             if (slds.Tables.Count >= 3 && slds.Tables["2"] != null && slds.Tables["2"].Rows.Count > 0)
             {
                 string actualName = string.Empty;
-                string assignedColumns = ((Dictionary<string, object>)((SLDataTable)slds.Tables["2"]).Rows["0"])["AssignedColumns"].ToString();
+                string assignedColumns = ((Dictionary<string, object>)slds.Tables["2"].Rows["0"])["AssignedColumns"].ToString();
                 IEnumerable<SLDataRow> colDescXRef;
                 GridDataColumn dataCol;
                 foreach (string item in assignedColumns.Split('|'))
@@ -165,9 +165,9 @@ namespace IxtaVel.Common
 
                 if (slds.Tables.Count > 0 && slds.Tables["0"] != null)
                 {
-                    foreach (var cname in slds.Tables["0"].Columns.Values)
+                    foreach (var column in slds.Tables["0"].Columns.Values)
                     {
-                        string columnID = cname.ColumnName.ToString();
+                        string columnID = column.ColumnName.ToString();
 
                         GridDataColumn dataCol = new GridDataColumn();
                         dataCol.ID = columnID;
@@ -224,9 +224,9 @@ namespace IxtaVel.Common
                     dt = new GridDataTable();
                     tblData = kvp.Value;
 
-                    foreach (var cname in tblData.Columns.Values)
+                    foreach (var column in tblData.Columns.Values)
                     {
-                        string columnID = cname.ColumnName.ToString();
+                        string columnID = column.ColumnName.ToString();
 
                         GridDataColumn dataCol = new GridDataColumn();
                         dataCol.ID = columnID;

@@ -645,11 +645,11 @@ namespace IxtaVel.Common
             {
                 // The request is a "|"-separated list of tag=value pairs. The numeric tags are
                 // written as they stand.
-                strbldr.Append(5015 + "=" + User.SITemplateId + "|");
-                strbldr.Append(4 + "=" + User.OCToken + "|");
+                strbldr.Append(Constants.C_V_TAG_SI_TEMPLATEID + "=" + User.SITemplateId + "|");
+                strbldr.Append(Constants.C_V_TAG_SESSIONID + "=" + User.OCToken + "|");
                 strbldr.Append("mode=" + cMode);
                 strbldr.Append("|");
-                strbldr.Append(397 + "=" + strUserCode);
+                strbldr.Append(Constants.C_V_TAG_USERCODE + "=" + strUserCode);
                 strbldr.Append("|");
                 strbldr.Append("TemplateName=" + strTemplateName);
                 strbldr.Append("|");
@@ -711,17 +711,17 @@ namespace IxtaVel.Common
             // example, "F5,Control,Shift" gives the key "F5" and the modifiers [Control, Shift].
             // Without a comma, the whole string is the key and the modifiers are null.
             int nIdx = _selectedHotkey.IndexOf(',');
-            string modifiers;
+            string sKey;
             List<string> lstModifiers = null;
             if (nIdx > 0)
             {
-                modifiers = _selectedHotkey.Substring(0, nIdx);
-                string sHotkey = _selectedHotkey.Substring(nIdx + 1, _selectedHotkey.Length - (nIdx + 1));
-                lstModifiers = sHotkey.Split(',').ToList();
+                sKey = _selectedHotkey.Substring(0, nIdx);
+                string sModifiers = _selectedHotkey.Substring(nIdx + 1, _selectedHotkey.Length - (nIdx + 1));
+                lstModifiers = sModifiers.Split(',').ToList();
             }
             else
-                modifiers = _selectedHotkey;
-            SelectedKey = string.IsNullOrEmpty(modifiers )? string.Empty : modifiers;
+                sKey = _selectedHotkey;
+            SelectedKey = string.IsNullOrEmpty(sKey )? string.Empty : sKey;
             // The old list is cleared before it is replaced. The same list is stored as the old
             // modifiers so a later modify can find the combination.
             if (SelectedModifiers != null)
@@ -797,9 +797,9 @@ namespace IxtaVel.Common
             {
                 if (_oldSelectedModifiers != null && _oldSelectedModifiers.Count() == _selectedModifiers.Count)
                 {
-                    foreach (string srr in _selectedModifiers)
+                    foreach (string sModifier in _selectedModifiers)
                     {
-                        if ((_oldSelectedModifiers.BinarySearch(srr)) >= 0)
+                        if ((_oldSelectedModifiers.BinarySearch(sModifier)) >= 0)
                         {
                             AddError("SelectedKey", ConfigManager.dMsgMaster["NNSL303"]);
                             bIsNewKey = true;
