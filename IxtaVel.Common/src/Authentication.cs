@@ -86,7 +86,7 @@ namespace IxtaVel.Common
                                 // For code "4" under vendor "4", field 1 is a date and field 2 a
                                 // server time, filled into the %%DATE%% and %%TIME%% placeholders
                                 // of message A15.
-                                if (strAuthStatus[0] == "4" && User.AuthVendorId == "4")
+                                if (strAuthStatus[0] == "4" && User.AuthVendorId == Constants.C_S_VENDOR_ECIPHER)
                                 {
                                     string strErrorMessage = ConfigManager.dMsgMaster["A15"];
                                     string strErrorDate = CommonMethods.ConvertToNormalDate(strAuthStatus[1]);
@@ -124,7 +124,7 @@ namespace IxtaVel.Common
 
                                 // This check runs after the message is chosen above, so for vendor
                                 // "4" it replaces that message whenever field 2 is "10".
-                                if (User.AuthVendorId == "4")
+                                if (User.AuthVendorId == Constants.C_S_VENDOR_ECIPHER)
                                 {
                                     if (strAuthStatus.Length > 2 && strAuthStatus[2] == "10")//id 10 indicates locked, if locked no need for another authentication; bhide =true will avoid to get Retry Option in frmOTP
                                     {
@@ -201,7 +201,7 @@ namespace IxtaVel.Common
                             if (bCreateSSOLoginSession)
                                 User.AuthVendorId = Convert.ToString(e.Result.ResponseObject);
 
-                            if (User.AuthVendorId != "4")
+                            if (User.AuthVendorId != Constants.C_S_VENDOR_ECIPHER)
                             {
                                 if (strAuthStatus[0] == "1")
                                     User.IsLoginLevel = true;
@@ -223,7 +223,7 @@ namespace IxtaVel.Common
                                 if (evtSetAuthentication != null)
                                     evtSetAuthentication(bAuthStatus);
                             }
-                            else if (User.AuthVendorId == "4")
+                            else if (User.AuthVendorId == Constants.C_S_VENDOR_ECIPHER)
                             {
                                 // The vendor "4" parse reads indexes 0 to 8, so it needs at least
                                 // nine fields; a two-field response skips the flags and reports

@@ -359,7 +359,7 @@ namespace IxtaVel.Common
             }
             else
             {
-                if (User.AuthVendorId != "3")
+                if (User.AuthVendorId != Constants.C_S_VENDOR_PTN)
                 {
                     List.Add("294");
                 }

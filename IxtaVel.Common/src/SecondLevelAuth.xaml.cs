@@ -44,20 +44,20 @@ namespace IxtaVel.Common
                 Loaded += new RoutedEventHandler(SecondLevelAuth_Loaded);
                 // Vendor "3" limits both password boxes to the configured PTN length; other
                 // vendors keep the default length.
-                if (User.AuthVendorId == "3")
+                if (User.AuthVendorId == Constants.C_S_VENDOR_PTN)
                 {
                     txtOTP.MaxLength = ConfigManager.PTN_LENGTH;
                     txtOTP1.MaxLength = ConfigManager.PTN_LENGTH;
                 }
                 // Every vendor other than "4" gets the plain OTP caption and has the cipher
                 // message and regenerate row hidden.
-                if (User.AuthVendorId != "4")
+                if (User.AuthVendorId != Constants.C_S_VENDOR_ECIPHER)
                 {
                     lblOTP.Content =ConfigManager.SECONDLEVELAUTH_OTP_CAPTION;
                     lblCipherMsg.Visibility = System.Windows.Visibility.Collapsed;
                     stkpnlCipher.Visibility = System.Windows.Visibility.Collapsed;
                 }
-                else if (User.AuthVendorId == "4")
+                else if (User.AuthVendorId == Constants.C_S_VENDOR_ECIPHER)
                 {
                     lblOTP.Content = ConfigManager.ECIPHER_PASSWORD_CAPTION;
                     lblOTP1.Content = ConfigManager.ECIPHER_PASSWORD_CAPTION;
@@ -133,7 +133,7 @@ namespace IxtaVel.Common
         {
             // This removes the handler from objAuth, but the handler was attached to the instance
             // made in the cooling-period callback.
-            if (objAuth != null && User.AuthVendorId == "4")
+            if (objAuth != null && User.AuthVendorId == Constants.C_S_VENDOR_ECIPHER)
                 objAuth.evtGenerateCipherCompleted -= new Authentication.GenerateCipherCompleted(objAuth_evtGenerateCipherCompleted);
             DisplayECipherMsg();
         }
@@ -222,7 +222,7 @@ namespace IxtaVel.Common
                     txtOTP.Focus();
                 }
                 // Only vendor "2" needs the second (synch) password.
-                if (User.AuthVendorId == "2")
+                if (User.AuthVendorId == Constants.C_S_VENDOR_VERISIGN)
                 {
                     if (txtOTP1.Password.Trim().Length == 0)
                     {
