@@ -108,7 +108,8 @@ namespace LanteTorServer
             Stop();
         }
 
-        static int FreePort()
+        /// <summary>A loopback port nothing listens on at the moment of the call.</summary>
+        public static int FreePort()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();

@@ -1,6 +1,4 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Windows;
 using System.Windows.Threading;
@@ -90,10 +88,7 @@ namespace IxtaVel.Common.Tests
         /// <summary>Points the client at a loopback port that nothing listens on, so every call fails.</summary>
         public static void PointNowhere()
         {
-            var closed = new TcpListener(IPAddress.Loopback, 0);
-            closed.Start();
-            closed.Stop();
-            Application.Current.Host.Source = new Uri("http://127.0.0.1:" + ((IPEndPoint)closed.LocalEndpoint).Port + "/ClientBin/IxtaVel.xap");
+            Application.Current.Host.Source = new Uri("http://127.0.0.1:" + ServerHost.FreePort() + "/ClientBin/IxtaVel.xap");
         }
 
         /// <summary>Loads the texts of a culture and waits for evtResourceDictionaryLoaded.</summary>
