@@ -140,35 +140,14 @@ namespace IxtaVel.Common
         {            
             try
             {
+                // Only the keys key-down leaves out reach HandleMenu here, so no key acts twice.
                 switch (e.Key)
                 {
-                    case Key.D0:
-                    case Key.D1:
-                    case Key.D2:
-                    case Key.D3:
-                    case Key.D4:
-                    case Key.D5:
-                    case Key.D6:
-                    case Key.D7:
-                    case Key.D8:
-                    case Key.D9:
-                    case Key.H:
-                    case Key.I:
-                    case Key.F8:
-                    case Key.F9:
-                    case Key.NumPad0:
-                    case Key.NumPad1:
-                    case Key.NumPad2:
-                    case Key.NumPad3:
-                    case Key.NumPad4:
-                    case Key.NumPad5:
-                    case Key.NumPad6:
-                    case Key.NumPad7:
-                    case Key.NumPad8:
-                    case Key.NumPad9:
-                        break;
-                    default:
-                        if ((e.Key == Key.Tab || e.Key == Key.S || e.Key == Key.F6 || e.Key == Key.F7) && !IsExcluded(sender as DependencyObject, e.Key))
+                    case Key.Tab:
+                    case Key.S:
+                    case Key.F6:
+                    case Key.F7:
+                        if (!IsExcluded(sender as DependencyObject, e.Key))
                         {
                             HandleMenu(e.Key, sender);
                         }
