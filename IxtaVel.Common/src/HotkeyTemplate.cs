@@ -818,8 +818,9 @@ namespace IxtaVel.Common
                         sHotkey = sHotkey + "," + objMod;
                 }
                 // A combination already in the template is reported with the header of the menu
-                // that holds it, or an empty header if that id is not in _allMenus.
-                if (_selectedTemplate.Value.ContainsKey(sHotkey))
+                // that holds it, or an empty header if that id is not in _allMenus. With no
+                // template chosen there is nothing to clash with.
+                if (_selectedTemplate.Value != null && _selectedTemplate.Value.ContainsKey(sHotkey))
                 {
                     bIsNewKey = true;
                     string sMenuId = _selectedTemplate.Value[sHotkey];

@@ -79,6 +79,12 @@ namespace IxtaVel.Common.Tests
             Assert.True(Svc.Run<bool>(done => ht.HotkeyTemplateSaved += r => done(r), ht.DeleteTemplate));
             Assert.False(server.Host.Store.HotkeyTemplates["1001"].ContainsKey("Mine"));
             Assert.False(User.UserHotkeyTemplates.ContainsKey("Mine"));
+
+            // Save with no template chosen: the errors are shown instead of a throw.
+            ht.SelectedTemplate = default;
+            ht.ValidateHotkeyTemplate();
+            Assert.Equal(new[] { "Please select a template." }, ht.GetErrors("SelectedTemplate").Cast<string>());
+            Assert.Equal(new[] { "Please select a key." }, ht.GetErrors("SelectedKey").Cast<string>());
         }
     }
 }
