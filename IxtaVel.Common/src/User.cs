@@ -1046,8 +1046,9 @@ namespace IxtaVel.Common
             List<string> lstInstrs = null;
 
             // Built only once. Each exchange is added only when its segment is ON, and
-            // AddDictionaryItem never replaces an existing key. lstInstrs is reused from one
-            // exchange block to the next.
+            // AddDictionaryItem never replaces an existing key or adds a null list. lstInstrs starts
+            // null and is cleared again before the BSE and MCXSX blocks, which leave it unset when
+            // no segment of theirs is ON.
             if (InstrumentTypes == null)
             {
                 InstrumentTypes = new Dictionary<string, List<string>>();
@@ -1069,6 +1070,7 @@ namespace IxtaVel.Common
                         lstInstrs.Add("EQUITIES");
                     }
                     AddDictionaryItem(InstrumentTypes, "NSE", lstInstrs);
+                    lstInstrs = null;
 
                     if (ExchangeAllowed[((int)EMarketSegment.BSEFO).ToString()] == Constants.C_S_ON)
                     {
@@ -1125,6 +1127,7 @@ namespace IxtaVel.Common
                         }
                         AddDictionaryItem(InstrumentTypes, "NSEL", lstInstrs);
                     }
+                    lstInstrs = null;
                     // The MCXSX list combines three segments. FO or CM contributes EQUITIES, and
                     // CD contributes the currency types (FUTINT and OPTCUR also need their own
                     // config flags). FO additionally adds the index and stock derivatives. Example
@@ -1392,8 +1395,8 @@ namespace IxtaVel.Common
         private static Dictionary<string, List<string>> AddDictionaryItem(Dictionary<string, List<string>> objDic, string key, List<string> value)
         {
             // The first value added for a key wins. Later adds for the same key are ignored, never
-            // merged.
-            if (!objDic.ContainsKey(key))
+            // merged; a null list is not added.
+            if (value != null && !objDic.ContainsKey(key))
                 objDic.Add(key, value);
             return objDic;
         }

@@ -89,6 +89,13 @@ namespace IxtaVel.Common.Tests
             User.FillLoginExchangeAllowedDictionary(new List<string> { "1" }, "LA");
             Assert.True(CommonMethods.IsEquityAllowed());
             Assert.False(CommonMethods.IsDerivativeAllowed());
+
+            // Instrument types are listed only for the exchanges that have a segment ON.
+            User.FillLoginExchangeAllowedDictionary(new List<string> { "9" }, "EA");
+            User.LoginAllowedVal = "9";
+            User.InstrumentTypes = null;
+            User.FillExchangeMaster();
+            Assert.Equal(new[] { "NSEL" }, User.InstrumentTypes.Keys);
         }
 
         [Fact]
