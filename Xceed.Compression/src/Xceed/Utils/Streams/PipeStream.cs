@@ -44,9 +44,10 @@ namespace Xceed.Utils.Streams
         this.Offset = 0;
         this.Count = 0;
         this.Wait = wait;
+        // Set under the lock, so a reader that has just drained the previous buffer cannot reset
+        // the event after this post.
+        this.ReadEvent.Set();
       }
-
-      this.ReadEvent.Set();
 
       if( wait )
         this.WriteEvent.WaitOne();
@@ -181,18 +182,18 @@ namespace Xceed.Utils.Streams
           this.Buffer = null;
           this.Offset = 0;
           this.Count = 0;
+          this.ReadEvent.Reset();
         }
 
         if( bytesCopied <= 0 )
           this.EndOfStream = true;
       }
 
-      // Reset and release happen outside the lock; the writer is woken only after its whole buffer
-      // is consumed.
+      // The event is reset under the lock, where the buffer is drained, so a buffer that a writer
+      // posts right after is still signalled; the writer is woken only after its whole buffer is
+      // consumed.
       if( remaining <= 0 )
       {
-        this.ReadEvent.Reset();
-
         if( wait )
           this.WriteEvent.Set();
       }
@@ -228,9 +229,8 @@ namespace Xceed.Utils.Streams
         this.Wait = wait;
         // Posting new data clears a previous end of stream so the pipe can be reused.
         this.EndOfStream = false;
+        this.ReadEvent.Set();
       }
-
-      this.ReadEvent.Set();
 
       // With wait true the writer blocks until the reader has consumed every byte of this buffer.
       if( wait )
