@@ -80,8 +80,7 @@ namespace IxtaVel.Common.Tests
             Assert.False(server.Host.Store.HotkeyTemplates["1001"].ContainsKey("Mine"));
             Assert.False(User.UserHotkeyTemplates.ContainsKey("Mine"));
 
-            // Save with no template chosen: the errors are shown instead of a throw.
-            ht.SelectedTemplate = default;
+            // The delete leaves no template chosen: Save's validation shows its errors, no throw.
             ht.ValidateHotkeyTemplate();
             Assert.Equal(new[] { "Please select a template." }, ht.GetErrors("SelectedTemplate").Cast<string>());
             Assert.Equal(new[] { "Please select a key." }, ht.GetErrors("SelectedKey").Cast<string>());
