@@ -182,6 +182,7 @@ namespace Xceed.Utils.Streams
           this.Buffer = null;
           this.Offset = 0;
           this.Count = 0;
+          // Reset under the lock, so a buffer a writer posts right after is still signalled.
           this.ReadEvent.Reset();
         }
 
@@ -189,14 +190,9 @@ namespace Xceed.Utils.Streams
           this.EndOfStream = true;
       }
 
-      // The event is reset under the lock, where the buffer is drained, so a buffer that a writer
-      // posts right after is still signalled; the writer is woken only after its whole buffer is
-      // consumed.
-      if( remaining <= 0 )
-      {
-        if( wait )
-          this.WriteEvent.Set();
-      }
+      // The writer is woken only after its whole buffer is consumed.
+      if( remaining <= 0 && wait )
+        this.WriteEvent.Set();
 
       return bytesCopied;
     }
